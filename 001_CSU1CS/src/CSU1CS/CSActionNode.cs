@@ -1,0 +1,40 @@
+using WELLANO;
+using WELLANO.Math;
+using CSU3D;
+
+namespace CSU1CS
+{
+    /// <summary>
+    /// Leaf node that runs an action template selected by node_id, which is 1-based.
+    /// </summary>
+    public class CSActionNode : CSBehaviorNode
+    {
+        protected AITemplatesFunc mFunc;
+        protected int mID;
+        protected CSCAIBehaviorTreeDesc nodeDesc;
+
+        public CSActionNode(CSCAIBehaviorTreeDesc nodeDesc, int nodeID) : base(nodeID)
+        {
+            this.nodeDesc = nodeDesc;
+            mFunc = AITemplates.acts[nodeDesc.node_id - 1];
+        }
+
+        public override CSEBTStatus UpdateImpl(CSBTAgent agent)
+        {
+            //sync node id to client
+            base.UpdateImpl(agent);
+            mState = CSEBTStatus.BT_SUCCESS;
+            bool r = mFunc(agent.parent, nodeDesc);
+            if (r == false)
+            {
+                mState = CSEBTStatus.BT_FAILURE;
+            }
+            else
+            {
+                // mID is never assigned here, so it keeps its default of 0.
+                agent.activeActionNodeID = mID;
+            }
+            return mState;
+        }
+    }
+}

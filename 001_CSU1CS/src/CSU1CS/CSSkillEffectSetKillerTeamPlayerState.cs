@@ -1,0 +1,31 @@
+namespace CSU1CS
+{
+    /// <summary>
+    /// Same as the single-player version except the final argument passed is 1, which is the only
+    /// difference between the two classes.
+    /// </summary>
+    public class CSSkillEffectSetKillerTeamPlayerState : CSSkillEffectBase
+    {
+        public CSSkillEffectSetKillerTeamPlayerState()
+        {
+        }
+
+        public override void ApplyBySkill(CSBUCSkillInst skillInst, CSBattleUnit caster, CSBattleUnit target, CSPoint2D targetPos, CSCSkillStageDesc stageDesc)
+        {
+            int removeList = stageDesc.effect_param1;
+            int num = stageDesc.effect_param2;
+            int masderPlayerIdx = (int)caster.AttrContainer.GetVal(AttrType.ATTR_PLAYER_IDX);
+            caster.EventQueue.LuaSkillEffectSetPlayerState(masderPlayerIdx, removeList, num,
+                stageDesc.effect_param3, stageDesc.effect_param4, stageDesc.effect_param5, stageDesc.effect_param6, stageDesc.effect_param7, stageDesc.effect_param8, 1);
+        }
+
+        public override void ApplyByBuff(CSBUCBuffInst buffInst, CSBattleUnit target, CSCBuffEffectDesc effectDesc)
+        {
+        }
+
+        public override void RemoveByBuff(CSBUCBuffInst buffInst, CSCBuffEffectDesc effectDesc)
+        {
+        }
+
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using MELVAREX;
+
+namespace MELVAREX {
+/// <summary>
+/// Skill instance IDs start at 1234 and grow by one per call, with no wraparound check.
+/// </summary>
+public class CSBattleIDAlloc
+{
+	public int					v = 1234;
+	
+	public CSBattleIDAlloc () {
+	}
+	
+	public int AllocSkillInstIdx () {
+		return v++;
+	}
+}
+
+}
