@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GSMisc;
 
 /// <summary>
 /// Reuses skill attack objects through per-type queues; dequeued items keep the state of their

@@ -1,4 +1,3 @@
-using SLua;
 
 /// <summary>
 /// 处理Sate事件的Animator触发.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Script.Animation;
 using DG.Tweening;
 using GPUSkinning;
 /// <summary>

@@ -1,10 +1,7 @@
 using System;
 using LuaInterface;
 using GPUSkinning;
-using BGC.Unit.Attribute;
-using BGC.Skill;
 using UnityEngine;
-using BGC.Effect;
 using UnityEngine.UI;
 
 /// <summary>

@@ -496,6 +496,7 @@ public class BGCUDataController : BGCUCompElement
 		netID = _netID;
         flyHeight = _flyHeight;
 		blockRadius = _blockRadius;
+        maxMoveTurnSpeed = _maxMoveTurnSpeed;
         rotateType = _rotateType;
 
         if (compCache.CMovment != null)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Rendering;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Fades a character between normal, invisible and anti-invisible looks by swapping in an

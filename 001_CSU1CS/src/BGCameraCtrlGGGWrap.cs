@@ -155,7 +155,7 @@ public class BGCameraCtrlGGGWrap
 		float arg2 = (float)LuaScriptMgr.GetNumber(L, 3);
 		// The shake type must arrive as a boxed enum object, not a plain Lua number, or the cast
 		// fails.
-		GSCameraShakeType arg3 = (GSCameraShakeType)LuaScriptMgr.GetNetObject(L, 4, typeof(GSCameraShakeType));
+		WELLANO.GSCameraShakeType arg3 = (WELLANO.GSCameraShakeType)LuaScriptMgr.GetNetObject(L, 4, typeof(WELLANO.GSCameraShakeType));
 		BGCameraCtrlGGG.OnTriggerCameraShake(arg0, arg1, arg2, arg3);
 		return 0;
 	}

@@ -7,6 +7,14 @@ public class BGConfigManager {
 
     Dictionary<string, object> configs = new Dictionary<string, object>();
     public bool isOutCameraOpt = true;
+
+    /// <summary>
+    /// Logic ticks per second the unit view moves over: config "unitLogicTickTimes", else the
+    /// battle's frame rate.
+    /// </summary>
+    public int unitLogicTickTimes {
+        get { return (int)TryGetDouble("unitLogicTickTimes", CSU1CS.CSConst.SVR_FRAME_PER_SEC); }
+    }
     public double TryGetDouble(string argName, double defValue = 0) {
         object outValue;
         if (!configs.TryGetValue(argName, out outValue)) {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using U1CSGGG;
 
 /// <summary>
 /// Loads rim-light hit data named in the test config and exposes it as a singleton through

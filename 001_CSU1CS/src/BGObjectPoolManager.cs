@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LuaInterface;
-using GSEG;
 using UnityEngine;
 
 
@@ -55,7 +54,7 @@ public class AsyncPoolCreateObjectRequest : BaseAsyncPoolLoadAssetRequest {
             if (loadOpertation.IsDone()) {
                 asset = loadOpertation.GetAsset();
                 if (asset != null) {
-                    string _name = WELLANOFileSystem.GetFileName(path);
+                    string _name = GSEG.WELLANOFileSystem.GetFileName(path);
                     // A count above one fills the pool without keeping an instance, so GetObject
                     // will create it from the pool later.
                     if (num > 1) {

@@ -1,16 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GSMisc;
-using GSMisc.IO;
-using GSMisc.GameConfigs;
 using System.Text;
-using WELLANOLogBase;
-using U3D_Render;
-using U3D_Render.EffectComponent;
-using CSProtocol;
-using Pathfinding;
-using GSEG;
 
 /// <summary>
 /// Resolves base asset paths to quality-specific variants, caches the results per path, and routes
@@ -58,7 +49,7 @@ public class BGResCacheManager
         Reserved = 4
     }
 
-    public static BGResCacheManager Instance = null;
+    public static BGResCacheManager Instance = new BGResCacheManager();
 
     private Dictionary<string, string> unitPrefabInfos = new Dictionary<string, string>();
     private Dictionary<string, string> efxPrefabInfos = new Dictionary<string, string>();
@@ -126,11 +117,9 @@ public class BGResCacheManager
 
     public void LowMemoryMode(int createResMode)
     {
-        // All three flags test the EmptyUnit bit, so DisablePreload and EmptyEfx alone switch
-        // nothing on.
         lowmemUnit = (createResMode & (int)LowMemMode.EmptyUnit) > 0;
-        lowmemEfx = (createResMode & (int)LowMemMode.EmptyUnit) > 0;
-        disablePreload = (createResMode & (int)LowMemMode.EmptyUnit) > 0;
+        lowmemEfx = (createResMode & (int)LowMemMode.EmptyEfx) > 0;
+        disablePreload = (createResMode & (int)LowMemMode.DisablePreload) > 0;
 
         // The pool manager is told after the flags are set so both agree on preloading.
         BGObjectPoolManager.Instance.DisablePreload(disablePreload);
@@ -328,11 +317,10 @@ public class BGResCacheManager
 
         string resPath = GetResPath(path, resType);
 
-        // The existence checks and the load use the unresolved path rather than resPath.
-        if (BGObjectPoolManager.Instance.IsPrefabAssetExist(path)
-            || BGObjectPoolManager.Instance.IsPooledObject(path))
+        if (BGObjectPoolManager.Instance.IsPrefabAssetExist(resPath)
+            || BGObjectPoolManager.Instance.IsPooledObject(resPath))
         {
-            BGObjectPoolManager.Instance.AsyncLoadAsset<UnityEngine.GameObject>(path, keepType);
+            BGObjectPoolManager.Instance.AsyncLoadAsset<UnityEngine.GameObject>(resPath, keepType);
         }
     }
 

@@ -1,25 +1,25 @@
-using MELVAREX;
+using CSU1CS;
 
 /// <summary>
-/// Static read helpers over the two battle modes: when LuaUtil.s_gameType is 1 they read from the
-/// MELVAREX object manager, otherwise from the CSU1CS one. A missing manager or unit never throws;
+/// Static read helpers over the two battle modes (LuaUtil.s_gameType 1 is the GGG mode), reading
+/// from the CSU1CS object manager. A missing manager or unit never throws;
 /// each getter returns a fixed fallback instead.
 /// </summary>
 public class BattleLogicUtil
 {
     public static CSPoint2D CalcGridPosByWorldPos(CSPoint2D worldPos, int playerIdx)
     {
-        return MELVAREX.CSLuaUtil.CalcGridPosByWorldPos(worldPos, playerIdx);
+        return CSU1CS.CSLuaUtil.CalcGridPosByWorldPos(worldPos, playerIdx);
     }
 
     public static CSPoint2D CalcWorldPosByGridPos(CSPoint2D gridPos, int playerIdx)
     {
-        return MELVAREX.CSLuaUtil.CalcWorldPosByGridPos(gridPos, playerIdx);
+        return CSU1CS.CSLuaUtil.CalcWorldPosByGridPos(gridPos, playerIdx);
     }
 
     public static int GetChessBoardIdxByWoldPos(CSPoint2D worldPos)
     {
-        return MELVAREX.CSLuaUtil.GetChessBoardIdxByWoldPos(worldPos);
+        return CSU1CS.CSLuaUtil.GetChessBoardIdxByWoldPos(worldPos);
     }
 
     /// <summary>
@@ -100,9 +100,9 @@ public class BattleLogicUtil
         return (int)unit.mgr.battleLuaData.GetMiscVal(10);
     }
 
-    protected static MELVAREX.CSBattleUnit GetGGGUnit(int netID)
+    protected static CSU1CS.CSBattleUnit GetGGGUnit(int netID)
     {
-        var objMgr = MELVAREX.CSGameObjMgr.GetInst(LuaUtil.s_raceID);
+        var objMgr = CSU1CS.CSGameObjMgr.GetInst(LuaUtil.s_raceID);
         if (objMgr == null)
         {
             return null;
@@ -715,7 +715,7 @@ public class BattleLogicUtil
     /// <summary>
     /// GGG units only; null when the owner or the skill instance is missing.
     /// </summary>
-    public static MELVAREX.CSBattleUnit GetEjectionUnit(int netID, int instID)
+    public static CSU1CS.CSBattleUnit GetEjectionUnit(int netID, int instID)
     {
         var ownUnit = GetGGGUnit(netID);
 

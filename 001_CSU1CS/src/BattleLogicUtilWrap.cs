@@ -493,7 +493,7 @@ public class BattleLogicUtilWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		int inUnitId = (int)LuaScriptMgr.GetNumber(L, 1);
 		int inMagicUuid = (int)LuaScriptMgr.GetNumber(L, 2);
-		MELVAREX.CSBattleUnit ejectionUnit = BattleLogicUtil.GetEjectionUnit(inUnitId, inMagicUuid);
+		CSU1CS.CSBattleUnit ejectionUnit = BattleLogicUtil.GetEjectionUnit(inUnitId, inMagicUuid);
 		// PushObject hands scripts the CSBattleUnit object returned by GetEjectionUnit, not a copy
 		// of its fields.
 		LuaScriptMgr.PushObject(L, ejectionUnit);

@@ -25,7 +25,7 @@ public class BulletInst
 	protected int bulletQuality = 1;
 	protected int hitQuality = 1;
 	protected bool bExploded;
-	protected float trailDisapearDelay;		//子弹打中目标时，拖尾的特效消失需要花费多长时间
+	protected double trailDisapearDelay;		//子弹打中目标时，拖尾的特效消失需要花费多长时间
 	protected int attackerinstID;
 	protected bool isValidInst;
 	protected Vector3 hitEfxScale = Vector3.one;

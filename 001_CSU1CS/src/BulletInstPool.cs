@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using U1CSGGG;
 
 /// <summary>
 /// Keeps idle bullets grouped by type, with one list for each of the six BULLET_TYPE values.

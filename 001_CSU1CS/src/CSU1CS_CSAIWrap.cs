@@ -2,8 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Exposes CSU1CS.CSAI to Lua under the name CSU1CS.CSAI with CSU1CS.CSBUCBase as its base, a
-/// separate namespace from the MELVAREX types.
+/// Exposes CSU1CS.CSAI to Lua under the name CSU1CS.CSAI with CSU1CS.CSBUCBase as its base.
 /// </summary>
 public class CSU1CS_CSAIWrap
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using WELLANO;
 
 /// <summary>
 /// Starts a camera shake when enabled: in GGG battles after a delay and only when the object is

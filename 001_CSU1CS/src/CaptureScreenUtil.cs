@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
-using sluacsharp;
 
 /// <summary>
 /// Debug helper: after a startup delay, renders all cameras into a new texture every interval and

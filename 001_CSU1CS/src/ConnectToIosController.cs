@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using WELLANOLogBase;
 
 /// <summary>
 /// Polls joystick names every 3 seconds and logs connect and disconnect changes. The latest Awake

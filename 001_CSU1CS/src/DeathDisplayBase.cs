@@ -1,5 +1,4 @@
 using UnityEngine;
-using XsdExchange.Busi;
 
 public class DeathDisplayBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using XsdExchange.Busi;
 
 using Float = System.Single;
 

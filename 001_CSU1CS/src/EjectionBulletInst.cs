@@ -1,7 +1,6 @@
 using UnityEngine;
-using U1CSGGG;
 using U1GGG;
-using MELVAREX;
+using CSU1CS;
 
 /// <summary>
 /// A bullet that re-aims itself at each new ejection target the battle logic reports, moving
@@ -179,8 +178,8 @@ public class EjectionBulletInst : BulletInst {
                 conf.targetInstID = BGObjectInstanceIDManager.GetInstance().GetInstIDByNetID(targetUnit.netID);
                 // The logic unit's Y position maps to the world Z axis; targetPos.y keeps its
                 // earlier value.
-                conf.targetPos.x = targetUnit.GetCurPosX();
-                conf.targetPos.z = targetUnit.GetCurPosY();
+                conf.targetPos.x = (float)targetUnit.GetCurPosX();
+                conf.targetPos.z = (float)targetUnit.GetCurPosY();
                 RefreshTarget();
                 return;
             } else if (isbegin && targetUnit == null) {

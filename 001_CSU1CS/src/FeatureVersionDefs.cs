@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WELLANOLogBase;
 
 // 程序的一些功能开关。
 public class FeatureVersionDefs

@@ -34,8 +34,7 @@ public class GSCameraSlotsCtrl : MonoBehaviour {
     }
 
     public Color LerpBoardFlicker(Color src, Color dst, float curve){
-        // Reads positionLerp, not boardFlickerLerp, so the flicker follows the position curve.
-        float tIndex = positionLerp.Evaluate(Mathf.Clamp01(curve));
+        float tIndex = boardFlickerLerp.Evaluate(Mathf.Clamp01(curve));
         Color ret = Color.Lerp(src, dst, tIndex);
         return ret;
     }

@@ -108,7 +108,7 @@ public class GSNetAPI
         catch (SocketException e)
         {
             //如果ErrorCode等于10035,则表示连接中.
-            if (e.NativeErrorCode.Equals(GSDEFINE.CONNECTING_ERR_CODE))
+            if (((int)e.SocketErrorCode).Equals(GSDEFINE.CONNECTING_ERR_CODE))
             {
                 Debug.LogFormat("In Connecting... need Poll Later, Info {0} {1}", e.Message, e.Source);
             }

@@ -198,23 +198,25 @@ public class GSNonCombatUnitShadowCtrl : MonoBehaviour {
 		{
 			SkinnedMeshRenderer mr = this.skinnedMeshRenderers[i];
 			Material[] mts = mr.materials;
-			// Assumes exactly one shadow material is present; with none, the loop returns before
-			// anything is written.
+			// Assumes at most one shadow material; a renderer without one is left as it is.
 			int newArrLen = mts.Length - 1;
 			Material[] newMts = new Material[newArrLen];
+			int k = 0;
 			for (int j = 0; j < mts.Length; j++) 
 			{
 				if (mts [j].shader.name != planarShadowMaterial.shader.name) 
 				{
-					if(j >= newArrLen)
+					if(k >= newArrLen)
 					{
-						return;
+						newMts = null;
+						break;
 					}
-					newMts [j] = mts [j];
+					newMts [k++] = mts [j];
 				}
 			}
 
-			mr.sharedMaterials = newMts;
+			if (newMts != null)
+				mr.sharedMaterials = newMts;
 
 		}
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CSU1;
 using CSU1CS;
 using LuaInterface;
 

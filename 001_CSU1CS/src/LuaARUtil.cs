@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.XR.iOS;
-using U1G;
 using UnityEngine.SceneManagement;
 using UnityStandardAssets.ImageEffects;
 using System.Collections.Generic;

@@ -1,13 +1,11 @@
 using ILRuntime.Runtime.Intepreter;
 using LuaInterface;
-using U1G;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
 using ILRuntime.Runtime.Enviorment;
 using ILRuntime.Runtime;
-using GSEG;
-using MELVAREX;
+using CSU1CS;
 
 /*
 * brief:	适用于Lua的工具方法
@@ -265,6 +263,28 @@ public class LuaGMUtil
     //message queue通信
     public static void TestCallByLuaTableMessageQueue(int x, int y)
     {
+    }
+
+    public static void TestCallByLuaTableMessageQueue(int x)
+    {
+    }
+
+    /// <summary>
+    /// Reads the first eight numbers of the table Lua pinned at index 1, as "v1,v2,...".
+    /// </summary>
+    public static string TestPinLuaTable()
+    {
+        LuaSafePinTB tb = new LuaSafePinTB(8, 1);
+        System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        for (int i = 1; i <= 8; i++)
+        {
+            if (i > 1)
+            {
+                sb.Append(',');
+            }
+            sb.Append(tb.GetDouble(i));
+        }
+        return sb.ToString();
     }
 
     // ilruntime测试 

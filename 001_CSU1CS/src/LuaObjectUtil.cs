@@ -62,7 +62,7 @@ public static class LuaObjectUtil
                     // dropped.
                     CSCUnitCDesc uCDesc = cmp.CDataController.unitCDesc;
                     CSCUnitSDesc uSDesc = CSCGameDB.GetInstance().GetUnitSDesc(cmp.CDataController.resID);
-                    cmp.CDataController.OnUnitFixedProperty(netID, uCDesc.fly_height, uSDesc.block_radius, uCDesc.visual_radius,
+                    cmp.CDataController.OnUnitFixedProperty(netID, uCDesc.fly_height, (float)uSDesc.block_radius, uCDesc.visual_radius,
                         uCDesc.move_turn_speed, uCDesc.turn_type);
                 }
                 catch (Exception e)

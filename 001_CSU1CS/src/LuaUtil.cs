@@ -933,7 +933,6 @@ public class LuaUtil
     public static void OpenCSLog()
     {
         CSU1CS.CSCLog.s_OpenCSLog = true;
-        MELVAREX.CSCLog.s_OpenCSLog = true;
     }
     public static bool PlatformIsLowMemoryDevice()
     {
@@ -1273,7 +1272,7 @@ public class LuaUtil
     }
 
     #region BGResCacheManager
-    public static AsyncPoolCreateObjectRequest AsyncCreateEffectByQuality(int quality, string path, float lifetime)
+    public static AsyncPoolCreateObjectRequest AsyncCreateEffectByQuality(int quality, string path, float lifetime = -1f)
     {
         if (string.IsNullOrEmpty(path))
         {

@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Lua binding for MELVAREX.CSDamageTagContainer, registered with CSBUCBase as its base so
+/// Lua binding for CSU1CS.CSDamageTagContainer, registered with CSBUCBase as its base so
 /// base-class members are also reachable from scripts.
 /// </summary>
 public class MELVAREX_CSDamageTagContainerWrap
@@ -35,7 +35,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 		{
 		};
 
-		LuaScriptMgr.RegisterLib(L, "MELVAREX.CSDamageTagContainer", typeof(MELVAREX.CSDamageTagContainer), regs, fields, typeof(MELVAREX.CSBUCBase));
+		LuaScriptMgr.RegisterLib(L, "CSU1CS.CSDamageTagContainer", typeof(CSU1CS.CSDamageTagContainer), regs, fields, typeof(CSU1CS.CSBUCBase));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -46,13 +46,13 @@ public class MELVAREX_CSDamageTagContainerWrap
 		// Only the zero-argument constructor is reachable from Lua.
 		if (count == 0)
 		{
-			MELVAREX.CSDamageTagContainer obj = new MELVAREX.CSDamageTagContainer();
+			CSU1CS.CSDamageTagContainer obj = new CSU1CS.CSDamageTagContainer();
 			LuaScriptMgr.PushObject(L, obj);
 			return 1;
 		}
 		else
 		{
-			LuaDLL.luaL_error(L, "invalid arguments to method: MELVAREX.CSDamageTagContainer.New");
+			LuaDLL.luaL_error(L, "invalid arguments to method: CSU1CS.CSDamageTagContainer.New");
 		}
 
 		return 0;
@@ -71,7 +71,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 		// DictResetAll is static and is called with a dot, so it expects exactly zero arguments
 		// and no receiver.
 		LuaScriptMgr.CheckArgsCount(L, 0);
-		MELVAREX.CSDamageTagContainer.DictResetAll();
+		CSU1CS.CSDamageTagContainer.DictResetAll();
 		return 0;
 	}
 
@@ -85,7 +85,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 1);
 		int arg1 = (int)LuaScriptMgr.GetNumber(L, 2);
 		int arg2 = (int)LuaScriptMgr.GetNumber(L, 3);
-		MELVAREX.CSDamageTagContainer.DictCalcGroupSet(arg0, arg1, arg2);
+		CSU1CS.CSDamageTagContainer.DictCalcGroupSet(arg0, arg1, arg2);
 		return 0;
 	}
 
@@ -96,7 +96,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 		// Static like DictCalcGroupSet; both integer arguments start at index 1.
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 1);
 		int arg1 = (int)LuaScriptMgr.GetNumber(L, 2);
-		MELVAREX.CSDamageTagContainer.DictAttr2BaseSet(arg0, arg1);
+		CSU1CS.CSDamageTagContainer.DictAttr2BaseSet(arg0, arg1);
 		return 0;
 	}
 
@@ -106,7 +106,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		// From here on the methods are instance calls, so index 1 is the container and the
 		// attribute id is at index 2.
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		double o = obj.GetValMax(arg0);
 		LuaScriptMgr.Push(L, o);
@@ -117,7 +117,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 	static int GetValMin(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		double o = obj.GetValMin(arg0);
 		LuaScriptMgr.Push(L, o);
@@ -128,7 +128,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 	static int GetVal(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		double o = obj.GetVal(arg0);
 		LuaScriptMgr.Push(L, o);
@@ -139,7 +139,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 	static int SetVal(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		// The value keeps full double precision; only the attribute id is truncated to int.
 		double arg1 = (double)LuaScriptMgr.GetNumber(L, 3);
@@ -151,7 +151,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 	static int SetUnitDamageTagDouble(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		double arg1 = (double)LuaScriptMgr.GetNumber(L, 3);
 		obj.SetUnitDamageTagDouble(arg0, arg1);
@@ -162,7 +162,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 	static int IsBaseAttr(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		bool o = obj.IsBaseAttr(arg0);
 		LuaScriptMgr.Push(L, o);
@@ -173,7 +173,7 @@ public class MELVAREX_CSDamageTagContainerWrap
 	static int IsMulAttr(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		bool o = obj.IsMulAttr(arg0);
 		LuaScriptMgr.Push(L, o);
@@ -184,12 +184,12 @@ public class MELVAREX_CSDamageTagContainerWrap
 	static int IsCurAttr(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		MELVAREX.CSDamageTagContainer obj = (MELVAREX.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "MELVAREX.CSDamageTagContainer");
+		CSU1CS.CSDamageTagContainer obj = (CSU1CS.CSDamageTagContainer)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSDamageTagContainer");
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
 		bool o = obj.IsCurAttr(arg0);
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 
-	private static Type classType = typeof(MELVAREX.CSDamageTagContainer);
+	private static Type classType = typeof(CSU1CS.CSDamageTagContainer);
 }

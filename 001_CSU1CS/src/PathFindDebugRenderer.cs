@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CSU1CS;
-using CSU1;
 
 /// <summary>
 /// Scene-view gizmos: red cubes for blocked cells and blue lines for recorded paths.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using LuaInterface;
-using LuaFramework;
-using CSU1;
 using CSU1CS;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Parameter bundle for a thrown projectile: flight time, world-space target point, launch speed

@@ -1,5 +1,3 @@
-using CSProtocol;
-using U3D_Render;
 using UnityEngine;
 
 /// <summary>
@@ -43,15 +41,12 @@ public class SkillInstBase
 	public virtual void OnInit() {}
     public virtual void OnBegin() {}
 
-    /// <summary>
-    /// skillEvent is destroyed here without a null check, unlike in OnUpdate.
-    /// </summary>
     public virtual void OnEnd()
     {
         isEnd = true;
 
         //这巨大的回收还不知道对内存释放有无实际用处。
-        skillEvent.Destroy();
+        if (skillEvent != null) skillEvent.Destroy();
 
         SkillTemplateUtil.StopSkillSound(param.casterObj, param.skillCDesc);
     }

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CSProtocol;
-using U3D_Render;
 using UnityEngine;
-using GSMisc;
 
 class SkillTemplateUtil
 {

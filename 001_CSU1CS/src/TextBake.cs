@@ -162,7 +162,7 @@ public class TextBake : MonoBehaviour, IClippable{
 				WELLANOLog.LogWarn("TextBake have one uncached character:" + _text[i] + "【" + _text + "】");
 				// Queues the glyph for the next bake; this character is left out of this build and
 				// appears only after a later rebuild.
-				bakeStr += _text[i];
+				if (_bakeStr.IndexOf(_text[i]) < 0) bakeStr += _text[i];
 				isBakeDirty = true;
 				continue;}
 			index = i + offset;

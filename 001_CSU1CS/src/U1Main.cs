@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Kopio.JsonContracts;
 
 
 
@@ -42,7 +41,7 @@ public class U1Main : MonoBehaviour {
     }
 
     void Start() {
-        PerformanceCtrl.MobileScaleResolution();
+        PerformanceCtrl.AutoMobileScaleResolution();
         fpsPrinter.Init();
         WELLANOLog.LogImpt("Start begin");
         U1SceneObjs.Init();
@@ -170,7 +169,7 @@ public class U1Main : MonoBehaviour {
             U1VideoPlayer.OnPause();
         } else {
             // Resolution scaling is applied again on resume, as in Start.
-            PerformanceCtrl.MobileScaleResolution();
+            PerformanceCtrl.AutoMobileScaleResolution();
             luaLifeCycle.OnResume();
             U1VideoPlayer.OnResume();
         }

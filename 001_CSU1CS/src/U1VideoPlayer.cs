@@ -24,7 +24,7 @@ public class U1VideoPlayer
         videoUI.transform.SetParent(U1SceneObjs.UIRoot.transform);
 
         Button btn = videoUI.transform.Find("btn_skip").GetComponent<Button>();
-        btn.gameObject.SetActive(true);
+        btn.gameObject.SetActive(canSkip);
         // The skip button toggles: if the player is not playing it restarts playback, otherwise it
         // stops, fires the stored end callback once and tears everything down.
         btn.onClick.AddListener(() =>

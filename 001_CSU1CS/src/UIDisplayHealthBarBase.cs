@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using U1G;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -174,26 +173,26 @@ public abstract class UIDisplayHealthBarBase : UIDisplayBase
         // above unchanged.
         if (!mIsReadConfData)
         {
-            mBarOriginWidth = (float)BGConfigManager.TryGetDouble("cuui_hp_bg_width", mBarOriginWidth);
-            mBbarOriginHeight = (float)BGConfigManager.TryGetDouble("cuui_hp_bg_height", mBbarOriginHeight);
-            mStayTime = (float)BGConfigManager.TryGetDouble("cuui_hp_fade_stay", mStayTime);
-            mFadeTime = (float)BGConfigManager.TryGetDouble("cuui_hp_fade_time", mFadeTime);
-            mWhiteShowPercent = (float)BGConfigManager.TryGetDouble("cuui_hp_hit_white_percent", mWhiteShowPercent);
-            mWhiteMoveSpeed = (float)BGConfigManager.TryGetDouble("cuui_hp_hit_white_speed", mWhiteMoveSpeed);
-            mHeroBarWidth = (float)BGConfigManager.TryGetDouble("cuui_hero_bg_width", mHeroBarWidth);
-            mHeroBarHeight = (float)BGConfigManager.TryGetDouble("cuui_hero_bg_height", mHeroBarHeight);
-            mHeroMarkHp = (float)BGConfigManager.TryGetDouble("cuui_hero_mark_hp", mHeroMarkHp);
-            mOtherUnitAlpha = (float)BGConfigManager.TryGetDouble("cuui_hero_other_alpha", mOtherUnitAlpha);
-            mBarPaddingX = (float)BGConfigManager.TryGetDouble("cuui_barpadding_X", mBarPaddingX);
-            mBarPaddingY = (float)BGConfigManager.TryGetDouble("cuui_barpadding_Y", mBarPaddingY);
-            mNeutralBigBarPaddingX = (float)BGConfigManager.TryGetDouble("cuui_neutralBig_barpadding_X", mNeutralBigBarPaddingX);
-            mNeutralBigBarPaddingY = (float)BGConfigManager.TryGetDouble("cuui_neutralBig_barpadding_Y", mNeutralBigBarPaddingY);
-            mNeutralSmallBarPaddingX = (float)BGConfigManager.TryGetDouble("cuui_neutralSmall_barpadding_X", mNeutralSmallBarPaddingX);
-            mNeutralSmallBarPaddingY = (float)BGConfigManager.TryGetDouble("cuui_neutralSmall_barpadding_Y", mNeutralSmallBarPaddingY);
-            mBuildingBarPaddingX = (float)BGConfigManager.TryGetDouble("cuui_building_barpadding_X", mBuildingBarPaddingX);
-            mBuildingBarPaddingY = (float)BGConfigManager.TryGetDouble("cuui_building_barpadding_Y", mBuildingBarPaddingY);
-            mMyTeamUnitAlpha = (float)BGConfigManager.TryGetDouble("cuui_mMyTeamUnitAlpha", mMyTeamUnitAlpha);
-            mBarHighLightPadding = (float)BGConfigManager.TryGetDouble("cuui_mBarHighLightPadding", mBarHighLightPadding);
+            mBarOriginWidth = (float)U1G.BGConfigManager.TryGetDouble("cuui_hp_bg_width", mBarOriginWidth);
+            mBbarOriginHeight = (float)U1G.BGConfigManager.TryGetDouble("cuui_hp_bg_height", mBbarOriginHeight);
+            mStayTime = (float)U1G.BGConfigManager.TryGetDouble("cuui_hp_fade_stay", mStayTime);
+            mFadeTime = (float)U1G.BGConfigManager.TryGetDouble("cuui_hp_fade_time", mFadeTime);
+            mWhiteShowPercent = (float)U1G.BGConfigManager.TryGetDouble("cuui_hp_hit_white_percent", mWhiteShowPercent);
+            mWhiteMoveSpeed = (float)U1G.BGConfigManager.TryGetDouble("cuui_hp_hit_white_speed", mWhiteMoveSpeed);
+            mHeroBarWidth = (float)U1G.BGConfigManager.TryGetDouble("cuui_hero_bg_width", mHeroBarWidth);
+            mHeroBarHeight = (float)U1G.BGConfigManager.TryGetDouble("cuui_hero_bg_height", mHeroBarHeight);
+            mHeroMarkHp = (float)U1G.BGConfigManager.TryGetDouble("cuui_hero_mark_hp", mHeroMarkHp);
+            mOtherUnitAlpha = (float)U1G.BGConfigManager.TryGetDouble("cuui_hero_other_alpha", mOtherUnitAlpha);
+            mBarPaddingX = (float)U1G.BGConfigManager.TryGetDouble("cuui_barpadding_X", mBarPaddingX);
+            mBarPaddingY = (float)U1G.BGConfigManager.TryGetDouble("cuui_barpadding_Y", mBarPaddingY);
+            mNeutralBigBarPaddingX = (float)U1G.BGConfigManager.TryGetDouble("cuui_neutralBig_barpadding_X", mNeutralBigBarPaddingX);
+            mNeutralBigBarPaddingY = (float)U1G.BGConfigManager.TryGetDouble("cuui_neutralBig_barpadding_Y", mNeutralBigBarPaddingY);
+            mNeutralSmallBarPaddingX = (float)U1G.BGConfigManager.TryGetDouble("cuui_neutralSmall_barpadding_X", mNeutralSmallBarPaddingX);
+            mNeutralSmallBarPaddingY = (float)U1G.BGConfigManager.TryGetDouble("cuui_neutralSmall_barpadding_Y", mNeutralSmallBarPaddingY);
+            mBuildingBarPaddingX = (float)U1G.BGConfigManager.TryGetDouble("cuui_building_barpadding_X", mBuildingBarPaddingX);
+            mBuildingBarPaddingY = (float)U1G.BGConfigManager.TryGetDouble("cuui_building_barpadding_Y", mBuildingBarPaddingY);
+            mMyTeamUnitAlpha = (float)U1G.BGConfigManager.TryGetDouble("cuui_mMyTeamUnitAlpha", mMyTeamUnitAlpha);
+            mBarHighLightPadding = (float)U1G.BGConfigManager.TryGetDouble("cuui_mBarHighLightPadding", mBarHighLightPadding);
             // Only the y component is used; x and z are the same in all four points and do not
             // matter here.
             mUnitBarHeightInMainBar = LuaUIUtil.GetLinearInterpWithPCMobile(new Vector3(100f, -585f, 0f), new Vector3(100f, -402f, 0f), new Vector3(100f, -548f, 0f), new Vector3(100f, -359f, 0f)).y;
@@ -212,7 +211,7 @@ public abstract class UIDisplayHealthBarBase : UIDisplayBase
         {
             return 3;
         }
-        return (int)BGConfigManager.TryGetDouble("cuui_hp_showtype", 1.0);
+        return (int)U1G.BGConfigManager.TryGetDouble("cuui_hp_showtype", 1.0);
     }
 
     /// <summary>
@@ -473,7 +472,7 @@ public abstract class UIDisplayHealthBarBase : UIDisplayBase
         bars = null;
     }
 
-    public virtual void SetIsOldSoldier(bool isOldSoldier)
+    public virtual void SetIsOldSoldier(bool isOldSoldier = true)
     {
         mIsOldSoldier = isOldSoldier;
     }

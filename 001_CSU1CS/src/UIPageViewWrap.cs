@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using WELLANO.Logger;
 using DG.Tweening;
 using LuaInterface;
-using WELLANOFramework;
 
 /// <summary>
 /// Lua binding for UIPageView. It exposes three methods, five fields and equality to scripts under
@@ -36,7 +34,7 @@ public class UIPageViewWrap
 
 		// The last argument is the base type, so scripts also reach the members registered for
 		// WELLANOMonoBehaviour on a UIPageView.
-		LuaScriptMgr.RegisterLib(L, "UIPageView", typeof(UIPageView), regs, fields, typeof(WELLANO.Logger.WELLANOMonoBehaviour));
+		LuaScriptMgr.RegisterLib(L, "UIPageView", typeof(UIPageView), regs, fields, typeof(WELLANOMonoBehaviour));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

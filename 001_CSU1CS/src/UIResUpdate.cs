@@ -344,3 +344,47 @@ class ResUpdateOKCancelBox
     }
 
 }
+
+
+
+/// <summary>
+/// The resource update screen. It stays up while WELLANOGameInit checks and extracts the game's
+/// files, and goes once the game init is done and Lua takes over.
+/// </summary>
+public class UIResUpdate : MonoBehaviour
+
+{
+
+    public static void InitUI()
+
+    {
+
+        GameObject prefab = Resources.Load("Prefab/ResUpdator/ui_resupdate") as GameObject;
+
+        GameObject obj = GameObject.Instantiate(prefab) as GameObject;
+
+        obj.transform.SetParent(U1SceneObjs.UIRoot.transform);
+
+        obj.AddComponent<UIResUpdate>();
+
+    }
+
+
+
+    void Update()
+
+    {
+
+        if (U1G.WELLANOGameInit.IsGameInitDone())
+
+        {
+
+            gameObject.SetActive(false);
+
+            Object.Destroy(gameObject);
+
+        }
+
+    }
+
+}

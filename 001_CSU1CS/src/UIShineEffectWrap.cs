@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using WELLANO.Logger;
 using DG.Tweening;
 using LuaInterface;
-using WELLANOFramework;
 
 /// <summary>
 /// Lua binding for UIShineEffect. It has no methods of its own, only five fields, equality and a

@@ -1,6 +1,4 @@
 using WELLANO;
-using WELLANO.Math;
-using CSU3D;
 
 namespace CSU1CS
 {

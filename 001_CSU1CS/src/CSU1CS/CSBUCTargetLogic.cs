@@ -169,12 +169,13 @@ namespace CSU1CS
         const int TYPT_INT = 0;
         const int TYPT_BLD = 1;
 
-        enum FilterType
+        internal enum FilterType
         {
             NORM,
             LATE_CONSIDER,
             NO_CONSIDER
         };
+        internal delegate FilterType FilterTargetFunc(CSBattleUnit unit);
 
       
         FilterType FilterTargetType(CSBattleUnit unit)

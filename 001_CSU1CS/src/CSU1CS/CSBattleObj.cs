@@ -40,6 +40,7 @@ namespace CSU1CS
         /// 建筑物BUFF模块
         /// </summary>
         public CSBuffCtrl BuffCtrl;
+        public CSDamageTagContainer DamageTagContainer;
 
         /// <summary>
         /// 事件队列模块

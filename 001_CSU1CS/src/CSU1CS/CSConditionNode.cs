@@ -1,5 +1,4 @@
 using WELLANO;
-using WELLANO.Math;
 
 namespace CSU1CS
 {

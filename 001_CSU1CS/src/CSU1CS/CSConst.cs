@@ -535,6 +535,7 @@ namespace CSU1CS
         public const int CSBTL_MISC_SPWN_TIME_LEFT = 1;
 
         public const int CSBUMSG_UNIT_DEAD = 2;
+        public const int MsgToUnitDestroy = CSBUMSG_UNIT_DEAD;
 
         public const int MAPFUNC_SET_TEACH = 18;
 

@@ -7,7 +7,7 @@ namespace CSU1CS
     /// One manager per battle, keyed by raseID in a static table; it owns the unit tables, the
     /// per-player data arrays and the native cell partition for that battle.
     /// </summary>
-    public class CSGameObjMgr
+    public partial class CSGameObjMgr
     {
         /// <summary>
         /// Static and not locked, so creation, lookup and destruction must all happen on one

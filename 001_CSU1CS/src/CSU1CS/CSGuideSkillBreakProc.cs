@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WELLANO;
-using WELLANO.Math;
 
 namespace CSU1CS
 {

@@ -150,7 +150,7 @@ namespace CSU1CS
             CSPoint2D delta = new CSPoint2D(deltaX, deltaY);
             blockPos = this.pos + delta * 2;
             CSBUCMoverBase.CSPointToPathFindPoint(blockPos, out x, out y);
-            PathFinderDLL.SetGridBlock(owner.mgr.GetMapMemIndex(), x, y, blockSize, (char)ownerAsBattleUnit.moveBlockFilter);
+            PathFinderDLL.SetGridBlock(owner.mgr.GetMapMemIndex(), x, y, (char)blockSize, (char)ownerAsBattleUnit.moveBlockFilter);
         }
 
         /// <summary>
@@ -816,6 +816,22 @@ namespace CSU1CS
         {
             this.pos = point;
             this.owner.SendMsg(BattleMsgDefine.CSBATTLE_MSG_UNIT_MOVING_STOPED);
+        }
+
+        public void StopAtPosition(double x, double y)
+        {
+            StopAtPosition(new CSPoint2D(x, y));
+        }
+
+        // Turns to face targetPos; the facing stays when the target is the current position.
+        public void LookAt(CSPoint2D targetPos)
+        {
+            if (!targetPos.Equals(pos))
+            {
+                curDir = targetPos - pos;
+                curDir.Normalize();
+            }
+            owner.LuaData.SyncFromCSharp(_pos.x, _pos.y, curDir.x, curDir.y, 0);
         }
 
         private void _UpdatePositionFromCSharp()

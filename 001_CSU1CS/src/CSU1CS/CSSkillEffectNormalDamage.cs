@@ -1,4 +1,3 @@
-using Spine;
 using System;
 using UnityEngine;
 

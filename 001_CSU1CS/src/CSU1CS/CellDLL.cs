@@ -73,7 +73,8 @@ namespace CSU1CS
         }
 
         static double deg2Rad = Math.PI / 180.0;
-        public int GetUnitInCircle(double center_x, double center_y, double radius, ref int[] output, int teamFilter, int unitFilter, int filterAnd)
+        // The trailing flag is passed by the MELVAREX callers; the partition query does not use it.
+        public int GetUnitInCircle(double center_x, double center_y, double radius, ref int[] output, int teamFilter, int unitFilter, int filterAnd = 0, bool flag = false)
         {
             int number = CellDLL.CGetUnitInCircle(center_x, center_y, radius, pMemAlloc, MAX_NEIBORS, teamFilter, unitFilter, filterAnd, idx);
             // Always copies all 256 entries, so output must hold at least MAX_NEIBORS ints; only

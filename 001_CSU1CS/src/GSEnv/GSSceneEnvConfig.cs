@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using GSInspectorUtil;
 using GSEnv;
-using Res;
 
 namespace GSEnv
 {
@@ -448,7 +447,7 @@ namespace GSEnv
                 // The angle comes from the acos of the dot with +X, which only gives 0..180 for
                 // the unit XZ direction.
                 float rad = Mathf.Acos(Vector3.Dot(planarShadowInfo.lightXZProjDir, Vector3.right));
-                float angle = rad * 57.32484f;
+                float angle = rad * Mathf.Rad2Deg;
                 // A negative z puts the direction in the lower half-plane, so the angle is
                 // mirrored to cover the full 0..360 range.
                 if (dir.z < 0)

@@ -1,5 +1,5 @@
 using UnityEngine;
-namespace MELVAREX
+namespace CSU1CS
 {
     /// <summary>
     /// A ring of 32 instances created up front. Alloc hands back the next slot and reuses it 32

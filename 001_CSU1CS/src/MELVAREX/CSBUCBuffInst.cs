@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
-using CFEngine;
 
-namespace MELVAREX {
+namespace CSU1CS {
 	//buff 实例，对外
 	public class CSBUCBuffInst {
 		private CSBuffCtrl mParent;

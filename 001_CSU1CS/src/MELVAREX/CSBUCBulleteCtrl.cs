@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace MELVAREX
+namespace CSU1CS
 {
 	public class CSBulletInst
 	{
@@ -16,7 +16,7 @@ namespace MELVAREX
 		public double radius;
 		public double flyHeight;
 		public double flyHeightSpeed;
-		public SkillInstParam skillHitParam;
+		public CSBUCSkillInst skillHitParam;
 		public CSCSkillStageDesc skillStage;
 		public int keepFrame;
 		public int bulletMeshType;

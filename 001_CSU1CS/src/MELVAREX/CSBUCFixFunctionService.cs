@@ -1,10 +1,8 @@
 using System;
 
-using CFEngine;
 using UnityEngine;
-using CFUtilPoolLib;
 
-namespace MELVAREX
+namespace CSU1CS
 {		
 	public class CSBUCFixFunctionService		
 	{
@@ -214,6 +212,11 @@ namespace MELVAREX
 		}
 
 		// 外部接口, 建议在技能时使用, 增加搜查效率
+		public static void RunFuncBySkillEffct(int fixFuncID, CSBUCSkillInst skillInst, CSBattleObj caster, CSBattleUnit target, out double outDmgAbs, out double outFixMul)
+		{
+			RunFuncBySkillEffct(fixFuncID, skillInst.GetTargetPos(), caster, target, out outDmgAbs, out outFixMul);
+		}
+
 		public static void RunFuncBySkillEffct(int fixFuncID,CSPoint2D targetPos, CSBattleObj caster, CSBattleUnit target, out double outDmgAbs, out double outFixMul)
 		{
 			outDmgAbs = 0;

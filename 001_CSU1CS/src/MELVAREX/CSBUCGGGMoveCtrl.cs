@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-namespace MELVAREX
+namespace CSU1CS
 {
     /// <summary>
     /// Moves a battle unit between grid cells; the unit either jumps or picks the next cell, and

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace MELVAREX
+namespace CSU1CS
 {
     /// <summary>
     /// Tracks whether the player may trigger the unit's manual skill. It is ready at full HP with

@@ -1,6 +1,5 @@
 using System;
-using AStarPath;
-namespace MELVAREX
+namespace CSU1CS
 {
     class CSBUCMoverBase
     {

@@ -1,6 +1,5 @@
-using CFEngine;
 
-namespace MELVAREX
+namespace CSU1CS
 {
 	public class CSBUCShieldCtrl : CSBUCBase
 	{

@@ -1,7 +1,6 @@
-using CSU1C3S9G9;
 using System;
 using System.Collections.Generic;
-namespace MELVAREX
+namespace CSU1CS
 {
 	public class CSBUCSkillInst
 	{
@@ -199,7 +198,7 @@ namespace MELVAREX
 			{
 				int num2;
 				int num3;
-				CSSkillTargetProc.TargetFilterToFilterInCellPartition(this.mSkillSDesc.target_filter, (int)attacker.LuaData.GetUnitAttr(52f), out num2, out num3);
+				CSSkillTargetProc.TargetFilterToFilterInCellPartition(this.mSkillSDesc.target_filter, (int)attacker.LuaData.GetUnitAttr(52), out num2, out num3);
 				CSBattleUnit unitByID2 = attacker.mgr.GetUnitByID(targetID);
 				CSPoint2D curPos = unitByID2.GetCurPos();
 				int[] array = CSBattleUnitArrayPool.AllocIntArrSkill();
@@ -275,7 +274,7 @@ namespace MELVAREX
 			// Attribute 12 is a percent rate that scales only the stage clock and attack timer;
 			// delayed stages below run on the raw delta. At 150 and delta 0.1, stages advance 0.15
 			// s.
-			double num = (double)this.attacker.LuaData.GetUnitAttr(12f) * 0.01;
+			double num = (double)this.attacker.LuaData.GetUnitAttr(12) * 0.01;
 			double delta2 = delta * num;
 			this.mAttackTimer -= delta2;
 			this.UpdateDelayedStage(delta);
@@ -473,7 +472,7 @@ namespace MELVAREX
 					CSBattleUnit unitByID = this.attacker.mgr.GetUnitByID(this.mCurTargetID);
 					if (stage.targeting_method > 0)
 					{
-						unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, this.attacker, (double)stage.targeting_method_param1, (double)stage.targeting_method_param2, (double)stage.targeting_method_param3, (double)stage.targeting_method_param4, this.SkillID, ref p, ref dir);
+						unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, this.attacker, stage.targeting_method_param1, stage.targeting_method_param2, stage.targeting_method_param3, stage.targeting_method_param4, this.SkillID, ref p, ref dir);
 					}
 					delayedStage.recordPoint = p;
 					delayedStage.curAttackCount = this.mCurStageHitCount;
@@ -507,7 +506,7 @@ namespace MELVAREX
 				CSBattleUnit unitByID2 = this.attacker.mgr.GetUnitByID(this.mCurTargetID);
 				if (stage.targeting_method > 0)
 				{
-					unitByID2 = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, this.attacker, (double)stage.targeting_method_param1, (double)stage.targeting_method_param2, (double)stage.targeting_method_param3, (double)stage.targeting_method_param4, this.SkillID, ref p2, ref dir2);
+					unitByID2 = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, this.attacker, stage.targeting_method_param1, stage.targeting_method_param2, stage.targeting_method_param3, stage.targeting_method_param4, this.SkillID, ref p2, ref dir2);
 				}
 				this.mTargetPos = p2;
 				CSBulletInst cSBulletInst = this.attacker.BulletCtrl.AllocBullet();
@@ -527,9 +526,9 @@ namespace MELVAREX
 				CSSkillTargetProc.TargetFilterToFilterInCellPartition(stage.target_filter, this.attacker.teamIdx, out cSBulletInst.teamFilter, out cSBulletInst.unitFilter);
 				SkillInstParam skillInstParam = default(SkillInstParam);
 				cSBulletInst.radius = 0.5;
-				cSBulletInst.bulletMeshType = (double)stage.stage_param3;
-				cSBulletInst.bulletlenght = (double)stage.stage_param4;
-				cSBulletInst.bulletwidth = (double)stage.stage_param5;
+				cSBulletInst.bulletMeshType = stage.stage_param3;
+				cSBulletInst.bulletlenght = stage.stage_param4;
+				cSBulletInst.bulletwidth = stage.stage_param5;
 				// stage_param2 is the bullet life in milliseconds; zero or less gives 5 s.
 				cSBulletInst.flyTimer = (double)stage.stage_param2 / 1000.0;
 				if (cSBulletInst.flyTimer <= 0.0)
@@ -563,7 +562,7 @@ namespace MELVAREX
 				skillInstParam.SkillID = this.SkillID;
 				skillInstParam.SkillInstIdx = this.SkillInstIdx;
 				skillInstParam.targetPos = this.mTargetPos;
-				cSBulletInst.skillHitParam = skillInstParam;
+				cSBulletInst.skillHitParam = this;
 				return;
 			}
 			this.TriggerOneHit(stage);
@@ -644,7 +643,7 @@ namespace MELVAREX
 					effect_type = stage.effect_type
 				};
 				cSCSkillStageDesc.stage_param2 -= 1;
-				this.nextTarget = CSSkillTargetProc.GetBaseTargetAndPoint(cSCSkillStageDesc.target_filter, cSCSkillStageDesc.target_filter_and, cSCSkillStageDesc.target_filter2, cSCSkillStageDesc.targeting_method, unitByID, (double)cSCSkillStageDesc.stage_param3, 0.0, 0.0, 0.0, cSCSkillStageDesc.id, ref this.tmppos, ref this.tmppos2);
+				this.nextTarget = CSSkillTargetProc.GetBaseTargetAndPoint(cSCSkillStageDesc.target_filter, cSCSkillStageDesc.target_filter_and, cSCSkillStageDesc.target_filter2, cSCSkillStageDesc.targeting_method, unitByID, cSCSkillStageDesc.stage_param3, 0, 0, 0, cSCSkillStageDesc.id, ref this.tmppos, ref this.tmppos2);
 				if (this.nextTarget != null)
 				{
 					CSBUCSkillInst.DelayedStage delayedStage = new CSBUCSkillInst.DelayedStage();
@@ -663,11 +662,11 @@ namespace MELVAREX
 			// stage.
 			if (stage.targeting_method != 0 && stage.targeting_method != 33)
 			{
-				unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, cSBattleUnit, (double)stage.targeting_method_param1, (double)stage.targeting_method_param2, (double)stage.targeting_method_param3, (double)stage.targeting_method_param4, this.SkillID, ref cSPoint2D, ref dir);
+				unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, cSBattleUnit, stage.targeting_method_param1, stage.targeting_method_param2, stage.targeting_method_param3, stage.targeting_method_param4, this.SkillID, ref cSPoint2D, ref dir);
 			}
 			else if (stage.stage_type == 2)
 			{
-				unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, cSBattleUnit, (double)stage.targeting_method_param1, (double)stage.targeting_method_param2, (double)stage.targeting_method_param3, (double)stage.targeting_method_param4, this.SkillID, ref cSPoint2D, ref dir);
+				unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, cSBattleUnit, stage.targeting_method_param1, stage.targeting_method_param2, stage.targeting_method_param3, stage.targeting_method_param4, this.SkillID, ref cSPoint2D, ref dir);
 			}
 			if (stage.targeting_method == 10)
 			{
@@ -731,11 +730,11 @@ namespace MELVAREX
 					if (stage.targeting_method == 36)
 					{
 						CSPoint2D delayStageRecordPoint = this.GetDelayStageRecordPoint(stage.id, this.mCurStageHitCount);
-						CSSkillProc.Hit(skillParam, this.attacker, cSBattleUnit2, stage, delayStageRecordPoint);
+						CSSkillProc.Hit(this, this.attacker, cSBattleUnit2, stage, delayStageRecordPoint);
 					}
 					else
 					{
-						CSSkillProc.Hit(skillParam, this.attacker, cSBattleUnit2, stage, cSPoint2D);
+						CSSkillProc.Hit(this, this.attacker, cSBattleUnit2, stage, cSPoint2D);
 					}
 				}
 				this.attacker.EventQueue.LuaCSEID_SKILL_STAGE_DEC(this.attacker.netID, cSPoint2D.x, cSPoint2D.y, stage.id, 0);
@@ -757,11 +756,11 @@ namespace MELVAREX
 							if (sDescFromPlayerDBModifier.targeting_method == 36)
 							{
 								CSPoint2D delayStageRecordPoint2 = this.GetDelayStageRecordPoint(sDescFromPlayerDBModifier.id, this.mCurStageHitCount);
-								CSSkillProc.Hit(skillParam, this.attacker, cSBattleUnit2, sDescFromPlayerDBModifier, delayStageRecordPoint2);
+								CSSkillProc.Hit(this, this.attacker, cSBattleUnit2, sDescFromPlayerDBModifier, delayStageRecordPoint2);
 							}
 							else
 							{
-								CSSkillProc.Hit(skillParam, this.attacker, cSBattleUnit2, sDescFromPlayerDBModifier, cSPoint2D);
+								CSSkillProc.Hit(this, this.attacker, cSBattleUnit2, sDescFromPlayerDBModifier, cSPoint2D);
 							}
 							this.attacker.EventQueue.LuaCSEID_SKILL_STAGE_DEC(this.attacker.netID, cSPoint2D.x, cSPoint2D.y, stage.id, 0);
 						}

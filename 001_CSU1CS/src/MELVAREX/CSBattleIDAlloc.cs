@@ -1,7 +1,6 @@
 using UnityEngine;
-using MELVAREX;
 
-namespace MELVAREX {
+namespace CSU1CS {
 /// <summary>
 /// Skill instance IDs start at 1234 and grow by one per call, with no wraparound check.
 /// </summary>

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CSSDBWrapper;
 
 using System.Timers;
 
-namespace MELVAREX
+namespace CSU1CS
 {
     /// <summary>
     /// 单位「基类」。
@@ -15,6 +14,11 @@ namespace MELVAREX
 
     public class CSBattleUnit : CSBattleObj
     {
+        public const int CSBUC_MSG_DEAD = CSConst.CSBUMSG_UNIT_DEAD;
+        public const int CSBUC_MSG_DATA_CHG = CSConst.CSBUMSG_ATTR_CHG;
+        public const int CSBUC_MSG_SKILL_MOVE_INFO = CSConst.CSBUMSG_SKILL_MOVE;
+        public const int CSBUC_MSG_SIMPSTATE_OP = CSConst.CSBUMSG_SIMPLE_STATE_OP;
+        public const int CSBUC_MSG_POS_MOVING_EVT = CSConst.CSBUMSG_MOVE_TO_POS_END;
         public int teamIdx;
         /// <summary>
         /// Every write re-registers the unit with the manager's chessboard, so assign this only
@@ -170,6 +174,7 @@ namespace MELVAREX
             }
 
             AttrContainer = AddComp<CSAttrContainer>();
+            DamageTagContainer = AddComp<CSDamageTagContainer>();
             BuffCtrl = AddComp<CSBuffCtrl>();
             SkillInstPool = AddComp<CSSkillInstPool>();
             StateCtrl = AddComp<CSStateCtrl>();

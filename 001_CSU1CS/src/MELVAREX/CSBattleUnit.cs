@@ -1,11 +1,6 @@
 using System.Collections.Generic;
-using CSGame;
-using CSBattleData;
-using CSDataTable;
-using CSBattleDataStruct;
-using CSResInfo;
 
-namespace MELVAREX
+namespace CSU1CS
 {
     class CSBUCMsgParamSkillBreak
     {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-namespace MELVAREX
+namespace CSU1CS
 {
 	/// <summary>
 	/// Damage tags stored in the shared Lua data, with the same ID ranges and add rules as

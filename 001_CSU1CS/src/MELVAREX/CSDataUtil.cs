@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-namespace MELVAREX
+namespace CSU1CS
 {
 	/// <summary>
 	/// Shared mutable state for a two-team map; every field is static, so values persist until

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-namespace MELVAREX {
+namespace CSU1CS {
 public class CSPlayerAttrLuaData{
 	public	List<ArmorEffModOne>	mDmgArmorEffMods = new List<ArmorEffModOne>();
 	public	List<ArmorEffModOne>	mBeDmgArmorEffMods = new List<ArmorEffModOne>();

@@ -1,4 +1,4 @@
-namespace MELVAREX
+namespace CSU1CS
 {
     using System.Runtime.CompilerServices;
 
@@ -34,7 +34,7 @@ namespace MELVAREX
             target.SendMsg(0x36, CSBUCMsgParamDamageTagAdd.Alloc(key, delta, 0.0));
         }
 
-        public override void ApplyBySkill(SkillInstParam skillInst, CSBattleUnit caster, CSBattleUnit target, CSPoint2D targetPos, CSCSkillStageDesc stageDesc)
+        public override void ApplyBySkill(CSBUCSkillInst skillInst, CSBattleUnit caster, CSBattleUnit target, CSPoint2D targetPos, CSCSkillStageDesc stageDesc)
         {
             int key = stageDesc.effect_param1;
             double p2 = stageDesc.effect_param2;
@@ -44,7 +44,7 @@ namespace MELVAREX
             {
                 double sub_part = 0.0;
                 double per = 0.0;
-                CSBUCFixFunctionService.RunFuncBySkillEffct(skillFixFun, skillInst.targetPos, caster, target, out sub_part, out per);
+                CSBUCFixFunctionService.RunFuncBySkillEffct(skillFixFun, skillInst.GetTargetPos(), caster, target, out sub_part, out per);
                 p2 += sub_part;
                 p3 += per;
             }

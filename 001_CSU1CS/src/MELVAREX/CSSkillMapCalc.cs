@@ -1,4 +1,4 @@
-namespace MELVAREX
+namespace CSU1CS
 {
 	using UnityEngine;
 

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-namespace MELVAREX
+namespace CSU1CS
 {
     /// <summary>
     /// Converts skill target filters into cell-partition team and unit masks, finds units by area

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace MELVAREX
+namespace CSU1CS
 {
 	public class CSSpellFieldMgr
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MELVAREX
+namespace CSU1CS
 {
     /// <summary>
     /// Table of targeting methods keyed by CSSkillTargetFuncs. Every entry shares the TargetFunc

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace MELVAREX
+namespace CSU1CS
 {
 	public class CSSkillInstPool : CSBUCBase
 	{

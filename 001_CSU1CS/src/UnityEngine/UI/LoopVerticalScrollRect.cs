@@ -49,7 +49,7 @@ namespace UnityEngine.UI
             // still completes.
             if (layout != null && layout.constraint != GridLayoutGroup.Constraint.FixedColumnCount)
             {
-                WELLANOLogBase.LogErr("[LoopHorizontalScrollRect] unsupported GridLayoutGroup constraint");
+                WELLANOLogBase.LogErr("[LoopVerticalScrollRect] unsupported GridLayoutGroup constraint");
             }
         }
 

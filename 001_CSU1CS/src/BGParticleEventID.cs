@@ -1,0 +1,7 @@
+/// <summary>
+/// Events a BGParticleController switches its particle groups on.
+/// </summary>
+public enum BGParticleEventID
+{
+    None = 0,
+}

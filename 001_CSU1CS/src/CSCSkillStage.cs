@@ -1,0 +1,8 @@
+/// <summary>
+/// stage_type values of skill stages that shoot.
+/// </summary>
+public enum CSCSkillStage
+{
+    ChantAndSetoff = 1,
+    ChantTwoTimes = 2,
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// A 2D trigger handler set from Lua.
+/// </summary>
+public delegate void FuncBehaviourDelegate(Collider2D other);

@@ -1,0 +1,100 @@
+using UnityEngine;
+using UnityEngine.XR.iOS;
+
+/// <summary>
+/// The AR mode manager. No AR session exists on this platform: the mode flags, world scale, sound
+/// offsets and clip planes are kept, hit tests find nothing and the AR camera stays at the origin.
+/// </summary>
+public class U1ARMgr
+{
+    static bool s_prepareARMode = false;
+    static bool s_arMode = false;
+    static bool s_worldScaleActive = false;
+    static float s_scale = 1.0f;
+    static float s_soundMaxOffsetBase = 0.0f;
+    static float s_soundMaxOffset = 1.0f;
+
+    public static void SetPrepareARMode(bool value)
+    {
+        s_prepareARMode = value;
+    }
+
+    public static void Init()
+    {
+        s_arMode = true;
+    }
+
+    public static void Close()
+    {
+        s_arMode = false;
+        s_prepareARMode = false;
+    }
+
+    public static void CameraSetClipPlanes(float near, float far)
+    {
+        U1SceneObjs.U1MainCamera.nearClipPlane = near;
+        U1SceneObjs.U1MainCamera.farClipPlane = far;
+    }
+
+    public static LuaARHitTestResult ARHitTestWithAnchor(float x, float y, ARHitTestResultType type)
+    {
+        return null;
+    }
+
+    public static Vector3 GetARCamPosition()
+    {
+        return Vector3.zero;
+    }
+
+    public static Quaternion GetARCamRotation()
+    {
+        return Quaternion.identity;
+    }
+
+    public static Transform GetARAnchor()
+    {
+        return null;
+    }
+
+    public static Transform GetARUIAnchor()
+    {
+        return null;
+    }
+
+    public static void ActiveWorldScale(bool active)
+    {
+        s_worldScaleActive = active;
+    }
+
+    public static void SetScale(float s)
+    {
+        s_scale = s;
+    }
+
+    // Effects placed in the AR world are scaled by this; 1 outside AR or with world scale off.
+    public float GetScale()
+    {
+        return s_arMode && s_worldScaleActive ? s_scale : 1.0f;
+    }
+
+    public static void SetSoundMaxOffsetBase(float offsetBase)
+    {
+        s_soundMaxOffsetBase = offsetBase;
+    }
+
+    public static void SetSoundMaxOffset(float offsetMulti)
+    {
+        s_soundMaxOffset = offsetMulti;
+    }
+
+    public void OnUpdate(float deltaTime)
+    {
+    }
+
+    public void OnGameRestart()
+    {
+        Close();
+        s_worldScaleActive = false;
+        s_scale = 1.0f;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Bool property ids read through BattleLogicUtil.GetUnitBool.
+/// </summary>
+public class UnitBoolType
+{
+    public const int UBT_ISINVISIBLE = 9;
+}

@@ -1,0 +1,25 @@
+// Stand-in for UnityEngine.Vector2Int: integer 2D vector.
+using System;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public partial struct Vector2Int : IEquatable<Vector2Int>
+    {
+        public int x;
+        public int y;
+
+        public Vector2Int(int x, int y) { this.x = x; this.y = y; }
+
+        public static Vector2Int zero { get { return new Vector2Int(0, 0); } }
+
+        public static bool operator ==(Vector2Int a, Vector2Int b) { return a.x == b.x && a.y == b.y; }
+        public static bool operator !=(Vector2Int a, Vector2Int b) { return !(a == b); }
+        public static implicit operator Vector2(Vector2Int v) { return new Vector2(v.x, v.y); }
+
+        public override bool Equals(object other) { return other is Vector2Int && Equals((Vector2Int)other); }
+        public bool Equals(Vector2Int other) { return x == other.x && y == other.y; }
+        public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
+        public override string ToString() { return string.Format("({0}, {1})", x, y); }
+    }
+}
