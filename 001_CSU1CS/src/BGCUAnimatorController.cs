@@ -466,6 +466,7 @@ public class BGCUAnimatorController : BGCUCompElement
         {
             return;
         }
+        BGCUDataController dataCtrl = DataCtrl;
         float speed = genericSpeed;
         if (BattleLogicUtil.CurIsGGGBattle())
         {

@@ -627,6 +627,8 @@ public class BGCUBuffDisplay : BGCUCompElement
         for (int i = 0; i < buffCDesc.efxs.Length; ++i)
         {
             CSCBuffCEfxDesc efx = buffCDesc.efxs[i];
+            if (efx == null)
+                continue;
             string efxName = efx.prefab_name;
             float efxExitTime = exitTime;
 

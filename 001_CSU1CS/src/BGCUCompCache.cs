@@ -356,6 +356,9 @@ public class BGCUCompCache : WELLANOMonoBehaviour
 		CSpeColorCtrl = null;
 		CTurretCtrl = null;
 		CDroneCtrl = null;
+		CMovmentCtrl = null;
+		CRagdollCtrl = null;
+		CDevourCtrl = null;
 	}
 	private void DeleteAllComp()
 	{

@@ -34,7 +34,7 @@ class FPSPrinter
 
     long mLastFrameTime;
 
-    Text mFpsText;
+    static Text mFpsText;
 
 
 

@@ -1,4 +1,4 @@
-// Stand-in for uLua's LuaBase, LuaFunction and LuaTable: C# handles to Lua values held in the registry.
+// Stand-in for uLua's LuaState, LuaBase, LuaFunction and LuaTable: C# handles to Lua values held in the registry.
 using System;
 using System.Collections;
 using System.Collections.Generic;

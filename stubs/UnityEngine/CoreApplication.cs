@@ -55,7 +55,6 @@ namespace UnityEngine
     public static partial class Application
     {
         static string s_PersistentDataPath;
-        static string s_TemporaryCachePath;
 
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
@@ -69,60 +68,34 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static bool isMobilePlatform { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isFocused { get { return true; } }
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
-        public static string version { get { return "1.0"; } }
-        public static string identifier { get { return "com.csu1cs.game"; } }
-        public static string productName { get { return "CSU1CS"; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
+        // From the machine's UI culture; the game tells only the Chinese variants apart.
         public static SystemLanguage systemLanguage
         {
             get
             {
                 CultureInfo c = CultureInfo.CurrentUICulture;
-                switch (c.TwoLetterISOLanguageName)
-                {
-                    case "zh": return c.Name.Contains("Hant") || c.Name.EndsWith("TW") || c.Name.EndsWith("HK") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
-                    case "ja": return SystemLanguage.Japanese;
-                    case "ko": return SystemLanguage.Korean;
-                    case "fr": return SystemLanguage.French;
-                    case "de": return SystemLanguage.German;
-                    case "es": return SystemLanguage.Spanish;
-                    case "ru": return SystemLanguage.Russian;
-                    default: return SystemLanguage.English;
-                }
+                if (c.TwoLetterISOLanguageName != "zh") return SystemLanguage.English;
+                return c.Name.Contains("Hant") || c.Name.EndsWith("TW") || c.Name.EndsWith("HK") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
             }
         }
 
         public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
-        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 
         public static string persistentDataPath
         {
             get
             {
-                if (s_PersistentDataPath == null) s_PersistentDataPath = TempFolder("persistent");
+                if (s_PersistentDataPath == null)
+                {
+                    s_PersistentDataPath = Path.Combine(Path.GetTempPath(), "CSU1CS", "persistent");
+                    Directory.CreateDirectory(s_PersistentDataPath);
+                }
                 return s_PersistentDataPath;
             }
-        }
-
-        public static string temporaryCachePath
-        {
-            get
-            {
-                if (s_TemporaryCachePath == null) s_TemporaryCachePath = TempFolder("cache");
-                return s_TemporaryCachePath;
-            }
-        }
-
-        static string TempFolder(string name)
-        {
-            string path = Path.Combine(Path.GetTempPath(), productName, name);
-            Directory.CreateDirectory(path);
-            return path;
         }
 
         public static void Quit() { EngineLoop.QuitRequested = true; }

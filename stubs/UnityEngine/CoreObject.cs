@@ -130,7 +130,7 @@ namespace UnityEngine
 
         static GameObject CloneHierarchy(GameObject src, Dictionary<Object, Object> map)
         {
-            GameObject go = new GameObject(src.name, src.transform.GetType(), false);
+            GameObject go = new GameObject(src.transform.GetType(), src.name);
             go.m_ActiveSelf = src.m_ActiveSelf;
             go.layer = src.layer;
             go.tag = src.tag;

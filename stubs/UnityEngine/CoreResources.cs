@@ -54,21 +54,6 @@ namespace UnityEngine
 
         static int s_PlaceholderIDs;
 
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            ResourceRequest req = new ResourceRequest();
-            req.m_Asset = Load(path, type);
-            return req;
-        }
-
-        public static Object[] LoadAll(string path) { return new Object[0]; }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-
-        public static void UnloadAsset(Object assetToUnload) { }
-
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 
@@ -88,8 +73,6 @@ namespace UnityEngine
             return bundle;
         }
 
-        public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path); }
-
         public static AssetBundleCreateRequest LoadFromFileAsync(string path)
         {
             AssetBundleCreateRequest req = new AssetBundleCreateRequest();
@@ -97,11 +80,9 @@ namespace UnityEngine
             return req;
         }
 
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc) { return LoadFromFileAsync(path); }
-
+        // Its contents are unknown; every name gives a placeholder asset, as Resources does.
         public bool Contains(string name) { return true; }
 
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
 
         public Object LoadAsset(string name, Type type)
@@ -109,7 +90,6 @@ namespace UnityEngine
             return Resources.Load(Path.GetFileNameWithoutExtension(m_Path) + "/" + name, type);
         }
 
-        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { return LoadAssetAsync(name, typeof(T)); }
 
         public AssetBundleRequest LoadAssetAsync(string name, Type type)
@@ -120,7 +100,6 @@ namespace UnityEngine
         }
 
         public Object[] LoadAllAssets() { return new Object[0]; }
-        public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
 
         public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
     }
@@ -138,7 +117,6 @@ namespace UnityEngine
 
     public static partial class Caching
     {
-        public static bool ready { get { return true; } }
         public static bool ClearCache() { return true; }
 
         [Obsolete("use ClearCache")]

@@ -1,6 +1,6 @@
-// Stand-in for UnityEngine.SceneManagement: one loaded scene; loads change names only, no content is loaded.
-using System;
+// Stand-in for UnityEngine.SceneManagement: scenes are named groups of root objects; loading adds an empty scene, unloading destroys its objects.
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine.SceneManagement
 {
@@ -13,18 +13,18 @@ namespace UnityEngine.SceneManagement
     public partial struct Scene
     {
         internal int m_Handle;
-        internal string m_Name;
+        string m_Name;
+        string m_Path;
 
-        internal Scene(int handle, string name)
+        internal Scene(int handle, string path)
         {
             m_Handle = handle;
-            m_Name = name;
+            m_Path = path;
+            m_Name = Path.GetFileNameWithoutExtension(path);
         }
 
-        public int handle { get { return m_Handle; } }
         public string name { get { return m_Name; } }
-        public string path { get { return m_Name != null ? "Assets/Scenes/" + m_Name + ".unity" : null; } }
-
+        public string path { get { return m_Path; } }
         public int rootCount { get { return GetRootGameObjects().Length; } }
 
         public bool IsValid() { return m_Handle != 0; }
@@ -48,35 +48,37 @@ namespace UnityEngine.SceneManagement
     public static partial class SceneManager
     {
         static readonly List<Scene> s_Scenes = new List<Scene> { new Scene(1, "main") };
-        static int s_ActiveIndex;
+        static int s_Active = 1;
         static int s_NextHandle = 2;
         internal static readonly Scene s_DontDestroyScene = new Scene(-1, "DontDestroyOnLoad");
 
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
-
         public static int sceneCount { get { return s_Scenes.Count; } }
 
-        public static Scene GetActiveScene() { return s_Scenes[s_ActiveIndex]; }
+        public static Scene GetActiveScene() { return GetSceneByHandle(s_Active); }
         public static Scene GetSceneAt(int index) { return s_Scenes[index]; }
+
+        internal static Scene GetSceneByHandle(int handle)
+        {
+            foreach (Scene s in s_Scenes)
+            {
+                if (s.m_Handle == handle) return s;
+            }
+            return new Scene();
+        }
 
         public static Scene GetSceneByName(string name)
         {
             foreach (Scene s in s_Scenes)
             {
-                if (s.m_Name == name) return s;
+                if (s.name == name) return s;
             }
             return new Scene();
         }
 
         public static bool SetActiveScene(Scene scene)
         {
-            int i = s_Scenes.IndexOf(scene);
-            if (i < 0) return false;
-            Scene old = s_Scenes[s_ActiveIndex];
-            s_ActiveIndex = i;
-            if (activeSceneChanged != null) activeSceneChanged(old, scene);
+            if (!s_Scenes.Contains(scene)) return false;
+            s_Active = scene.m_Handle;
             return true;
         }
 
@@ -87,42 +89,35 @@ namespace UnityEngine.SceneManagement
             Scene scene = new Scene(s_NextHandle++, sceneName);
             if (mode == LoadSceneMode.Single)
             {
-                foreach (Scene old in s_Scenes.ToArray())
-                {
-                    if (sceneUnloaded != null) sceneUnloaded(old);
-                }
-                s_Scenes.Clear();
-                s_ActiveIndex = 0;
+                foreach (Scene old in s_Scenes.ToArray()) Unload(old);
+                s_Active = scene.m_Handle;
+                Time.LevelLoaded();
             }
             s_Scenes.Add(scene);
-            Time.LevelLoaded();
-            if (sceneLoaded != null) sceneLoaded(scene, mode);
         }
-
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             AsyncOperation op = new AsyncOperation();
             op.m_OnActivate = () => LoadScene(sceneName, mode);
-            op.m_WaitsForActivation = true;
             return op;
         }
 
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
+        public static AsyncOperation UnloadSceneAsync(string sceneName)
         {
-            int i = s_Scenes.IndexOf(scene);
-            if (i >= 0 && s_Scenes.Count > 1)
+            Scene scene = GetSceneByName(sceneName);
+            if (scene.IsValid() && s_Scenes.Count > 1)
             {
-                s_Scenes.RemoveAt(i);
-                if (s_ActiveIndex >= s_Scenes.Count) s_ActiveIndex = 0;
-                if (sceneUnloaded != null) sceneUnloaded(scene);
+                Unload(scene);
+                if (s_Active == scene.m_Handle) s_Active = s_Scenes[0].m_Handle;
             }
-            AsyncOperation op = new AsyncOperation();
-            op.SetDone();
-            return op;
+            return new AsyncOperation();
+        }
+
+        static void Unload(Scene scene)
+        {
+            foreach (GameObject go in scene.GetRootGameObjects()) Object.Destroy(go);
+            s_Scenes.Remove(scene);
         }
     }
 }

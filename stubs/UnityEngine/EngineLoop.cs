@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public static partial class EngineLoop
     {
-        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnApplicationPause, OnApplicationFocus, Count }
+        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnApplicationPause, Count }
 
         struct PendingDestroy
         {
@@ -67,7 +67,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in s_Behaviours.ToArray())
             {
-                if (mb.m_Awoken && !mb.m_Destroyed && mb.gameObject != null && mb.gameObject.activeInHierarchy) SendMessage(mb, Msg.OnApplicationQuit);
+                if (mb.m_Awoken && !mb.m_Destroyed && mb.gameObject.activeInHierarchy) SendMessage(mb, Msg.OnApplicationQuit);
             }
             foreach (GameObject go in GameObject.s_All.ToArray())
             {
@@ -97,7 +97,6 @@ namespace UnityEngine
         }
 
         internal static void Register(MonoBehaviour mb) { s_Behaviours.Add(mb); }
-        internal static void Unregister(MonoBehaviour mb) { }
 
         internal static void ScheduleDestroy(Object obj, float t)
         {
@@ -141,7 +140,7 @@ namespace UnityEngine
             for (int i = 0; i < methods.Length; i++)
             {
                 Msg msg = (Msg)i;
-                Type[] args = msg == Msg.OnApplicationPause || msg == Msg.OnApplicationFocus ? new Type[] { typeof(bool) } : Type.EmptyTypes;
+                Type[] args = msg == Msg.OnApplicationPause ? new Type[] { typeof(bool) } : Type.EmptyTypes;
                 for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 {
                     MethodInfo m = t.GetMethod(s_MessageNames[i], kMethodFlags, null, args, null);

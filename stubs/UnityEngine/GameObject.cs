@@ -15,21 +15,23 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_DontDestroyOnLoad;
         internal bool m_IsAsset;
+        int m_SceneHandle;
         int m_Layer;
         string m_Tag = "Untagged";
 
-        public GameObject() : this("New Game Object", typeof(Transform), false) { }
+        public GameObject() : this(typeof(Transform), "New Game Object") { }
 
-        public GameObject(string name) : this(name, typeof(Transform), false) { }
+        public GameObject(string name) : this(typeof(Transform), name) { }
 
-        public GameObject(string name, params Type[] components) : this(name, typeof(Transform), false)
+        public GameObject(string name, params Type[] components) : this(typeof(Transform), name)
         {
             foreach (Type t in components) AddComponent(t);
         }
 
-        internal GameObject(string name, Type transformType, bool unused)
+        internal GameObject(Type transformType, string name)
         {
             this.name = name;
+            m_SceneHandle = SceneManager.GetActiveScene().m_Handle;
             m_Transform = (Transform)Component.Create(transformType, this);
             m_Components.Add(m_Transform);
             s_All.Add(this);
@@ -59,7 +61,11 @@ namespace UnityEngine
 
         public Scene scene
         {
-            get { return m_DontDestroyOnLoad ? SceneManager.s_DontDestroyScene : SceneManager.GetActiveScene(); }
+            get
+            {
+                GameObject root = m_Transform.root.gameObject;
+                return root.m_DontDestroyOnLoad ? SceneManager.s_DontDestroyScene : SceneManager.GetSceneByHandle(root.m_SceneHandle);
+            }
         }
 
         public bool CompareTag(string tag) { return m_Tag == tag; }
@@ -389,7 +395,7 @@ namespace UnityEngine
             string[] parts = name.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length == 0) return null;
             string rest = string.Join("/", parts, 1, parts.Length - 1);
-            foreach (GameObject go in s_All.ToArray())
+            foreach (GameObject go in s_All)
             {
                 if (go.m_Destroyed || go.name != parts[0]) continue;
                 if (absolute && go.m_Transform.m_Parent != null) continue;

@@ -12,16 +12,12 @@ namespace UnityEngine
         internal bool m_Started;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-        public MonoBehaviour()
-        {
-            EngineLoop.Register(this);
-        }
-
         internal override void OnHierarchyActivated()
         {
             if (!m_Awoken)
             {
                 m_Awoken = true;
+                EngineLoop.Register(this);
                 EngineLoop.SendMessage(this, EngineLoop.Msg.Awake);
             }
             if (m_Enabled && !m_OnEnableSent && !m_Destroyed && m_GameObject.activeInHierarchy)
@@ -60,7 +56,6 @@ namespace UnityEngine
         {
             StopAllCoroutines();
             if (m_Awoken) EngineLoop.SendMessage(this, EngineLoop.Msg.OnDestroy);
-            EngineLoop.Unregister(this);
         }
 
         // ---- Coroutines ----

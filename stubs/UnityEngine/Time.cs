@@ -4,26 +4,16 @@ namespace UnityEngine
     public static partial class Time
     {
         static float s_DeltaTime;
-        static float s_UnscaledDeltaTime;
         static float s_Time;
-        static float s_RealtimeSinceStartup;
         static float s_LevelLoadTime;
         static int s_FrameCount;
-        static float s_TimeScale = 1f;
         static float s_FixedDeltaTime = 0.02f;
 
         public static float deltaTime { get { return s_DeltaTime; } }
-        public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
+        public static float unscaledDeltaTime { get { return s_DeltaTime; } }
         public static float time { get { return s_Time; } }
-        public static float realtimeSinceStartup { get { return s_RealtimeSinceStartup; } }
         public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
         public static int frameCount { get { return s_FrameCount; } }
-
-        public static float timeScale
-        {
-            get { return s_TimeScale; }
-            set { s_TimeScale = value; }
-        }
 
         public static float fixedDeltaTime
         {
@@ -33,10 +23,8 @@ namespace UnityEngine
 
         internal static void BeginFrame(float dt)
         {
-            s_UnscaledDeltaTime = dt;
-            s_DeltaTime = dt * s_TimeScale;
-            s_Time += s_DeltaTime;
-            s_RealtimeSinceStartup += dt;
+            s_DeltaTime = dt;
+            s_Time += dt;
             s_FrameCount++;
         }
 
@@ -44,9 +32,8 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            s_DeltaTime = s_UnscaledDeltaTime = s_Time = s_RealtimeSinceStartup = s_LevelLoadTime = 0f;
+            s_DeltaTime = s_Time = s_LevelLoadTime = 0f;
             s_FrameCount = 0;
-            s_TimeScale = 1f;
             s_FixedDeltaTime = 0.02f;
         }
     }

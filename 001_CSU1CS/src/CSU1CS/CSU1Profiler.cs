@@ -7,6 +7,9 @@ namespace CSU1CS
     /// </remarks>
     public static class CSU1Profiler
     {
+        public static bool enableProfile = false;
+        public static bool detailProfile = false;
+
         static Stack<string> sOpen = new Stack<string>();
 
         public static void BeginProfile(string name)
