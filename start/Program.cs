@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static class Program
 {
-    const float FrameTime = 1f / 30f;
+    public const float FrameTime = 1f / 30f;
 
     static int Main(string[] args)
     {
@@ -15,9 +15,8 @@ public static class Program
         {
             Environment.SetEnvironmentVariable("U1_LUA_PATH", System.IO.Path.GetFullPath(args[1]));
         }
-        CreateScene();
-        new GameObject("u1main").AddComponent<U1Main>();
-        for (int i = 0; i < frames; i++)
+        Boot();
+        for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
         {
             EngineLoop.Frame(FrameTime);
         }
@@ -26,9 +25,18 @@ public static class Program
     }
 
     /// <summary>
+    /// The boot scene, with U1Main on "/u1main", as the engine loads it.
+    /// </summary>
+    public static void Boot()
+    {
+        CreateScene();
+        new GameObject("u1main").AddComponent<U1Main>();
+    }
+
+    /// <summary>
     /// The objects of the boot scene that U1SceneObjs looks up.
     /// </summary>
-    public static void CreateScene()
+    static void CreateScene()
     {
         GameObject uiRoot = new GameObject("u1_uiroot");
         AddCamera("uiCamera", uiRoot.transform);
