@@ -13,7 +13,6 @@ namespace UnityEngine
         public Collider collider;
 
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.GetComponent<Rigidbody>() : null; } }
     }
 
     public partial class Collider : Component
@@ -21,14 +20,11 @@ namespace UnityEngine
         internal static readonly List<Collider> s_All = new List<Collider>();
 
         public bool enabled = true;
-        public bool isTrigger;
 
         public Collider()
         {
             lock (s_All) s_All.Add(this);
         }
-
-        public Bounds bounds { get { return Renderer.TransformBounds(LocalBounds(), transform.localToWorldMatrix); } }
 
         internal virtual Bounds LocalBounds() { return new Bounds(); }
 
