@@ -35,86 +35,6 @@ public static class LuaBinder
             // UnityEngine_UI_ButtonWrap. An unmatched key falls out of the switch silently,
             // because there is no default case.
             switch(type+"Wrap") {
-                case "AkBankU1Wrap":
-                {
-                    AkBankU1Wrap.Register(L);
-                }
-                break;
-                case "AnimationBlendModeWrap":
-                {
-                    AnimationBlendModeWrap.Register(L);
-                }
-                break;
-                case "AnimationClipWrap":
-                {
-                    AnimationClipWrap.Register(L);
-                }
-                break;
-                case "AnimationStateWrap":
-                {
-                    AnimationStateWrap.Register(L);
-                }
-                break;
-                case "AnimationWrap":
-                {
-                    AnimationWrap.Register(L);
-                }
-                break;
-                case "AnimatorClipInfoWrap":
-                {
-                    AnimatorClipInfoWrap.Register(L);
-                }
-                break;
-                case "AnimatorStateInfoWrap":
-                {
-                    AnimatorStateInfoWrap.Register(L);
-                }
-                break;
-                case "AnimatorTransitionInfoWrap":
-                {
-                    AnimatorTransitionInfoWrap.Register(L);
-                }
-                break;
-                case "AnimatorWrap":
-                {
-                    AnimatorWrap.Register(L);
-                }
-                break;
-                case "AppConstWrap":
-                {
-                    AppConstWrap.Register(L);
-                }
-                break;
-                case "ApplicationWrap":
-                {
-                    ApplicationWrap.Register(L);
-                }
-                break;
-                case "AssetBundleCreateRequestWrap":
-                {
-                    AssetBundleCreateRequestWrap.Register(L);
-                }
-                break;
-                case "AssetBundleManifestWrap":
-                {
-                    AssetBundleManifestWrap.Register(L);
-                }
-                break;
-                case "AssetBundleRequestWrap":
-                {
-                    AssetBundleRequestWrap.Register(L);
-                }
-                break;
-                case "AssetBundleWrap":
-                {
-                    AssetBundleWrap.Register(L);
-                }
-                break;
-                case "AsyncOperationWrap":
-                {
-                    AsyncOperationWrap.Register(L);
-                }
-                break;
                 case "AsyncPoolCreateObjectRequestWrap":
                 {
                     AsyncPoolCreateObjectRequestWrap.Register(L);
@@ -125,21 +45,6 @@ public static class LuaBinder
                     AsyncPoolLoadAssetRequestWrap.Register(L);
                 }
                 break;
-                case "AudioClipWrap":
-                {
-                    AudioClipWrap.Register(L);
-                }
-                break;
-                case "AudioListenerPosSettingWrap":
-                {
-                    AudioListenerPosSettingWrap.Register(L);
-                }
-                break;
-                case "AudioSourceWrap":
-                {
-                    AudioSourceWrap.Register(L);
-                }
-                break;
                 case "BattleCameraControllerWrap":
                 {
                     BattleCameraControllerWrap.Register(L);
@@ -148,11 +53,6 @@ public static class LuaBinder
                 case "BattleLogicUtilWrap":
                 {
                     BattleLogicUtilWrap.Register(L);
-                }
-                break;
-                case "BehaviourWrap":
-                {
-                    BehaviourWrap.Register(L);
                 }
                 break;
                 case "BGAssetBundleManagerWrap":
@@ -178,11 +78,6 @@ public static class LuaBinder
                 case "BGCUCompCacheWrap":
                 {
                     BGCUCompCacheWrap.Register(L);
-                }
-                break;
-                case "BGCUCountDownWrap":
-                {
-                    BGCUCountDownWrap.Register(L);
                 }
                 break;
                 case "BGCUDoTweenAnimationWrap":
@@ -255,74 +150,14 @@ public static class LuaBinder
                     BGUUIDisplayControllerWrap.Register(L);
                 }
                 break;
-                case "BlendWeightsWrap":
-                {
-                    BlendWeightsWrap.Register(L);
-                }
-                break;
-                case "BoxCollider2DWrap":
-                {
-                    BoxCollider2DWrap.Register(L);
-                }
-                break;
-                case "BoxColliderWrap":
-                {
-                    BoxColliderWrap.Register(L);
-                }
-                break;
-                case "BrowserExportWrap":
-                {
-                    BrowserExportWrap.Register(L);
-                }
-                break;
                 case "BulletConfWrap":
                 {
                     BulletConfWrap.Register(L);
                 }
                 break;
-                case "CameraClearFlagsWrap":
-                {
-                    CameraClearFlagsWrap.Register(L);
-                }
-                break;
-                case "CameraWrap":
-                {
-                    CameraWrap.Register(L);
-                }
-                break;
-                case "CanvasGroupWrap":
-                {
-                    CanvasGroupWrap.Register(L);
-                }
-                break;
-                case "CanvasWrap":
-                {
-                    CanvasWrap.Register(L);
-                }
-                break;
                 case "CaptureScreenUtilWrap":
                 {
                     CaptureScreenUtilWrap.Register(L);
-                }
-                break;
-                case "Collider2DWrap":
-                {
-                    Collider2DWrap.Register(L);
-                }
-                break;
-                case "ColliderWrap":
-                {
-                    ColliderWrap.Register(L);
-                }
-                break;
-                case "ColorWrap":
-                {
-                    ColorWrap.Register(L);
-                }
-                break;
-                case "ComponentWrap":
-                {
-                    ComponentWrap.Register(L);
                 }
                 break;
                 case "ControllerSwitchWrap":
@@ -517,109 +352,9 @@ public static class LuaBinder
                 break;
                 // The MELVAREX_ entries and the CSU1CS_ entries further down are separate keys
                 // with separate wrappers. Requesting one never registers its counterpart.
-                case "MELVAREX_CSAIWrap":
-                {
-                    MELVAREX_CSAIWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSAttrContainerWrap":
-                {
-                    MELVAREX_CSAttrContainerWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSBattleLuaDataWrap":
-                {
-                    MELVAREX_CSBattleLuaDataWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSBattleObjWrap":
-                {
-                    MELVAREX_CSBattleObjWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSBattleUnitWrap":
-                {
-                    MELVAREX_CSBattleUnitWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSBUCSummonCtrlWrap":
-                {
-                    MELVAREX_CSBUCSummonCtrlWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSBuffCtrlWrap":
-                {
-                    MELVAREX_CSBuffCtrlWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSCInfoCheckDataWrap":
-                {
-                    MELVAREX_CSCInfoCheckDataWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSCInfoCheckerWrap":
-                {
-                    MELVAREX_CSCInfoCheckerWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSCLogWrap":
-                {
-                    MELVAREX_CSCLogWrap.Register(L);
-                }
-                break;
                 case "MELVAREX_CSDamageTagContainerWrap":
                 {
                     MELVAREX_CSDamageTagContainerWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSDataUtilWrap":
-                {
-                    MELVAREX_CSDataUtilWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSGameObjMgrWrap":
-                {
-                    MELVAREX_CSGameObjMgrWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSLuaUtilWrap":
-                {
-                    MELVAREX_CSLuaUtilWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSMovementWrap":
-                {
-                    MELVAREX_CSMovementWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSMultTargetsLogicWrap":
-                {
-                    MELVAREX_CSMultTargetsLogicWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSPlayerAttrLuaDataWrap":
-                {
-                    MELVAREX_CSPlayerAttrLuaDataWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSSkillInstPoolWrap":
-                {
-                    MELVAREX_CSSkillInstPoolWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSSpellFieldMgrWrap":
-                {
-                    MELVAREX_CSSpellFieldMgrWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSSpellfieldWrap":
-                {
-                    MELVAREX_CSSpellfieldWrap.Register(L);
-                }
-                break;
-                case "MELVAREX_CSStateCtrlWrap":
-                {
-                    MELVAREX_CSStateCtrlWrap.Register(L);
                 }
                 break;
                 // These are a separate set from the MELVAREX_ entries above.
@@ -730,54 +465,9 @@ public static class LuaBinder
                     CSU1CS_CSStateCtrlWrap.Register(L);
                 }
                 break;
-                case "CubemapWrap":
-                {
-                    CubemapWrap.Register(L);
-                }
-                break;
-                case "CursorWrap":
-                {
-                    CursorWrap.Register(L);
-                }
-                break;
-                case "DebuggerWrap":
-                {
-                    DebuggerWrap.Register(L);
-                }
-                break;
-                case "DelegateWrap":
-                {
-                    DelegateWrap.Register(L);
-                }
-                break;
                 case "DevourControllerWrap":
                 {
                     DevourControllerWrap.Register(L);
-                }
-                break;
-                case "DG_Tweening_EaseWrap":
-                {
-                    DG_Tweening_EaseWrap.Register(L);
-                }
-                break;
-                case "DiableRendererShadowWrap":
-                {
-                    DiableRendererShadowWrap.Register(L);
-                }
-                break;
-                case "DisappearModeWrap":
-                {
-                    DisappearModeWrap.Register(L);
-                }
-                break;
-                case "EffectSortingControllerWrap":
-                {
-                    EffectSortingControllerWrap.Register(L);
-                }
-                break;
-                case "EnumWrap":
-                {
-                    EnumWrap.Register(L);
                 }
                 break;
                 case "FacebookExportWrap":
@@ -795,11 +485,6 @@ public static class LuaBinder
                     FollowParentAnimPlayWrap.Register(L);
                 }
                 break;
-                case "GameObjectWrap":
-                {
-                    GameObjectWrap.Register(L);
-                }
-                break;
                 case "GSCameraSlotsCtrlWrap":
                 {
                     GSCameraSlotsCtrlWrap.Register(L);
@@ -810,34 +495,14 @@ public static class LuaBinder
                     WELLANOAutoTestMgrWrap.Register(L);
                 }
                 break;
-                case "WELLANODownloadUtilWrap":
-                {
-                    WELLANODownloadUtilWrap.Register(L);
-                }
-                break;
                 case "WELLANOFeatureVersionWrap":
                 {
                     WELLANOFeatureVersionWrap.Register(L);
                 }
                 break;
-                case "WELLANOFileDownloaderWrap":
-                {
-                    WELLANOFileDownloaderWrap.Register(L);
-                }
-                break;
                 case "WELLANOFileUtilWrap":
                 {
                     WELLANOFileUtilWrap.Register(L);
-                }
-                break;
-                case "WELLANOGifTextureWrap":
-                {
-                    WELLANOGifTextureWrap.Register(L);
-                }
-                break;
-                case "WELLANOImageLoadWrap":
-                {
-                    WELLANOImageLoadWrap.Register(L);
                 }
                 break;
                 case "WELLANOKeyConfigWrap":
@@ -860,11 +525,6 @@ public static class LuaBinder
                     WELLANOMonoBehaviourWrap.Register(L);
                 }
                 break;
-                case "WELLANOPatchUnzipperWrap":
-                {
-                    WELLANOPatchUnzipperWrap.Register(L);
-                }
-                break;
                 case "WELLANOPerformTestUtil_DeviceScoreWrap":
                 {
                     WELLANOPerformTestUtil_DeviceScoreWrap.Register(L);
@@ -875,24 +535,9 @@ public static class LuaBinder
                     WELLANOPlatformWrap.Register(L);
                 }
                 break;
-                case "WELLANOProfileWrap":
-                {
-                    WELLANOProfileWrap.Register(L);
-                }
-                break;
-                case "WELLANOResVerInfoWrap":
-                {
-                    WELLANOResVerInfoWrap.Register(L);
-                }
-                break;
                 case "WELLANOUrlDownloaderWrap":
                 {
                     WELLANOUrlDownloaderWrap.Register(L);
-                }
-                break;
-                case "WELLANOVerManifestWrap":
-                {
-                    WELLANOVerManifestWrap.Register(L);
                 }
                 break;
                 case "WELLANO_GameInitConfig_WellanoConfWrap":
@@ -915,39 +560,9 @@ public static class LuaBinder
                     GSPathFindTestAgentWrap.Register(L);
                 }
                 break;
-                case "gssdk_HelperWrap":
-                {
-                    gssdk_HelperWrap.Register(L);
-                }
-                break;
                 case "GSShadowMapCacheCtrlWrap":
                 {
                     GSShadowMapCacheCtrlWrap.Register(L);
-                }
-                break;
-                case "IEnumeratorWrap":
-                {
-                    IEnumeratorWrap.Register(L);
-                }
-                break;
-                case "InputWrap":
-                {
-                    InputWrap.Register(L);
-                }
-                break;
-                case "KeyCodeWrap":
-                {
-                    KeyCodeWrap.Register(L);
-                }
-                break;
-                case "LightTypeWrap":
-                {
-                    LightTypeWrap.Register(L);
-                }
-                break;
-                case "LightWrap":
-                {
-                    LightWrap.Register(L);
                 }
                 break;
                 case "LineEffectControllerWrap":
@@ -958,11 +573,6 @@ public static class LuaBinder
                 case "LineEffectStateWrap":
                 {
                     LineEffectStateWrap.Register(L);
-                }
-                break;
-                case "LineRendererWrap":
-                {
-                    LineRendererWrap.Register(L);
                 }
                 break;
                 case "LuaAnimationEventHandlerWrap":
@@ -1020,76 +630,11 @@ public static class LuaBinder
                     MaterialControllerWrap.Register(L);
                 }
                 break;
-                case "MaterialWrap":
-                {
-                    MaterialWrap.Register(L);
-                }
-                break;
-                case "Matrix4x4Wrap":
-                {
-                    Matrix4x4Wrap.Register(L);
-                }
-                break;
-                case "MeshRendererWrap":
-                {
-                    MeshRendererWrap.Register(L);
-                }
-                break;
-                case "MeshWrap":
-                {
-                    MeshWrap.Register(L);
-                }
-                break;
-                case "MineModelInfoLoaderWrap":
-                {
-                    MineModelInfoLoaderWrap.Register(L);
-                }
-                break;
-                case "MirrorCameraWrap":
-                {
-                    MirrorCameraWrap.Register(L);
-                }
-                break;
-                case "MonoBehaviourWrap":
-                {
-                    MonoBehaviourWrap.Register(L);
-                }
-                break;
                 // "Object" and "System_Object" are separate keys. Each one registers only its own
                 // wrapper.
-                case "ObjectWrap":
-                {
-                    ObjectWrap.Register(L);
-                }
-                break;
                 case "ParabolaControllerWrap":
                 {
                     ParabolaControllerWrap.Register(L);
-                }
-                break;
-                case "ParticleSystemWrap":
-                {
-                    ParticleSystemWrap.Register(L);
-                }
-                break;
-                case "ParticleSystem_MainModuleWrap":
-                {
-                    ParticleSystem_MainModuleWrap.Register(L);
-                }
-                break;
-                case "PhysicsWrap":
-                {
-                    PhysicsWrap.Register(L);
-                }
-                break;
-                case "PlayerPrefsWrap":
-                {
-                    PlayerPrefsWrap.Register(L);
-                }
-                break;
-                case "PositionVisualHelperWrap":
-                {
-                    PositionVisualHelperWrap.Register(L);
                 }
                 break;
                 case "ProjectileControllerWrap":
@@ -1097,49 +642,9 @@ public static class LuaBinder
                     ProjectileControllerWrap.Register(L);
                 }
                 break;
-                case "QualitySettingsWrap":
-                {
-                    QualitySettingsWrap.Register(L);
-                }
-                break;
-                case "RaycastHitWrap":
-                {
-                    RaycastHitWrap.Register(L);
-                }
-                break;
-                case "RayWrap":
-                {
-                    RayWrap.Register(L);
-                }
-                break;
-                case "RectOffsetWrap":
-                {
-                    RectOffsetWrap.Register(L);
-                }
-                break;
-                case "RectTransformUtilityWrap":
-                {
-                    RectTransformUtilityWrap.Register(L);
-                }
-                break;
-                case "RectTransformWrap":
-                {
-                    RectTransformWrap.Register(L);
-                }
-                break;
-                case "RectWrap":
-                {
-                    RectWrap.Register(L);
-                }
-                break;
                 case "RedirectParticleDirectionWrap":
                 {
                     RedirectParticleDirectionWrap.Register(L);
-                }
-                break;
-                case "RendererWrap":
-                {
-                    RendererWrap.Register(L);
                 }
                 break;
                 case "RenderHeads_Media_AVProVideo_U1_BGCUDisplayUGUIControlWrap":
@@ -1147,54 +652,9 @@ public static class LuaBinder
                     RenderHeads_Media_AVProVideo_U1_BGCUDisplayUGUIControlWrap.Register(L);
                 }
                 break;
-                case "RenderModeWrap":
-                {
-                    RenderModeWrap.Register(L);
-                }
-                break;
-                case "RenderSettingsWrap":
-                {
-                    RenderSettingsWrap.Register(L);
-                }
-                break;
-                case "RenderTextureFormatWrap":
-                {
-                    RenderTextureFormatWrap.Register(L);
-                }
-                break;
-                case "RenderTextureWrap":
-                {
-                    RenderTextureWrap.Register(L);
-                }
-                break;
-                case "ResourcesWrap":
-                {
-                    ResourcesWrap.Register(L);
-                }
-                break;
                 case "RPDStateWrap":
                 {
                     RPDStateWrap.Register(L);
-                }
-                break;
-                case "ScreenOrientationWrap":
-                {
-                    ScreenOrientationWrap.Register(L);
-                }
-                break;
-                case "ScreenWrap":
-                {
-                    ScreenWrap.Register(L);
-                }
-                break;
-                case "SendMessageOptionsWrap":
-                {
-                    SendMessageOptionsWrap.Register(L);
-                }
-                break;
-                case "SeperateCanvasRootWrap":
-                {
-                    SeperateCanvasRootWrap.Register(L);
                 }
                 break;
                 case "SeperateCanvasTextMgrWrap":
@@ -1202,151 +662,16 @@ public static class LuaBinder
                     SeperateCanvasTextMgrWrap.Register(L);
                 }
                 break;
-                case "SeperateCanvasTextWrap":
-                {
-                    SeperateCanvasTextWrap.Register(L);
-                }
-                break;
-                case "ShaderVariantCollectionWrap":
-                {
-                    ShaderVariantCollectionWrap.Register(L);
-                }
-                break;
-                case "ShaderWrap":
-                {
-                    ShaderWrap.Register(L);
-                }
-                break;
-                case "ShowcaseSimulatorWrap":
-                {
-                    ShowcaseSimulatorWrap.Register(L);
-                }
-                break;
                 case "ShowTextStepByStepWrap":
                 {
                     ShowTextStepByStepWrap.Register(L);
                 }
                 break;
-                case "SimpleFramework_UtilWrap":
-                {
-                    SimpleFramework_UtilWrap.Register(L);
-                }
-                break;
-                case "SkinnedMeshRendererWrap":
-                {
-                    SkinnedMeshRendererWrap.Register(L);
-                }
-                break;
-                case "SleepTimeoutWrap":
-                {
-                    SleepTimeoutWrap.Register(L);
-                }
-                break;
-                case "SortingLayerWrap":
-                {
-                    SortingLayerWrap.Register(L);
-                }
-                break;
-                case "SpaceWrap":
-                {
-                    SpaceWrap.Register(L);
-                }
-                break;
-                case "SpriteRendererWrap":
-                {
-                    SpriteRendererWrap.Register(L);
-                }
-                break;
-                case "SpriteWrap":
-                {
-                    SpriteWrap.Register(L);
-                }
-                break;
-                case "SteamExportWrap":
-                {
-                    SteamExportWrap.Register(L);
-                }
-                break;
                 // This key is lowercase, so the caller must request "string" exactly. "String"
                 // matches nothing, and it would still be added to wrapList.
-                case "stringWrap":
-                {
-                    stringWrap.Register(L);
-                }
-                break;
-                case "SystemInfoWrap":
-                {
-                    SystemInfoWrap.Register(L);
-                }
-                break;
-                case "System_ObjectWrap":
-                {
-                    System_ObjectWrap.Register(L);
-                }
-                break;
-                case "TableViewCellWrap":
-                {
-                    TableViewCellWrap.Register(L);
-                }
-                break;
-                case "TableViewWrap":
-                {
-                    TableViewWrap.Register(L);
-                }
-                break;
                 case "TextBakeWrap":
                 {
                     TextBakeWrap.Register(L);
-                }
-                break;
-                case "TextMeshWrap":
-                {
-                    TextMeshWrap.Register(L);
-                }
-                break;
-                case "Texture2DWrap":
-                {
-                    Texture2DWrap.Register(L);
-                }
-                break;
-                case "Texture3DWrap":
-                {
-                    Texture3DWrap.Register(L);
-                }
-                break;
-                case "TextureWrap":
-                {
-                    TextureWrap.Register(L);
-                }
-                break;
-                case "TimeWrap":
-                {
-                    TimeWrap.Register(L);
-                }
-                break;
-                case "TouchbarPluginWrap":
-                {
-                    TouchbarPluginWrap.Register(L);
-                }
-                break;
-                case "TouchPhaseWrap":
-                {
-                    TouchPhaseWrap.Register(L);
-                }
-                break;
-                case "TouchWrap":
-                {
-                    TouchWrap.Register(L);
-                }
-                break;
-                case "TransformWrap":
-                {
-                    TransformWrap.Register(L);
-                }
-                break;
-                case "TypeWrap":
-                {
-                    TypeWrap.Register(L);
                 }
                 break;
                 case "U1ProfileWrap":
@@ -1394,11 +719,6 @@ public static class LuaBinder
                     UIArmyBelongFlagCtrlWrap.Register(L);
                 }
                 break;
-                case "UIBattleFlyFontMgrWrap":
-                {
-                    UIBattleFlyFontMgrWrap.Register(L);
-                }
-                break;
                 case "UIBattleMainModelLogicWrap":
                 {
                     UIBattleMainModelLogicWrap.Register(L);
@@ -1419,11 +739,6 @@ public static class LuaBinder
                     UIEffectAdapterWrap.Register(L);
                 }
                 break;
-                case "UIFadeControllerWrap":
-                {
-                    UIFadeControllerWrap.Register(L);
-                }
-                break;
                 case "UILanguageImageCtrlWrap":
                 {
                     UILanguageImageCtrlWrap.Register(L);
@@ -1432,16 +747,6 @@ public static class LuaBinder
                 case "UILuaCrashEditorWndWrap":
                 {
                     UILuaCrashEditorWndWrap.Register(L);
-                }
-                break;
-                case "UIMovieUtilWrap":
-                {
-                    UIMovieUtilWrap.Register(L);
-                }
-                break;
-                case "UIPageMarkWrap":
-                {
-                    UIPageMarkWrap.Register(L);
                 }
                 break;
                 case "UIPageViewWrap":
@@ -1474,106 +779,6 @@ public static class LuaBinder
                     UITestWrap.Register(L);
                 }
                 break;
-                case "UnityEngine_EventSystems_BaseEventDataWrap":
-                {
-                    UnityEngine_EventSystems_BaseEventDataWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_EventSystems_BaseRaycasterWrap":
-                {
-                    UnityEngine_EventSystems_BaseRaycasterWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_EventSystems_PointerEventDataWrap":
-                {
-                    UnityEngine_EventSystems_PointerEventDataWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_EventSystems_UIBehaviourWrap":
-                {
-                    UnityEngine_EventSystems_UIBehaviourWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_Events_UnityEventBaseWrap":
-                {
-                    UnityEngine_Events_UnityEventBaseWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_Events_UnityEventWrap":
-                {
-                    UnityEngine_Events_UnityEventWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_Profiling_ProfilerWrap":
-                {
-                    UnityEngine_Profiling_ProfilerWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_ButtonWrap":
-                {
-                    UnityEngine_UI_ButtonWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_Button_ButtonClickedEventWrap":
-                {
-                    UnityEngine_UI_Button_ButtonClickedEventWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_CanvasScalerWrap":
-                {
-                    UnityEngine_UI_CanvasScalerWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_CanvasScaler_ScreenMatchModeWrap":
-                {
-                    UnityEngine_UI_CanvasScaler_ScreenMatchModeWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_ContentSizeFitterWrap":
-                {
-                    UnityEngine_UI_ContentSizeFitterWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_DropdownWrap":
-                {
-                    UnityEngine_UI_DropdownWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_Dropdown_DropdownEventWrap":
-                {
-                    UnityEngine_UI_Dropdown_DropdownEventWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_GraphicRaycasterWrap":
-                {
-                    UnityEngine_UI_GraphicRaycasterWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_GraphicWrap":
-                {
-                    UnityEngine_UI_GraphicWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_GridLayoutGroupWrap":
-                {
-                    UnityEngine_UI_GridLayoutGroupWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_HorizontalLayoutGroupWrap":
-                {
-                    UnityEngine_UI_HorizontalLayoutGroupWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_HorizontalOrVerticalLayoutGroupWrap":
-                {
-                    UnityEngine_UI_HorizontalOrVerticalLayoutGroupWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_ImageWrap":
-                {
-                    UnityEngine_UI_ImageWrap.Register(L);
-                }
-                break;
                 // "UnityEngine_UI_InputFieldU1" and "UnityEngine_UI_InputField" are distinct keys.
                 // Registering either one does not register the other.
                 case "UnityEngine_UI_InputFieldU1Wrap":
@@ -1581,119 +786,9 @@ public static class LuaBinder
                     UnityEngine_UI_InputFieldU1Wrap.Register(L);
                 }
                 break;
-                case "UnityEngine_UI_InputFieldWrap":
-                {
-                    UnityEngine_UI_InputFieldWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_InputField_OnChangeEventWrap":
-                {
-                    UnityEngine_UI_InputField_OnChangeEventWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_InputField_SubmitEventWrap":
-                {
-                    UnityEngine_UI_InputField_SubmitEventWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_LayoutElementWrap":
-                {
-                    UnityEngine_UI_LayoutElementWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_LayoutGroupWrap":
-                {
-                    UnityEngine_UI_LayoutGroupWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_LayoutRebuilderWrap":
-                {
-                    UnityEngine_UI_LayoutRebuilderWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_LoopHorizontalScrollRectWrap":
-                {
-                    UnityEngine_UI_LoopHorizontalScrollRectWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_LoopScrollRectWrap":
-                {
-                    UnityEngine_UI_LoopScrollRectWrap.Register(L);
-                }
-                break;
                 case "UnityEngine_UI_LoopVerticalScrollRectWrap":
                 {
                     UnityEngine_UI_LoopVerticalScrollRectWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_MaskableGraphicWrap":
-                {
-                    UnityEngine_UI_MaskableGraphicWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_MaskWrap":
-                {
-                    UnityEngine_UI_MaskWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_RawImageWrap":
-                {
-                    UnityEngine_UI_RawImageWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_RectMask2DWrap":
-                {
-                    UnityEngine_UI_RectMask2DWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_ScrollbarWrap":
-                {
-                    UnityEngine_UI_ScrollbarWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_ScrollRectWrap":
-                {
-                    UnityEngine_UI_ScrollRectWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_SelectableWrap":
-                {
-                    UnityEngine_UI_SelectableWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_SliderWrap":
-                {
-                    UnityEngine_UI_SliderWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_Slider_SliderEventWrap":
-                {
-                    UnityEngine_UI_Slider_SliderEventWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_TextWrap":
-                {
-                    UnityEngine_UI_TextWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_ToggleGroupWrap":
-                {
-                    UnityEngine_UI_ToggleGroupWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_ToggleWrap":
-                {
-                    UnityEngine_UI_ToggleWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_Toggle_ToggleEventWrap":
-                {
-                    UnityEngine_UI_Toggle_ToggleEventWrap.Register(L);
-                }
-                break;
-                case "UnityEngine_UI_VerticalLayoutGroupWrap":
-                {
-                    UnityEngine_UI_VerticalLayoutGroupWrap.Register(L);
                 }
                 break;
                 case "UnityEngine_XR_iOS_UnityARAnchorManagerWrap":
@@ -1716,19 +811,9 @@ public static class LuaBinder
                     UnityEvent_intWrap.Register(L);
                 }
                 break;
-                case "UnityEvent_stringWrap":
-                {
-                    UnityEvent_stringWrap.Register(L);
-                }
-                break;
                 case "WillRenderCanvasMgrWrap":
                 {
                     WillRenderCanvasMgrWrap.Register(L);
-                }
-                break;
-                case "WWWWrap":
-                {
-                    WWWWrap.Register(L);
                 }
                 break;
                 case "YoumeVoiceHandlerWrap":
