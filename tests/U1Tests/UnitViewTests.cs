@@ -1,0 +1,212 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The unit view (BGCUCompCache and its parts) driven from Lua by object id: lua/unitview/main.lua.
+/// </summary>
+public class UnitViewTests
+{
+    // The unit prefabs' own content (the stand-in's placeholder assets are blank): u101 carries legacy
+    // clips and a mesh, u102 an Animator and its turret joint. Then Lua sets up the battle and units.
+    static void StartBattle()
+    {
+        // LuaBinder keeps the names it bound for the process; each test's Lua state binds anew.
+        LuaBinder.wrapList.Clear();
+        LuaRun.Start("unitview");
+        LuaRun.Eval("Test = true");
+        // Placeholder assets live as long as the process: the content is added once.
+        GameObject u101 = Resources.Load<GameObject>("Prefab/Unit/u101_s");
+        if (u101.GetComponent<Animation>() == null)
+        {
+            Animation anim = u101.AddComponent<Animation>();
+            AddClip(anim, "u101_run01", WrapMode.Loop);
+            AddClip(anim, "u101_attack01", WrapMode.Once);
+            u101.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+            GameObject u102 = Resources.Load<GameObject>("Prefab/Unit/u102_s");
+            u102.AddComponent<Animator>();
+            new GameObject("Bip01 Spine1").transform.SetParent(u102.transform);
+        }
+        LuaRun.Eval("Setup()");
+    }
+
+    static void AddClip(Animation anim, string name, WrapMode mode)
+    {
+        AnimationClip clip = new AnimationClip();
+        clip.length = 1f;
+        clip.wrapMode = mode;
+        anim.AddClip(clip, name);
+    }
+
+    static GameObject Go(string unit)
+    {
+        return (GameObject)LuaRun.Eval("return " + unit + ".go")[0];
+    }
+
+    static object[] Eval(string chunk)
+    {
+        return LuaRun.Eval("return " + chunk);
+    }
+
+    [Fact]
+    public void UnitIsAssembledFromItsConfigRowsAndFoundByNetID()
+    {
+        StartBattle();
+        object[] unit = Eval("Parts(A)");
+        object[] turret = Eval("Parts(T)");
+        object[] registry = Eval("Registry()");
+        Vector3 box = Go("A").GetComponent<BoxCollider>().size;
+        LuaRun.Stop();
+        Assert.Equal(new object[] { true, false, false, true }, unit);
+        Assert.Equal(new object[] { false, true, true, true }, turret);
+        Assert.Equal(true, registry[0]);
+        Assert.Equal(0L, System.Convert.ToInt64(registry[1]));
+        Assert.Equal(new Vector3(1f, 3f, 1f), box);
+    }
+
+    [Fact]
+    public void TransformFollowsTheBattleUnitOnTheTerrain()
+    {
+        StartBattle();
+        LuaRun.Eval("MoveTo(A, 14, 23)");
+        LuaRun.Frames(30);
+        object[] pos = Eval("Pos(A)");
+        LuaRun.Stop();
+        Assert.Equal(14.0, System.Convert.ToDouble(pos[0]), 2);
+        Assert.Equal(6.2, System.Convert.ToDouble(pos[1]), 2);
+        Assert.Equal(23.0, System.Convert.ToDouble(pos[2]), 2);
+    }
+
+    [Fact]
+    public void AttackTriggersTheClipOrTheAnimatorTrigger()
+    {
+        StartBattle();
+        LuaRun.Eval("Attack(A, 'attack01') Attack(T, 'attack02')");
+        LuaRun.Frames(1);
+        bool clip = Go("A").GetComponent<Animation>().IsPlaying("u101_attack01");
+        bool trigger = Go("T").GetComponent<Animator>().GetBool("Attack02");
+        LuaRun.Stop();
+        Assert.True(clip);
+        Assert.True(trigger);
+    }
+
+    [Fact]
+    public void HigherPriorityClipPlaysThenTheLowerOneResumes()
+    {
+        StartBattle();
+        Animation anim = Go("A").GetComponent<Animation>();
+        LuaRun.Eval("Prio(A, 'u101_run01', -2) Prio(A, 'u101_attack01', 0)");
+        LuaRun.Frames(1);
+        bool attackFirst = anim.IsPlaying("u101_attack01");
+        LuaRun.Frames(35);
+        bool runAfter = anim.IsPlaying("u101_run01");
+        LuaRun.Stop();
+        Assert.True(attackFirst);
+        Assert.True(runAfter);
+    }
+
+    [Fact]
+    public void ColourSlotsAverageAndATimedSlotResets()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        LuaRun.Eval("Color(A, 0, 1, 0, 0, 1, -100) Color(A, 1, 0, 0, 1, 0.5, 2)");
+        renderer.GetPropertyBlock(block);
+        Color both = block.GetColor(ShaderConst._Color);
+        LuaRun.Frames(61);
+        renderer.GetPropertyBlock(block);
+        Color afterReset = block.GetColor(ShaderConst._Color);
+        LuaRun.Eval("Color(A, 0, 0, 0, 0, 0, -100)");
+        renderer.GetPropertyBlock(block);
+        Color reverted = block.GetColor(ShaderConst._Color);
+        LuaRun.Stop();
+        Assert.Equal(new Color(0.5f, 0f, 0.5f, 0.75f), both);
+        Assert.Equal(new Color(1f, 0f, 0f, 1f), afterReset);
+        Assert.Equal(Color.white, reverted);
+    }
+
+    [Fact]
+    public void ScaleIsTheUnitScaleTimesEachSlotAndRampsOverTime()
+    {
+        StartBattle();
+        double now = System.Convert.ToDouble(Eval("Scale(T, 0, 5000, 0)")[0]);
+        LuaRun.Eval("Scale(T, 1, -5000, 1)");
+        LuaRun.Frames(15);
+        double half = System.Convert.ToDouble(Eval("ScaleNow(T)")[0]);
+        LuaRun.Frames(20);
+        double end = System.Convert.ToDouble(Eval("ScaleNow(T)")[0]);
+        LuaRun.Stop();
+        Assert.Equal(1.8, now, 4);
+        Assert.InRange(half, 1.2 * 1.5 * 0.7, 1.2 * 1.5 * 0.8);
+        Assert.Equal(1.2 * 1.5 * 0.5, end, 4);
+    }
+
+    [Fact]
+    public void BuffEffectHangsOnTheUnitThenIsRecycled()
+    {
+        StartBattle();
+        LuaRun.Eval("BuffAdd(A, 2001, 1)");
+        LuaRun.Frames(3);
+        bool beforeDelay = (bool)Eval("BuffEfx(A) ~= nil")[0];
+        LuaRun.Frames(5);
+        bool shown = (bool)Eval("BuffEfx(A) ~= nil")[0];
+        LuaRun.Eval("BuffRemove(A, 2001, 1)");
+        LuaRun.Frames(2);
+        bool removed = (bool)Eval("BuffEfx(A) ~= nil")[0];
+        LuaRun.Stop();
+        Assert.False(beforeDelay);
+        Assert.True(shown);
+        Assert.False(removed);
+    }
+
+    [Fact]
+    public void DeathDisplayDissolvesTheBodyAfterItsDelay()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        LuaRun.Eval("Kill(A)");
+        LuaRun.Frames(14);
+        renderer.GetPropertyBlock(block);
+        float beforeDelay = block.GetFloat(ShaderConst._SliceAmount);
+        LuaRun.Frames(15);
+        renderer.GetPropertyBlock(block);
+        float halfway = block.GetFloat(ShaderConst._SliceAmount);
+        LuaRun.Frames(40);
+        renderer.GetPropertyBlock(block);
+        float end = block.GetFloat(ShaderConst._SliceAmount);
+        LuaRun.Stop();
+        Assert.Equal(0f, beforeDelay);
+        Assert.InRange(halfway, 0.3f, 0.7f);
+        Assert.Equal(1f, end);
+    }
+
+    // Each frame the joint is reset to its pose first, as the animation would; the turret adds its aim.
+    [Fact]
+    public void TurretJointTurnsTowardItsTarget()
+    {
+        StartBattle();
+        Transform joint = Go("T").transform.Find("Bip01 Spine1");
+        LuaRun.Frames(20);
+        LuaRun.Eval("TurretBorn(T, 40, 20)");
+        LuaRun.Frames(2);
+        LuaRun.Eval("TurretTurn(T, 70, 20)");
+        Posed(joint, 100);
+        double east = System.Convert.ToDouble(Eval("JointYaw(T)")[0]);
+        LuaRun.Eval("TurretTurn(T, 30, 60)");
+        Posed(joint, 100);
+        double north = System.Convert.ToDouble(Eval("JointYaw(T)")[0]);
+        LuaRun.Stop();
+        Assert.InRange(east, 89.0, 91.0);
+        Assert.InRange((north + 180.0) % 360.0, 179.0, 181.0);
+    }
+
+    static void Posed(Transform joint, int frames)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            joint.rotation = Quaternion.identity;
+            LuaRun.Frames(1);
+        }
+    }
+}

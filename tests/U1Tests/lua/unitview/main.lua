@@ -1,0 +1,150 @@
+-- Unit view: a battle with two units whose views (BGCUCompCache parts) follow it and obey Lua, driven
+-- by object id through LuaUtil / LuaObjectUtil / LuaUnitUtil as the game drives them.
+-- Run alone (dotnet run --project start -- 150 tests/U1Tests/lua/unitview) it plays each job and prints;
+-- UnitViewTests sets Test = true after the first frame and calls the same functions itself.
+import "LuaUtil"
+import "LuaObjectUtil"
+import "LuaUnitUtil"
+import "BGObjectInstanceIDManager"
+import "BGCUCompCache"
+import "CSU1CS.CSGameObjMgr"
+import "CSU1CS.CSDataUtil"
+import "CSU1CS.CSBattleObj"
+import "CSU1CS.CSBattleUnit"
+import "CSU1CS.CSMovement"
+import "CSPoint2D"
+
+-- A fresh battle and its units (what the game's Lua does when a battle starts).
+function Setup()
+    CSU1CS.CSGameObjMgr.OnGameRestart()
+    BGObjectInstanceIDManager.GetInstance():OnGameRestart()
+    LuaUtil.SetCurrentRaceIDAndGameType(1, 0)
+    CSU1CS.CSDataUtil.SetMapCenter(0, 0, 200, 200)
+    Mgr = CSU1CS.CSGameObjMgr.CreateInst(1, 1, 0, nil, 0)
+    A = AddUnit(7, 1, 10, 20, 101)
+    T = AddUnit(8, 2, 30, 20, 102)
+end
+
+function AddUnit(netID, team, x, y, resID)
+    local u = { netID = netID }
+    u.attrs = LuaSafePinTB.Pin(1, { 1000 })
+    u.bu = Mgr:AddUnit(netID, team, x, y, 3, 0.5, 0.5, 2, 10, false, 0, 0, 0, true, false, false, 0, 0, 0, resID, 0, 1, team)
+    u.bu:PinTableFromLua()
+    u.bu.Movement:StopAtPosition(CSPoint2D.New(x, y))
+    Mgr:OnBornDelayFinish(netID)
+    u.go, u.id = LuaUtil.CreateUnitByResID(resID, 0)
+    LuaObjectUtil.GObjInitAsUnit(u.id, resID, netID, 0)
+    u.cache = BGObjectInstanceIDManager.GetInstance():GetCompCacheBy(u.id)
+    return u
+end
+
+function Pos(u)
+    return LuaObjectUtil.GObjGetPosition(u.id, 0, 0, 0)
+end
+
+function Yaw(go)
+    return LuaUtil.GObjGetEulerAngles(go).y
+end
+
+-- Which parts the config rows chose, and the registry by net id.
+function Parts(u)
+    local c = u.cache
+    return c.CAnimPriorCtrl ~= nil, c.CAnimatorController ~= nil, c.CTurretCtrl ~= nil, c.CMovmentCtrl ~= nil
+end
+
+function Registry()
+    local mgr = BGObjectInstanceIDManager.GetInstance()
+    return mgr:GetCompCacheByNetID(A.netID) == A.cache, mgr:GetInstIDByNetID(99)
+end
+
+function MoveTo(u, x, y)
+    u.bu.Movement:StopAtPosition(CSPoint2D.New(x, y))
+end
+
+function Attack(u, anim)
+    LuaObjectUtil.AnimStateCtrlTriggerASTAttack(u.id, anim)
+end
+
+function Prio(u, anim, prio)
+    LuaObjectUtil.AnimPrioCtrlPlayAnim(u.id, anim, prio, 1)
+end
+
+function Color(u, slot, r, g, b, a, resetTime)
+    LuaObjectUtil.SetColorOfID(u.id, slot, { r = r, g = g, b = b, a = a }, resetTime)
+end
+
+function Scale(u, slot, percent, time)
+    LuaObjectUtil.SetScaleInfo(u.id, slot, percent, time)
+    return LuaUtil.GObjGetScale(u.go, 0, 0, 0)
+end
+
+function ScaleNow(u)
+    return LuaUtil.GObjGetScale(u.go, 0, 0, 0)
+end
+
+function BuffAdd(u, buffID, inst) LuaUnitUtil.OnBuffAdd(u.id, buffID, inst, 1, 0, 0, 0, 0) end
+function BuffRemove(u, buffID, inst) LuaUnitUtil.OnBuffRemove(u.id, buffID, inst, 1) end
+
+-- The buff's effect object while it hangs on the unit, else nil.
+function BuffEfx(u)
+    return LuaUtil.GObjGetSubObjByName(u.go, "buff2001_s")
+end
+
+function TurretBorn(u, x, z) LuaUnitUtil.OnBorn(u.id, { x = x, y = 0, z = z }) end
+function TurretTurn(u, x, z) LuaUnitUtil.OnTurretTurn(u.id, { x = x, y = 0, z = z }) end
+function JointYaw(u)
+    local joint = LuaUtil.GObjGetSubObjByName(u.go, "Bip01 Spine1")
+    return joint and Yaw(joint)
+end
+
+function Kill(u)
+    LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
+end
+
+-- The scenario of a run through the start: each job in turn, printing what it shows.
+local function wait(n) for i = 1, n do coroutine.yield() end end
+
+local function Scenario()
+    wait(1)
+    Setup()
+    print("parts legacyAnim/animator/turret/moveCtrl", Parts(A))
+    print("turret unit parts", Parts(T))
+    print("cache by net id, unknown net id", Registry())
+    MoveTo(A, 14, 23)
+    for i = 1, 8 do wait(1); print("unit at", Pos(A)) end
+    Attack(A, "attack01")
+    Attack(T, "attack02")
+    Color(A, 0, 1, 0, 0, 1, -100)
+    Color(A, 1, 0, 0, 1, 0.5, 2)
+    print("scale slot 0 +50%", Scale(A, 0, 5000, 0))
+    BuffAdd(A, 2001, 1)
+    wait(10)
+    print("buff effect on unit", BuffEfx(A) ~= nil)
+    BuffRemove(A, 2001, 1)
+    wait(10)
+    print("buff effect after removal", BuffEfx(A) ~= nil)
+    TurretBorn(T, 40, 20)
+    TurretTurn(T, 30, 60)
+    for i = 1, 3 do wait(1); print("turret joint yaw", JointYaw(T)) end
+    Kill(A)
+    wait(60)
+    print("done")
+end
+
+local co
+function U1Main()
+    co = coroutine.create(Scenario)
+end
+
+function U1MainUpdate(dt, fps)
+    if not Test and coroutine.status(co) ~= "dead" then
+        local ok, err = coroutine.resume(co)
+        if not ok then print("error", err) end
+    end
+end
+
+function U1MainUpdateThread(dt) end
+function U1MainAppPause() end
+function U1MainAppResume() end
+function U1MainAppQuit() end
+function U1OnAndroidMessage(msg) end
