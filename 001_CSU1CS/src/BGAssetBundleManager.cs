@@ -68,9 +68,12 @@ public class BGAssetBundleManager
         s_mainThreadID = Thread.CurrentThread.ManagedThreadId;
     }
 
+    /// <summary>
+    /// The bundles shipped beside the game (the placeholder files of the stand-in engine).
+    /// </summary>
     public string GetLoadingPath()
     {
-        return Path.Combine(Application.persistentDataPath, "bundles");
+        return Path.Combine(Application.dataPath, "bundles");
     }
 
     string GetBundleFile(string bundleName)

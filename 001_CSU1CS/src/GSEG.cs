@@ -31,6 +31,8 @@ public static class GSEG
         LowMemChecker = new LowMemChecker();
         WELLANOAutoTestMgr = new WELLANOAutoTestMgr();
 
+        // A new Lua state binds its types anew.
+        LuaBinder.wrapList.Clear();
         LuaScriptMgr = new LuaScriptMgr();
         LuaScriptMgr.Start();
         LuaScriptMgr.DoFile(LuaMainScript);

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Resources, AssetBundle and Caching: no packed assets, so loads give blank placeholder assets.
+// Stand-in for UnityEngine.Resources, AssetBundle and Caching: no packed assets, so loads give blank placeholder assets
+// (data/resources.txt beside the assemblies lists the assets of the folders it names; other folders' art is not shipped, any name loads).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,7 @@ namespace UnityEngine
         // The asset at the path: a GameObject prefab named after it for GameObject (or untyped) loads, a blank object of the type otherwise.
         public static Object Load(string path, Type systemTypeInstance)
         {
-            if (path == null) return null;
+            if (path == null || !Exists(path)) return null;
             Type type = systemTypeInstance == typeof(Object) ? typeof(GameObject) : systemTypeInstance;
             string key = type.FullName + ":" + path;
             Object asset;
@@ -53,6 +54,22 @@ namespace UnityEngine
         }
 
         static int s_PlaceholderIDs;
+
+        static HashSet<string> s_Listed, s_ListedFolders;
+
+        // A path in a folder that the resource list names exists only when listed.
+        static bool Exists(string path)
+        {
+            if (s_Listed == null)
+            {
+                string file = Path.Combine(AppContext.BaseDirectory, "data", "resources.txt");
+                s_Listed = new HashSet<string>(File.Exists(file) ? File.ReadAllLines(file) : new string[0]);
+                s_Listed.Remove("");
+                s_ListedFolders = new HashSet<string>();
+                foreach (string p in s_Listed) s_ListedFolders.Add(Path.GetDirectoryName(p));
+            }
+            return s_Listed.Contains(path) || !s_ListedFolders.Contains(Path.GetDirectoryName(path));
+        }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
