@@ -18,7 +18,7 @@ public class ResourceTests
     [Fact]
     public void PooledEffectIsReusedAndRecycledAfterItsDelay()
     {
-        Assert.Equal("true,true,13", Run(20, "tostring(sameInstance)..','..tostring(delayActiveAtStart)..','..delayGoneFrame"));
+        Assert.Equal("true,true,13,3", Run(20, "tostring(sameInstance)..','..tostring(delayActiveAtStart)..','..delayGoneFrame..','..preOrdered"));
     }
 
     [Fact]

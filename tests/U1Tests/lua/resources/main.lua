@@ -40,6 +40,7 @@ function U1Main()
     print("created again from the pool, same instance: " .. tostring(sameInstance))
     LuaUtil.CreateEffectByQuality(1, FX, 0.35, 0)
     delayActiveAtStart = pool:IsPooledInstReachLimit("fx_hit", 2)
+    LuaUtil.AsyncPreOrderGameObject("Prefab/FX/pre_a", 3)
 
     -- units: level S tries _s, then _l; with bit 1 (_l) masked out it falls to the base file
     LuaUtil.SetUnitResQualityLevel(2)
@@ -110,8 +111,10 @@ function U1MainUpdate(dt, fps)
     end
     if frame == 20 then
         LuaGMUtil.PrintBGPool()
+        preOrdered = pool:GetItemCount("pre_a")
         print("pool: unknown-type instances " .. LuaUtil.BGObjectPoolGetCountByType(0) .. " in "
-            .. LuaUtil.BGObjectPoolGetPoolCountByType(0) .. " entries, fx_hit instances " .. pool:GetItemCount("fx_hit"))
+            .. LuaUtil.BGObjectPoolGetPoolCountByType(0) .. " entries, fx_hit instances " .. pool:GetItemCount("fx_hit")
+            .. ", pre-ordered pre_a " .. preOrdered)
     end
 end
 
