@@ -62,7 +62,7 @@ function U1Main()
 
     -- simulated async loads held back 0.25 s: a request and an effect through a loader object
     abm:EnableAsyncLoadTest(0.25)
-    req = LuaUtil.AsyncCreateObject("Prefab/FX/async_a", 0, 2)
+    req = LuaUtil.AsyncCreateEffectByQuality(1, "Prefab/FX/async_a", -1)
     loader = LuaUtil.AsyncLoaderCreateEffectByQuality(1, "Prefab/FX/async_b", -1, 0)
     abm:EnableAsyncLoadTest(0)
     asyncStartFrame = frame
