@@ -15,4 +15,16 @@ public class U1MainTests
         Assert.Equal(5, updateCalls);
         Assert.Equal(Program.FrameTime, lastDt, 5);
     }
+
+    [Fact]
+    public void ARestartFromLuaRunsAwakeAndStartAgainAndTheFramesGoOn()
+    {
+        LuaRun.Start("restart");
+        LuaRun.Frames(6);
+        bool restarted = (bool)LuaRun.Eval("return restarted")[0];
+        double updateCalls = LuaRun.Number("updateCalls");
+        LuaRun.Stop();
+        Assert.True(restarted);
+        Assert.True(updateCalls >= 2);
+    }
 }
