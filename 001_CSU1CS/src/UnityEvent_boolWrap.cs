@@ -1,5 +1,6 @@
 using LuaInterface;
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -10,6 +11,9 @@ using UnityEngine.Events;
 public class UnityEvent_boolWrap
 {
 	private static Type classType = typeof(UnityEvent<bool>);
+
+	// The delegate made for each (event, Lua function), so RemoveListener with that function finds it.
+	private static Dictionary<(object, LuaFunction), UnityAction<bool>> luaListeners = new Dictionary<(object, LuaFunction), UnityAction<bool>>();
 
 	public static void Register(IntPtr L)
 	{
@@ -71,6 +75,7 @@ public class UnityEvent_boolWrap
 					func.EndPCall(num);
 				});
 			};
+			luaListeners[(unityEvent, func)] = call;
 		}
 		unityEvent.AddListener(call);
 		return 0;
@@ -90,16 +95,8 @@ public class UnityEvent_boolWrap
 		else
 		{
 			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			call = delegate(bool param0)
-			{
-				LuaDelegateColletor.AddFuncDelegate(delegate
-				{
-					int num = func.BeginPCall();
-					LuaScriptMgr.Push(L, param0);
-					func.PCall(num, 1);
-					func.EndPCall(num);
-				});
-			};
+			luaListeners.TryGetValue((unityEvent, func), out call);
+			luaListeners.Remove((unityEvent, func));
 		}
 		unityEvent.RemoveListener(call);
 		return 0;

@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Lua binding for WillRenderCanvasMgr: its methods.
+/// Lua binding for WillRenderCanvasMgr: its methods and a getter and setter per field.
 /// </summary>
 public class WillRenderCanvasMgrWrap
 {
@@ -21,6 +21,7 @@ public class WillRenderCanvasMgrWrap
 
 		LuaField[] fields = new LuaField[]
 		{
+			new LuaField("Instance", get_Instance, null),
 		};
 
 		LuaScriptMgr.RegisterLib(L, "WillRenderCanvasMgr", typeof(WillRenderCanvasMgr), methods, fields, typeof(UnityEngine.MonoBehaviour));
@@ -37,6 +38,13 @@ public class WillRenderCanvasMgrWrap
 	private static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int get_Instance(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, WillRenderCanvasMgr.Instance);
 		return 1;
 	}
 

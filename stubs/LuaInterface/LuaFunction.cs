@@ -65,6 +65,29 @@ namespace LuaInterface
         {
             get { return translator.L; }
         }
+
+        /// <summary>Two handles are equal when they hold the same Lua value.</summary>
+        public override bool Equals(object o)
+        {
+            LuaBase other = o as LuaBase;
+            if (other == null)
+            {
+                return false;
+            }
+            Push(L);
+            other.Push(L);
+            bool equal = lua_rawequal(L, -1, -2) != 0;
+            lua_pop(L, 2);
+            return equal;
+        }
+
+        public override int GetHashCode()
+        {
+            Push(L);
+            int hash = lua_topointer(L, -1).GetHashCode();
+            lua_pop(L, 1);
+            return hash;
+        }
     }
 
     public class LuaFunction : LuaBase
