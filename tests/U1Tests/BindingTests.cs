@@ -96,5 +96,9 @@ public class BindingTests : IDisposable
         Assert.Contains("field or property 'z' does not exist", (string)errors[2]);
         Assert.Contains("field 'Instance' is read-only", (string)errors[3]);
         Assert.Contains("NullReferenceException", (string)errors[4]);
+        LuaRun.Eval("oldMgr = WillRenderCanvasMgr.Instance");
+        UnityEngine.Object.DestroyImmediate(WillRenderCanvasMgr.Instance);
+        Assert.Equal("the WillRenderCanvasMgr object has been destroyed",
+            LuaRun.Eval("local ok, e = pcall(oldMgr.Regist, oldMgr, function() end, -1); return e")[0]);
     }
 }
