@@ -152,24 +152,18 @@ public class LuaScriptMgr
     }
 
     /// <summary>LuaBinder is game code: found by name among the loaded assemblies.</summary>
-    static Type FindBinderType()
+    static Action<IntPtr, string> FindBinder()
     {
         foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
         {
             Type type = assembly.GetType("LuaBinder");
-            if (type != null)
+            MethodInfo bind = type == null ? null : type.GetMethod("Bind", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(IntPtr), typeof(string) }, null);
+            if (bind != null)
             {
-                return type;
+                return (Action<IntPtr, string>)Delegate.CreateDelegate(typeof(Action<IntPtr, string>), bind);
             }
         }
         return null;
-    }
-
-    static Action<IntPtr, string> FindBinder()
-    {
-        Type type = FindBinderType();
-        MethodInfo bind = type == null ? null : type.GetMethod("Bind", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(IntPtr), typeof(string) }, null);
-        return bind == null ? null : (Action<IntPtr, string>)Delegate.CreateDelegate(typeof(Action<IntPtr, string>), bind);
     }
 
     /// <summary>Pushes the global at a dotted path (raw lookups), or nil.</summary>
@@ -268,9 +262,6 @@ public class LuaScriptMgr
 
     public void Destroy()
     {
-        // The names LuaBinder has bound belong to the state being closed: a new state binds them again.
-        Type binderType = FindBinderType();
-        (binderType == null ? null : binderType.GetField("wrapList")?.GetValue(null) as System.Collections.IList)?.Clear();
         lua_close(state.L);
         translator.Destroy();
         if (Instance == this)

@@ -67,8 +67,11 @@ function U1Main()
     abm:EnableAsyncLoadTest(0)
     asyncStartFrame = frame
 
-    -- a bundle unloaded, then loaded again asynchronously with a Lua callback
-    abm:UnloadAssetBundle("shader_var", false)
+    -- a bundle unloaded (each boot of the run that warmed up shaders holds a reference), then loaded
+    -- again asynchronously with a Lua callback
+    while BGAssetBundleManager.IsAssetBundleLoaded("shader_var") do
+        abm:UnloadAssetBundle("shader_var", false)
+    end
     unloaded = not BGAssetBundleManager.IsAssetBundleLoaded("shader_var")
     abm:LoadAssetBundleAsync("shader_var", false, function(bundle)
         bundleFrame, bundleName = frame, name(bundle)
