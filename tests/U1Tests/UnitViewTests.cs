@@ -10,8 +10,6 @@ public class UnitViewTests
     // clips and a mesh, u102 an Animator and its turret joint. Then Lua sets up the battle and units.
     static void StartBattle()
     {
-        // LuaBinder keeps the names it bound for the process; each test's Lua state binds anew.
-        LuaBinder.wrapList.Clear();
         LuaRun.Start("unitview");
         LuaRun.Eval("Test = true");
         // Placeholder assets live as long as the process: the content is added once.
