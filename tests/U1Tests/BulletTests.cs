@@ -1,0 +1,184 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Bullets and client-side simple skills driven from Lua: lua/bullets/main.lua.
+/// </summary>
+public class BulletTests
+{
+    // The caster prefab's own legacy clip (the stand-in's placeholder assets are blank, and live as
+    // long as the process).
+    static void StartBattle()
+    {
+        LuaRun.Start("bullets");
+        LuaRun.Eval("Test = true");
+        GameObject u101 = Resources.Load<GameObject>("Prefab/Unit/u101_s");
+        if (u101.GetComponent<Animation>() == null)
+        {
+            AnimationClip clip = new AnimationClip();
+            clip.length = 1f;
+            u101.AddComponent<Animation>().AddClip(clip, "u101_attack01");
+        }
+        LuaRun.Eval("Setup()");
+        LuaRun.Frames(20);
+    }
+
+    static double[] At(string what)
+    {
+        object[] r = LuaRun.Eval("return At(" + what + ")");
+        return new double[] { Convert.ToDouble(r[0]), Convert.ToDouble(r[1]), Convert.ToDouble(r[2]) };
+    }
+
+    static bool Is(string chunk)
+    {
+        return (bool)LuaRun.Eval("return " + chunk)[0];
+    }
+
+    [Fact]
+    public void StraightBulletFliesHitsOnceAndIsRecycled()
+    {
+        StartBattle();
+        LuaRun.Eval("Straight(12.5, 10)");
+        LuaRun.Frames(4);
+        double[] flying = At("Bullet");
+        LuaRun.Frames(6);
+        double[] arrived = At("Bullet");
+        double[] hit = At("Hit");
+        LuaRun.Frames(2);
+        bool recycled = Is("Recycled(Bullet, 'FX/bulletA')");
+        LuaRun.Stop();
+        Assert.InRange(flying[0], 10.5, 12.0);
+        Assert.Equal(new double[] { 12.5, 6.2, 20 }, arrived, (a, b) => Math.Abs(a - b) < 1e-3);
+        Assert.Equal(arrived, hit, (a, b) => Math.Abs(a - b) < 1e-3);
+        Assert.True(recycled);
+    }
+
+    // Flat distance 2.5 at speed 10 takes 0.25 s, rounded up to 0.3 s; the speed is refit to 2.5 / 0.3.
+    [Fact]
+    public void FlightTimeIsRoundedUpToATenthOfASecond()
+    {
+        StartBattle();
+        LuaRun.Eval("Straight(12.5, 10)");
+        LuaRun.Frames(1);
+        double speed = LuaRun.Number("C.flySpd");
+        LuaRun.Frames(7);
+        double beforeEnd = At("Bullet")[0];
+        LuaRun.Frames(1);
+        double atEnd = At("Bullet")[0];
+        LuaRun.Stop();
+        Assert.Equal(2.5 / 0.3, speed, 4);
+        Assert.True(beforeEnd < 12.4);
+        Assert.Equal(12.5, atEnd, 3);
+    }
+
+    // The curve bullet prefab's trail (its own content) follows the Bezier path.
+    [Fact]
+    public void CurveBulletTrailFollowsItsPathThenIsRecycled()
+    {
+        StartBattle();
+        GameObject trailObj = new GameObject("trail");
+        trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+        trailObj.transform.SetParent(Resources.Load<GameObject>("FX/bulletTrail_s").transform);
+        LuaRun.Eval("Curve('FX/bulletTrail')");
+        LuaRun.Frames(8);
+        double root = At("Bullet")[0];
+        double trail = Convert.ToDouble(LuaRun.Eval("return TrailAt()")[0]);
+        LuaRun.Frames(12);
+        bool recycled = Is("Recycled(Bullet, 'FX/bulletTrail')");
+        LuaRun.Stop();
+        Assert.Equal(10, root, 3);
+        Assert.InRange(trail, 1.0, 4.0);
+        Assert.True(recycled);
+    }
+
+    [Fact]
+    public void EjectionBulletTracksItsTargetUnit()
+    {
+        StartBattle();
+        LuaRun.Eval("Ejection()");
+        LuaRun.Frames(16);
+        double[] at = At("Bullet");
+        LuaRun.Stop();
+        Assert.Equal(new double[] { 30, 6.2, 20 }, at, (a, b) => Math.Abs(a - b) < 1e-3);
+    }
+
+    [Fact]
+    public void DelayedBulletAppearsAfterItsDelay()
+    {
+        StartBattle();
+        LuaRun.Eval("Delayed(0.5)");
+        LuaRun.Frames(14);
+        double before = At("Bullet")[0];
+        LuaRun.Frames(2);
+        double after = At("Bullet")[0];
+        LuaRun.Stop();
+        Assert.Equal(0, before);
+        Assert.InRange(after, 10.0, 11.0);
+    }
+
+    // Stages 100201 and 100202 prepare 300 + 230 ms: 0.53 s, rounded up to 0.6 s (18 frames after
+    // the skill's first update; the bullet moves from the frame after it is made).
+    [Fact]
+    public void ShootSkillAnimatesThenFiresAfterItsRoundedPrepareTime()
+    {
+        StartBattle();
+        Animation anim = ((GameObject)LuaRun.Eval("return A.go")[0]).GetComponent<Animation>();
+        LuaRun.Eval("Skill(1002, 55)");
+        LuaRun.Frames(1);
+        bool attacking = anim.IsPlaying("u101_attack01");
+        LuaRun.Frames(18);
+        double before = At("Bullet")[0];
+        LuaRun.Frames(1);
+        double after = At("Bullet")[0];
+        LuaRun.Stop();
+        Assert.True(attacking);
+        Assert.Equal(0, before);
+        Assert.InRange(after, 10.0, 11.0);
+    }
+
+    [Fact]
+    public void SkillRestartedWithItsInstanceIDReplacesTheFirstAndABreakStopsIt()
+    {
+        StartBattle();
+        LuaRun.Eval("Skill(1002, 56)");
+        LuaRun.Frames(5);
+        LuaRun.Eval("Skill(1002, 56)");
+        LuaRun.Frames(19);
+        double firstDue = At("Bullet")[0];
+        LuaRun.Frames(1);
+        double secondDue = At("Bullet")[0];
+        LuaRun.Eval("Skill(1002, 57) Break(57)");
+        LuaRun.Frames(25);
+        double broken = At("Bullet")[0];
+        LuaRun.Stop();
+        Assert.Equal(0, firstDue);
+        Assert.InRange(secondDue, 10.0, 11.0);
+        Assert.Equal(0, broken);
+    }
+
+    // Skill class 1 shoots a straight bullet, class 6 a curve one (its root stays at the start),
+    // class 33 with an ejection stage (type 4) an ejection bullet.
+    [Fact]
+    public void SkillClassAndStageChooseTheBulletType()
+    {
+        StartBattle();
+        LuaRun.Eval("Skill(1002, 60)");
+        LuaRun.Frames(25);
+        double straight = At("Bullet")[0];
+        bool straightIsEjection = Is("HasEjection()");
+        LuaRun.Eval("Skill(1003, 61)");
+        LuaRun.Frames(10);
+        double curve = At("Bullet")[0];
+        bool noTrail = Is("TrailAt() == nil");
+        LuaRun.Eval("Skill(1004, 62)");
+        LuaRun.Frames(6);
+        bool ejection = Is("HasEjection()");
+        LuaRun.Stop();
+        Assert.True(straight > 10.0);
+        Assert.False(straightIsEjection);
+        Assert.Equal(10, curve, 3);
+        Assert.True(noTrail);
+        Assert.True(ejection);
+    }
+}

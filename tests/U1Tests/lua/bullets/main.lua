@@ -1,0 +1,170 @@
+-- Bullets and client-side simple skills between two battle units, driven through LuaUtil /
+-- LuaObjectUtil / BGBulletObjMgr by object id as the game drives them.
+-- Run alone (dotnet run --project start -- 120 tests/U1Tests/lua/bullets) it plays each job and prints;
+-- BulletTests sets Test = true after the first frame and calls the same functions itself.
+import "LuaUtil"
+import "LuaObjectUtil"
+import "LuaUnitUtil"
+import "BGObjectInstanceIDManager"
+import "BGBulletObjMgr"
+import "BulletConf"
+import "CSPoint2D"
+import "CSU1CS.CSGameObjMgr"
+import "CSU1CS.CSDataUtil"
+import "CSU1CS.CSBattleObj"
+import "CSU1CS.CSBattleUnit"
+import "CSU1CS.CSMovement"
+
+-- A fresh battle: caster A (unit 101) at (10, 20), target T (unit 102) at (30, 20); their views settle.
+function Setup()
+    CSU1CS.CSGameObjMgr.OnGameRestart()
+    BGObjectInstanceIDManager.GetInstance():OnGameRestart()
+    BGBulletObjMgr.GetInstance():OnGameRestart()
+    LuaObjectUtil.ReleaseSimpSkillMgr()
+    LuaUtil.SetCurrentRaceIDAndGameType(1, 0)
+    CSU1CS.CSDataUtil.SetMapCenter(0, 0, 200, 200)
+    Mgr = CSU1CS.CSGameObjMgr.CreateInst(1, 1, 0, nil, 0)
+    A = AddUnit(7, 1, 10, 20, 101)
+    T = AddUnit(8, 2, 30, 20, 102)
+end
+
+function AddUnit(netID, team, x, y, resID)
+    local u = { netID = netID }
+    u.attrs = LuaSafePinTB.Pin(1, { 1000 })
+    u.bu = Mgr:AddUnit(netID, team, x, y, 3, 0.5, 0.5, 2, 10, false, 0, 0, 0, true, false, false, 0, 0, 0, resID, 0, 1, team)
+    u.bu:PinTableFromLua()
+    u.bu.Movement:StopAtPosition(CSPoint2D.New(x, y))
+    Mgr:OnBornDelayFinish(netID)
+    u.go, u.id = LuaUtil.CreateUnitByResID(resID, 0)
+    LuaObjectUtil.GObjInitAsUnit(u.id, resID, netID, 0)
+    LuaUnitUtil.RefreshUnitEffectLevel(u.id, 1, 1, 1, 1, 1, 1, 1)
+    return u
+end
+
+-- The pooled instance of an effect path that the next bullet or hit effect of that path takes.
+function Grab(path)
+    local go = LuaUtil.CreateEffectByQuality(1, path, -1, 0)
+    LuaUtil.RecycleRes(go)
+    return go
+end
+
+-- True once the instance is back in the pool (the next request of its path gets it again).
+function Recycled(go, path)
+    local again = LuaUtil.CreateEffectByQuality(1, path, -1, 0)
+    LuaUtil.RecycleRes(again)
+    return again == go
+end
+
+function At(go)
+    local p = LuaUtil.GObjGetPosition(go)
+    return p.x, p.y, p.z
+end
+
+-- A bullet from (10, 6.2, 20) toward x on the same height (the bullet adds the terrain height, 6.2).
+function Conf(x, efx, speed)
+    return BulletConf.New({ x = 10, y = 6.2, z = 20 }, { x = x, y = 0, z = 20 }, "FX/hitA", efx, A.id, T.id, speed, 1, 1, 0, 0, 0, 0, true)
+end
+
+function Straight(x, speed)
+    Bullet = Grab("FX/bulletA")
+    Hit = Grab("FX/hitA")
+    C = Conf(x, "FX/bulletA", speed)
+    LuaUtil.CreateBullet(C)
+end
+
+function Curve(path)
+    Bullet = Grab(path)
+    C = Conf(15, path, 10)
+    LuaUtil.CreateCurveBullet(C)
+end
+
+function Ejection()
+    Bullet = Grab("FX/bulletC")
+    C = Conf(15, "FX/bulletC", 10)
+    LuaUtil.CreateEjectionBullet(C)
+end
+
+-- The curve's moving part, when the effect has one: a child that follows the Bezier path; its local
+-- z is how far it has come from the start (the bullet faces its target).
+function TrailAt()
+    local trail = LuaUtil.GObjGetSubObjByName(Bullet, "trail")
+    if trail then return LuaUtil.GObjGetPosition(trail).z end
+end
+
+function Delayed(delay)
+    Bullet = Grab("FX/bulletD")
+    C = Conf(15, "FX/bulletD", 10)
+    BGBulletObjMgr.GetInstance():CreateBulletWithDelay(0, C, delay)
+end
+
+-- A client-side skill of A on T; its bullet effect is grabbed to watch it.
+function Skill(skillID, instID)
+    Bullet = Grab("FX/bullet" .. skillID)
+    LuaObjectUtil.StartSimpSkill(A.id, skillID, T.id, instID, 0, 30, 20)
+end
+
+function Break(instID)
+    LuaObjectUtil.BreakSimpSkill(A.netID, instID)
+end
+
+function HasEjection()
+    return BGBulletObjMgr.GetInstance():GetEjectionBullet(A.netID) ~= nil
+end
+
+-- The scenario of a run through the start: each job in turn, printing what it shows.
+local function wait(n) for i = 1, n do coroutine.yield() end end
+
+local function Watch(name, frames, path)
+    for i = 1, frames do
+        wait(1)
+        print(name, i, "at", At(Bullet))
+    end
+    print(name, "recycled", Recycled(Bullet, path))
+end
+
+local function Scenario()
+    wait(1)
+    Setup()
+    wait(20)
+    Straight(12.5, 10)
+    wait(1)
+    print("straight: flight speed reset to", C.flySpd)
+    Watch("straight", 11, "FX/bulletA")
+    Curve("FX/bulletB")
+    Watch("curve", 17, "FX/bulletB")
+    Ejection()
+    Watch("ejection", 16, "FX/bulletC")
+    Delayed(0.5)
+    Watch("delayed", 18, "FX/bulletD")
+    Skill(1002, 55)
+    Watch("shoot skill", 20, "FX/bullet1002")
+    Skill(1002, 56)
+    wait(5)
+    Skill(1002, 56)
+    Watch("restarted skill", 20, "FX/bullet1002")
+    Skill(1002, 57)
+    Break(57)
+    Watch("broken skill", 20, "FX/bullet1002")
+    Skill(1004, 58)
+    wait(4)
+    print("ejection skill fires an ejection bullet", HasEjection())
+    print("done")
+end
+
+local co
+function U1Main()
+    co = coroutine.create(Scenario)
+end
+
+function U1MainUpdate(dt, fps)
+    if not Test and coroutine.status(co) ~= "dead" then
+        local ok, err = coroutine.resume(co)
+        if not ok then print("error", err) end
+    end
+end
+
+function U1MainUpdateThread(dt) end
+function U1MainAppPause() end
+function U1MainAppResume() end
+function U1MainAppQuit() end
+function U1OnAndroidMessage(msg) end
