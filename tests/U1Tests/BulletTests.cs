@@ -7,19 +7,11 @@ using Xunit;
 /// </summary>
 public class BulletTests
 {
-    // The caster prefab's own legacy clip (the stand-in's placeholder assets are blank, and live as
-    // long as the process).
     static void StartBattle()
     {
         LuaRun.Start("bullets");
         LuaRun.Eval("Test = true");
-        GameObject u101 = Resources.Load<GameObject>("Prefab/Unit/u101_s");
-        if (u101.GetComponent<Animation>() == null)
-        {
-            AnimationClip clip = new AnimationClip();
-            clip.length = 1f;
-            u101.AddComponent<Animation>().AddClip(clip, "u101_attack01");
-        }
+        UnitViewTests.PreparePrefabs();
         LuaRun.Eval("Setup()");
         LuaRun.Frames(20);
     }

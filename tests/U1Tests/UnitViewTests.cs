@@ -6,25 +6,34 @@ using Xunit;
 /// </summary>
 public class UnitViewTests
 {
-    // The unit prefabs' own content (the stand-in's placeholder assets are blank): u101 carries legacy
-    // clips and a mesh, u102 an Animator and its turret joint. Then Lua sets up the battle and units.
     static void StartBattle()
     {
         LuaRun.Start("unitview");
         LuaRun.Eval("Test = true");
-        // Placeholder assets live as long as the process: the content is added once.
-        GameObject u101 = Resources.Load<GameObject>("Prefab/Unit/u101_s");
-        if (u101.GetComponent<Animation>() == null)
-        {
-            Animation anim = u101.AddComponent<Animation>();
-            AddClip(anim, "u101_run01", WrapMode.Loop);
-            AddClip(anim, "u101_attack01", WrapMode.Once);
-            u101.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
-            GameObject u102 = Resources.Load<GameObject>("Prefab/Unit/u102_s");
-            u102.AddComponent<Animator>();
-            new GameObject("Bip01 Spine1").transform.SetParent(u102.transform);
-        }
+        PreparePrefabs();
         LuaRun.Eval("Setup()");
+    }
+
+    static bool s_prepared;
+
+    // The unit prefabs' own content (the stand-in's placeholder assets are blank and live as long as
+    // the process, so this is added once): u101 carries legacy clips and a mesh, u102 an Animator and
+    // its turret joint.
+    internal static void PreparePrefabs()
+    {
+        if (s_prepared)
+        {
+            return;
+        }
+        s_prepared = true;
+        GameObject u101 = Resources.Load<GameObject>("Prefab/Unit/u101_s");
+        Animation anim = u101.AddComponent<Animation>();
+        AddClip(anim, "u101_run01", WrapMode.Loop);
+        AddClip(anim, "u101_attack01", WrapMode.Once);
+        u101.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+        GameObject u102 = Resources.Load<GameObject>("Prefab/Unit/u102_s");
+        u102.AddComponent<Animator>();
+        new GameObject("Bip01 Spine1").transform.SetParent(u102.transform);
     }
 
     static void AddClip(Animation anim, string name, WrapMode mode)
@@ -197,6 +206,25 @@ public class UnitViewTests
         LuaRun.Stop();
         Assert.InRange(east, 89.0, 91.0);
         Assert.InRange((north + 180.0) % 360.0, 179.0, 181.0);
+    }
+
+    // The carrier prefab's drone (its own content); the drone dives onto the target over the hit delay
+    // and shows its hit effect there.
+    [Fact]
+    public void DroneFliesToItsTargetAndShowsItsHit()
+    {
+        StartBattle();
+        GameObject drone = new GameObject("drone");
+        drone.AddComponent<OrbitFlyController>().attackFlySpeedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+        drone.transform.SetParent(Resources.Load<GameObject>("Prefab/Unit/u103_s").transform);
+        LuaRun.Eval("D = AddUnit(9, 1, 10, 10, 103)");
+        LuaRun.Frames(20);
+        LuaRun.Eval("DronesAttack(D, 1, T, 0.5)");
+        LuaRun.Frames(18);
+        object[] hit = Eval("HitAt()");
+        LuaRun.Stop();
+        Assert.Equal(30.0, System.Convert.ToDouble(hit[0]), 0);
+        Assert.Equal(20.0, System.Convert.ToDouble(hit[2]), 0);
     }
 
     static void Posed(Transform joint, int frames)

@@ -97,6 +97,19 @@ function JointYaw(u)
     return joint and Yaw(joint)
 end
 
+-- Drones of a carrier (unit 103): spawned around it, then sent at a target with their hit effect.
+function DronesAttack(u, count, target, hitDelay)
+    LuaUnitUtil.OnSpawnDroneToNumber(u.id, count)
+    DroneHit = LuaUtil.CreateEffectByQuality(1, "FX/droneHit", -1, 0)
+    LuaUtil.RecycleRes(DroneHit)
+    LuaUnitUtil.OnAttackTarget(u.id, target.id, hitDelay, 0, 0, "FX/droneHit", 1, 1)
+end
+
+function HitAt()
+    local p = LuaUtil.GObjGetPosition(DroneHit)
+    return p.x, p.y, p.z
+end
+
 function Kill(u)
     LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
 end
@@ -126,6 +139,11 @@ local function Scenario()
     TurretBorn(T, 40, 20)
     TurretTurn(T, 30, 60)
     for i = 1, 3 do wait(1); print("turret joint yaw", JointYaw(T)) end
+    D = AddUnit(9, 1, 10, 10, 103)
+    wait(20)
+    DronesAttack(D, 1, T, 0.5)
+    wait(20)
+    print("drone hit effect at", HitAt())
     Kill(A)
     wait(60)
     print("done")
