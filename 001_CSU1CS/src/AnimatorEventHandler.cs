@@ -116,6 +116,8 @@ public class BGCUAnimatorEventHandler_Attack : AnimatorEventHandler {
         OnFinishEventDel = OnFinishEvent;
         OnUpdateEventDel = OnUpdateEvent;
 
+        // Without a bound name the default trigger "Attack" is used.
+        triggerNameID = aniAgent.GetHash(triggerName);
         SetBindAnimName(bindAnimName);
         cancelTriggerNameID = aniAgent.GetHash(cancelTriggerName);
         turnAngleNameID = aniAgent.GetHash(turnAngleName);

@@ -87,11 +87,15 @@ public class UnitViewTests
     public void AttackTriggersTheClipOrTheAnimatorTrigger()
     {
         StartBattle();
+        Animator animator = Go("T").GetComponent<Animator>();
+        LuaRun.Eval("AnimatorState(T, 6)");
+        bool attackEvent = animator.GetBool("Attack");
         LuaRun.Eval("Attack(A, 'attack01') Attack(T, 'attack02')");
         LuaRun.Frames(1);
         bool clip = Go("A").GetComponent<Animation>().IsPlaying("u101_attack01");
-        bool trigger = Go("T").GetComponent<Animator>().GetBool("Attack02");
+        bool trigger = animator.GetBool("Attack02");
         LuaRun.Stop();
+        Assert.True(attackEvent);
         Assert.True(clip);
         Assert.True(trigger);
     }

@@ -91,6 +91,18 @@ function TrailAt()
     if trail then return LuaUtil.GObjGetPosition(trail).z end
 end
 
+function Track()
+    Bullet = Grab("FX/bulletE")
+    C = Conf(15, "FX/bulletE", 10)
+    LuaUtil.CreateTrackBullet(C)
+end
+
+function Trunt()
+    Bullet = Grab("FX/bulletF")
+    C = Conf(15, "FX/bulletF", 10)
+    LuaUtil.CreateTruntBullet(C)
+end
+
 function Delayed(delay)
     Bullet = Grab("FX/bulletD")
     C = Conf(15, "FX/bulletD", 10)
@@ -134,6 +146,10 @@ local function Scenario()
     Watch("curve", 17, "FX/bulletB")
     Ejection()
     Watch("ejection", 16, "FX/bulletC")
+    Track()
+    Watch("tracking", 20, "FX/bulletE")
+    Trunt()
+    Watch("taunt", 20, "FX/bulletF")
     Delayed(0.5)
     Watch("delayed", 18, "FX/bulletD")
     Skill(1002, 55)

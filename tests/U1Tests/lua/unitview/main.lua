@@ -65,6 +65,11 @@ function Attack(u, anim)
     LuaObjectUtil.AnimStateCtrlTriggerASTAttack(u.id, anim)
 end
 
+-- The battle's state event for the animator path (StateMachineEvent: 6 is Act_Attack).
+function AnimatorState(u, event)
+    LuaUnitUtil.OnAnimatorStateStart(u.id, event, 0)
+end
+
 function Prio(u, anim, prio)
     LuaObjectUtil.AnimPrioCtrlPlayAnim(u.id, anim, prio, 1)
 end
