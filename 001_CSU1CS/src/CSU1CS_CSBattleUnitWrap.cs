@@ -28,6 +28,7 @@ public class CSU1CS_CSBattleUnitWrap
 		LuaMethod[] regs = new LuaMethod[]
 		{
 			new LuaMethod("setCurDir", setCurDir),
+			new LuaMethod("JumpToGrid", JumpToGrid),
 			new LuaMethod("CastCommanderSkill", CastCommanderSkill),
 			new LuaMethod("Recover", Recover),
 			new LuaMethod("CalcSkillMoveTargetPos", CalcSkillMoveTargetPos),
@@ -129,6 +130,7 @@ public class CSU1CS_CSBattleUnitWrap
 			new LuaField("teleportTargetPos", get_teleportTargetPos, set_teleportTargetPos),
 			new LuaField("targetHitType", get_targetHitType, set_targetHitType),
 			new LuaField("AI", get_AI, set_AI),
+			new LuaField("chessBoardIdx", get_chessBoardIdx, set_chessBoardIdx),
 			new LuaField("SummonCtrl", get_SummonCtrl, set_SummonCtrl),
 			new LuaField("SkillInstPool", get_SkillInstPool, set_SkillInstPool),
 			new LuaField("StateCtrl", get_StateCtrl, set_StateCtrl),
@@ -1508,6 +1510,65 @@ public class CSU1CS_CSBattleUnitWrap
 		}
 
 		obj.beSelectTime = (int)LuaScriptMgr.GetNumber(L, 3);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_chessBoardIdx(IntPtr L)
+	{
+		object obj = LuaScriptMgr.GetLuaObject(L, 1);
+		CSU1CS.CSBattleUnit o = (CSU1CS.CSBattleUnit)obj;
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type_32(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name chessBoardIdx");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index chessBoardIdx on a nil value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, o.chessBoardIdx);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_chessBoardIdx(IntPtr L)
+	{
+		object obj = LuaScriptMgr.GetLuaObject(L, 1);
+		CSU1CS.CSBattleUnit o = (CSU1CS.CSBattleUnit)obj;
+
+		if (o == null)
+		{
+			LuaTypes types = LuaDLL.lua_type_32(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name chessBoardIdx");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index chessBoardIdx on a nil value");
+			}
+		}
+
+		o.chessBoardIdx = (int)LuaScriptMgr.GetNumber(L, 3);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int JumpToGrid(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 3);
+		CSU1CS.CSBattleUnit obj = (CSU1CS.CSBattleUnit)LuaScriptMgr.GetNetObjectSelf(L, 1, "CSU1CS.CSBattleUnit");
+		int arg0 = (int)LuaScriptMgr.GetNumber(L, 2);
+		int arg1 = (int)LuaScriptMgr.GetNumber(L, 3);
+		obj.JumpToGrid(arg0, arg1);
 		return 0;
 	}
 

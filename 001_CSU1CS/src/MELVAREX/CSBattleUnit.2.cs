@@ -178,8 +178,10 @@ namespace CSU1CS
             BuffCtrl = AddComp<CSBuffCtrl>();
             SkillInstPool = AddComp<CSSkillInstPool>();
             StateCtrl = AddComp<CSStateCtrl>();
+            ManualSkillCtrl = AddComp<CSBUCManualSkillCtrl>();
             BeSelectMarkCtrl = AddComp<CSBUCBeSelectMarkCtrl>();
             MultTargetsLogic = AddComp<CSMultTargetsLogic>();
+            ShieldCtrl = AddComp<CSBUCShieldCtrl>();
 
             this.BulletCtrl = AddComp<CSBUCBulleteCtrl>();
 
@@ -868,6 +870,7 @@ namespace CSU1CS
         {
             this.LuaData.InitPinLuaTable();
             this.EventQueue.PinLuaMessageQueue(LuaData.GetCSharpEventQueue());
+            this.ShieldCtrl.InitLuaData();
             this.Movement.InitLuaData();
 
             // A value of 2 from Lua overrides the constructor's default skillRangeType of 1. Call

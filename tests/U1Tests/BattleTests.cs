@@ -1,0 +1,165 @@
+using System;
+using System.Runtime.InteropServices;
+using Xunit;
+
+/// <summary>
+/// The battle logic driven from Lua (lua/battle/main.lua) the way the game drives it: U1Main runs a
+/// two-unit battle and a grid battle; each test then calls one of the script's scenarios.
+/// </summary>
+public class BattleTests
+{
+    // The native path finder's map entry; the game's map loader fills it from Lua's side.
+    [DllImport("ulua")]
+    static extern int CreateMap(int mapMemIndex, int width, int height, byte[] blocks);
+
+    static object[] Run(string chunk)
+    {
+        LuaBinder.wrapList.Clear();
+        LuaRun.Start("battle");
+        try
+        {
+            return LuaRun.Eval(chunk);
+        }
+        finally
+        {
+            LuaRun.Stop();
+        }
+    }
+
+    static double D(object o) { return Convert.ToDouble(o); }
+
+    [Fact]
+    public void TwoUnitsMeetFightAndTheLoserIsRemoved()
+    {
+        object[] r = Run("local b = battle return b.target7, b.target8, b.castX7, b.castX8, table.concat(b.hits, ','), b.buffAdded, b.buffGone, b.dead, b.count0, b.count1");
+        Assert.Equal(new object[] { 8.0, 7.0 }, new[] { r[0], r[1] });
+        Assert.True(D(r[2]) > 4 && D(r[3]) < 6);       // both walked from 0 and 10 into range
+        Assert.Equal("100,100,100,100,100,50", r[4]);   // atk 200 * 10000/1e4 - def 100; the last hit takes the 50 HP left
+        Assert.Equal(2.1, D(r[5]), 3);                  // the first hit adds buff 2001 ...
+        Assert.Equal(6.2, D(r[6]), 3);                  // ... refreshed by each hit, it expires 2 s after the last
+        Assert.Equal(7.0, D(r[7]));
+        Assert.Equal(new object[] { 2.0, 1.0 }, new[] { r[8], r[9] });
+    }
+
+    [Fact]
+    public void RegistryKeepsOneManagerPerRaceAndCountsLiveUnits()
+    {
+        object[] r = Run("local r = registry() return r.same, r.dup, r.count, r.countAfter, r.gone, r.destroyed");
+        Assert.Equal(new object[] { true, true, 2.0, 1.0, true, true }, r);
+    }
+
+    [Fact]
+    public void UnitsWalkAtTheirSpeedAndFindAPathRoundAWall()
+    {
+        byte[] blocks = new byte[40 * 40];
+        for (int y = 5; y <= 15; y++)
+        {
+            blocks[y * 40 + 10] = 1;    // a wall across x = 10 from y = 5 to 15
+        }
+        Assert.Equal(0, CreateMap(9, 40, 40, blocks));
+        object[] r = Run("local r = movement(9) return table.concat(r.xs, ','), r.maxY, r.x");
+        Assert.Equal("5,6.5,8,9.5,9.5", r[0]);          // speed 3, 0.5 s ticks, stops within 1 of x = 10
+        Assert.True(D(r[1]) > 5);                       // left the line y = 10 to pass the wall's end
+        Assert.True(D(r[2]) > 13);                      // and reached the enemy behind it
+    }
+
+    [Fact]
+    public void TargetIsTheNearestEnemyInVision()
+    {
+        object[] r = Run("local r = targets() return r.first, r.second");
+        Assert.Equal(new object[] { 54.0, 53.0 }, r);   // not the nearer ally, nor the enemy out of vision
+    }
+
+    [Fact]
+    public void MultTargetsAreRankedBySortType()
+    {
+        object[] r = Run("return table.concat(multTargets(104), ','), table.concat(multTargets(105), ',')");
+        Assert.Equal("102,101,103", r[0]);              // sort 1: HP lost 600, 100, 0
+        Assert.Equal("101,102,103", r[1]);              // sort 0: as the cell partition found them
+    }
+
+    [Fact]
+    public void AITreeAsksLuaThenCastsASpellFieldThatExpires()
+    {
+        object[] r = Run("local a, b = aiField(false), aiField(true) return a.call, a.field, b.field, b.active[11], b.active[12]");
+        Assert.Equal("91:501", r[0]);                   // the tree's Lua condition, node 501, for unit 91
+        Assert.Null(r[1]);                              // Lua said no: no cast
+        Assert.Equal(1.0, r[2]);
+        Assert.Equal(new object[] { true, false }, new[] { r[3], r[4] });  // a 1 s field
+    }
+
+    [Fact]
+    public void SkillsRecastAfterTheirCooldown()
+    {
+        object[] r = Run("return table.concat(battle.casts7, ',')");
+        Assert.Equal("1.9,3,4.1", r[0]);                // cooldown 1 s, counted from the frame after the cast
+    }
+
+    [Fact]
+    public void DamageGoesThroughShieldsAndFeedsLifeSteal()
+    {
+        object[] r = Run("local a, b = damage(0, 0), damage(30, 5000) return a.dmg, a.hp, b.dmg, b.shieldLeft, b.hp");
+        Assert.Equal(new object[] { 100.0, 400.0 }, new[] { r[0], r[1] });
+        Assert.Equal(70.0, r[2]);                       // the 30 shield takes its part ...
+        Assert.Equal(0.0, r[3]);
+        Assert.Equal(435.0, r[4]);                      // ... and half of the 70 dealt heals the attacker
+    }
+
+    [Fact]
+    public void BuffLayersStackThenExpireAndTheirChangeIsUndone()
+    {
+        object[] r = Run("local r = buffs() return r.layer, r.hp, r.before, r.after, r.hpAfter");
+        Assert.Equal(new object[] { 2.0, 230.0, true, false, 250.0 }, r);
+    }
+
+    [Fact]
+    public void DerivedAttributesAndSimpleStateCounters()
+    {
+        object[] r = Run("local r = attrs() return r.maxhp, r.still, r.gone");
+        Assert.Equal(new object[] { 1200.0, true, true }, r);   // 1000 * (1e4 + 2000) / 1e4; state 3 set twice, removed twice
+    }
+
+    [Fact]
+    public void GridUnitsJumpToACellInRangeAndTheirBulletsHit()
+    {
+        object[] r = Run("return grid.jumps, grid.hits, grid.jumpTo.x, grid.x21");
+        Assert.Equal(2.0, r[0]);
+        Assert.Equal(3.0, r[1]);
+        Assert.Equal(6.0, D(r[2]));                     // the view reads the jump's cell (BattleLogicUtil)
+        Assert.Equal(6.0, D(r[3]));
+    }
+
+    [Fact]
+    public void SameSeedSameBattleAndLog()
+    {
+        object[] r = Run("local a, b, c = runGrid(7, true), runGrid(7, true), runGrid(8, true) " +
+            "return a.md5, b.md5, c.md5, table.concat(a.jumpT, ','), table.concat(b.jumpT, ','), table.concat(c.jumpT, ',')");
+        Assert.Equal(r[0], r[1]);
+        Assert.NotEqual(r[0], r[2]);
+        Assert.Equal(r[3], r[4]);
+        Assert.NotEqual(r[3], r[5]);
+    }
+
+    [Fact]
+    public void InfoCheckerReportsTheFirstMismatch()
+    {
+        object[] r = Run("local r = infoCheck() return r.err, r.idx, r.s, r.left");
+        Assert.Equal(new object[] { "check error at 2: expected [hp 900] got [hp 800]", 1.0, "hp 1000", 1.0 }, r);
+    }
+
+    [Fact]
+    public void ViewQueriesReadUnitsOfTheNormalMode()
+    {
+        object[] r = Run("local r = viewQueries() return r.x, r.y, r.hp, r.team, r.grid, r.nx, r.ny");
+        Assert.Equal(new object[] { 2.0, 3.0, 250.0, 1.0, false, 0.0, 0.0 }, r);
+    }
+
+    [Fact]
+    public void WrongUnitIdsGiveEmptyResultsOrALuaError()
+    {
+        object[] r = Run("local r = wrongIds() return r.unit, r.target, r.mult, r.count, r.ok, r.err, r.ok2");
+        Assert.Equal(new object[] { true, 0.0, true, 0.0, false }, new[] { r[0], r[1], r[2], r[3], r[4] });
+        Assert.Contains("attempt to index a nil value", (string)r[5]);
+        Assert.Equal(false, r[6]);                      // AddUnit with the wrong argument count
+    }
+}

@@ -1,0 +1,415 @@
+-- A battle driven as the game drives it: config rows from CSCGameDB, units added through the
+-- manager, their shared tables pinned from Lua, frames ticked, C# events read back from the queues.
+import "CSU1CS.CSGameObjMgr"
+import "CSU1CS.CSDataUtil"
+import "CSU1CS.CSPlayerGameDBModifier"
+import "CSU1CS.CSPlayerAttrLuaData"
+import "CSU1CS.CSBattleLuaData"
+import "CSU1CS.CSBattleObj"
+import "CSU1CS.CSBattleUnit"
+import "CSU1CS.CSMovement"
+import "CSU1CS.CSBuffCtrl"
+import "CSU1CS.CSAttrContainer"
+import "CSU1CS.CSStateCtrl"
+import "CSU1CS.CSSkillInstPool"
+import "CSU1CS.CSMultTargetsLogic"
+import "CSU1CS.CSAI"
+import "CSU1CS.CSCLog"
+import "CSU1CS.CSCInfoChecker"
+import "CSU1CS.CSCInfoCheckData"
+import "CSU1CS.CSBUCSummonCtrl"
+import "CSU1CS.CSSpellFieldMgr"
+import "CSU1CS.CSSpellfield"
+import "CSCGameDB"
+import "CSCUnitSDesc"
+import "CSCUnitAttrDesc"
+import "CSPoint2D"
+import "LuaUtil"
+import "BattleLogicUtil"
+
+local Mgr = CSU1CS.CSGameObjMgr
+-- attribute slots of the shared table (pin 1)
+A = { HP = 1, MAXHP = 4, ATK = 5, DEF = 6, SHIELD = 7, CRI = 8, SPEED = 10, ASPD = 12, VISION = 38,
+      TEAM = 52, RANGE = 53, CD_RATE = 69, PLAYER = 83, ABSORB = 94 }
+EV = { MOVE = 2, ATTACK = 3, BE_HIT = 14, BUFF_OP = 12, UNITDEAD = 204 }
+units = {}
+lines = {}
+
+function out(s)
+    print(s)
+    lines[#lines + 1] = s
+end
+
+-- A battle of two players, its misc and player tables pinned.
+-- The AI templates that Lua answers (node id of the tree row).
+aiCalls = {}
+aiAnswer = false
+function aiHook(netID, nodeID)
+    aiCalls[#aiCalls + 1] = netID .. ":" .. nodeID
+    return aiAnswer
+end
+
+function newBattle(raceID, seed, mapIdx)
+    CSU1CS.CSDataUtil.SetMapCenter(0, 0, 200, 200)
+    CSU1CS.CSDataUtil.AddPathFindTick(100, 0.5, 2)
+    CSU1CS.CSDataUtil.SetBasePos(1, 100, 0)
+    CSU1CS.CSDataUtil.SetBasePos(2, -100, 0)
+    local mgr = Mgr.CreateInst(raceID, seed, mapIdx or 0, function(netID, nodeID) return aiHook(netID, nodeID) end, 1)
+    misc = LuaSafePinTB.Pin(1, { 0 })
+    mgr.battleLuaData:InitPinLuaTable()
+    for p = 1, 2 do
+        mgr:SetPlayerGameDBmodifier(p, CSU1CS.CSPlayerGameDBModifier.New())
+        LuaSafePinTB.Pin(1, { 0 }); LuaSafePinTB.Pin(2, { 0 }); LuaSafePinTB.Pin(3, { 0 })
+        mgr:GetPlayerAttrLuaData(p):refreshPlayerAttr()
+    end
+    return mgr
+end
+
+-- Adds a unit from its unit.csv and unit_attr.csv rows; Lua's side keeps its pinned tables.
+function addUnit(mgr, netID, team, x, y, resID)
+    local db = CSCGameDB.GetInstance()
+    local sd, ad = db:GetUnitSDesc(resID), db:GetUnitAttrDesc(resID)
+    local u = mgr:AddUnit(netID, team, x, y, ad.mspd, sd.radius, sd.block_radius, 2, ad.vision_range, false, 1, 12, 8,
+        true, false, false, 0, 0, 1, resID, team == 1 and 2 or 1, 1, team)
+    local t = {}
+    for _, idx in ipairs({ 1, 2, 3, 4, 5, 6, 8, 9, 10, 11, 13, 14 }) do
+        t[idx] = LuaSafePinTB.Pin(idx, { 0 })
+    end
+    t[14][1] = 2 -- position state 2: in the battle area (team 1 casts only then)
+    u:PinTableFromLua()
+    u:SetVal(17, team) -- camp of the unit's static info
+    mgr:OnBornDelayFinish(netID)
+    local a = t[1]
+    a[A.TEAM] = team; a[A.PLAYER] = team; a[A.HP] = ad.hp; a[A.MAXHP] = ad.hp; a[A.ATK] = ad.atk; a[A.DEF] = ad.def
+    a[A.SPEED] = ad.mspd; a[A.ASPD] = 100 * ad.bspd; a[A.VISION] = ad.vision_range; a[A.RANGE] = 2; a[A.CD_RATE] = 1
+    units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9] }
+    return u
+end
+
+-- Reads and clears a unit's event queue: records {id = event, params...}.
+function popEvents(netID)
+    local q, list = units[netID].events, {}
+    local n, i = q[1], 2
+    while i < n + 2 do
+        local e = { id = q[i] }
+        for k = 1, q[i + 1] do e[k] = q[i + 1 + k] end
+        list[#list + 1] = e
+        i = i + 2 + q[i + 1]
+    end
+    q[1] = 0
+    return list
+end
+
+function tick(mgr, dt)
+    mgr:UpdateUnitsTargetLogic(dt)
+    mgr:UpdateUnitsAI(dt)
+    mgr:UpdateUnitsSkill(dt)
+    mgr:UpdateUnitsBuff(dt)
+    mgr:UpdateUnits(dt)
+    mgr:UpdateSpellField(dt)
+end
+
+-- Two opposing units walk at each other, fight, one dies and Lua removes it.
+function runBattle()
+    local r = { hits = {}, casts7 = {}, buffAdded = -1, buffGone = -1, dead = -1 }
+    local mgr = newBattle(1, 42)
+    addUnit(mgr, 7, 1, 0, 0, 101)
+    addUnit(mgr, 8, 2, 10, 0, 102)
+    r.count0 = mgr:GetUnitCount()
+    out("units " .. r.count0)
+    local t = 0
+    for f = 1, 80 do
+        tick(mgr, 0.1)
+        t = f / 10
+        for _, id in ipairs({ 7, 8 }) do
+            local u = mgr:GetUnitByID(id)
+            if u ~= nil then
+                for _, e in ipairs(popEvents(id)) do
+                    if e.id == EV.ATTACK then
+                        out(string.format("t=%.1f %d at x=%.2f casts skill %d on %d", t, id, u:GetCurPosX(), e[2], e[1]))
+                        if id == 7 then r.casts7[#r.casts7 + 1] = t end
+                        r["target" .. id] = e[1]
+                        r["castX" .. id] = u:GetCurPosX()
+                    elseif e.id == EV.BE_HIT then
+                        local victim = mgr:GetUnitByID(e[3]) -- nil once Lua removed it
+                        out(string.format("t=%.1f %d hits %d for %d, hp %s", t, e[2], e[3], e[1], victim and victim:GetUnitAttr(A.HP) or "-"))
+                        r.hits[#r.hits + 1] = e[1]
+                    elseif e.id == EV.UNITDEAD then
+                        out(string.format("t=%.1f %d dies (killer %d), removed", t, id, e[2]))
+                        r.dead = id
+                        mgr:RemoveUnit(id)
+                    end
+                end
+            end
+        end
+        local b = mgr:GetUnitByID(8)
+        local has = b.BuffCtrl:HasBuff(2001)
+        if has and r.buffAdded < 0 then
+            r.buffAdded = t
+            out(string.format("t=%.1f buff 2001 on 8, layer %d", t, b.BuffCtrl:GetBuffLayer(2001)))
+        elseif not has and r.buffAdded >= 0 and r.buffGone < 0 then
+            r.buffGone = t
+            out(string.format("t=%.1f buff 2001 expired on 8, hp %d", t, b:GetUnitAttr(A.HP)))
+        end
+    end
+    r.count1 = mgr:GetUnitCount()
+    r.hp8 = mgr:GetUnitByID(8):GetUnitAttr(A.HP)
+    out("units " .. r.count1 .. ", hp of 8 " .. r.hp8)
+    Mgr.DestroyInst(1, 0)
+    return r
+end
+
+-- Grid mode: units on board 1 jump to a cell in range, then a bullet flies to the enemy and hits.
+function runGrid(seed, quiet)
+    local r = { jumps = 0, hits = 0, jumpT = {} }
+    local say = quiet and function() end or out
+    LuaUtil.SetCurrentRaceIDAndGameType(2, 1)
+    local mgr = newBattle(2, seed)
+    CSU1CS.CSCLog.s_OpenCSLog = true
+    mgr.csLog:SetLogLevel(1)
+    mgr.csLog:OpenLog(1)
+    misc[10] = 3 -- battle state 3: the wave fights
+    local a = addUnit(mgr, 21, 1, 0, 2, 201)
+    local b = addUnit(mgr, 22, 2, 14, 2, 202)
+    for id, u in pairs({ [21] = a, [22] = b }) do
+        u.chessBoardIdx = 1
+        units[id].attrs[75] = 6 -- attack range on the board
+        units[id].attrs[A.RANGE] = 6
+    end
+    for f = 1, 40 do
+        tick(mgr, 0.1)
+        local t = f / 10
+        for _, id in ipairs({ 21, 22 }) do
+            for _, e in ipairs(popEvents(id)) do
+                if e.id == 107 then
+                    r.jumps = r.jumps + 1
+                    r.jumpT[#r.jumpT + 1] = t
+                    r.jumpTo = BattleLogicUtil.GetUnitGGGMoveTargetPos(id)
+                    say(string.format("t=%.1f %d jumps from x=%.1f to cell at x=%.1f", t, id, mgr:GetUnitByID(id):GetCurPosX(), r.jumpTo.x))
+                elseif e.id == EV.BE_HIT then
+                    r.hits = r.hits + 1
+                    say(string.format("t=%.1f bullet of %d hits %d for %d", t, e[2], e[3], e[1]))
+                end
+            end
+        end
+    end
+    r.x21 = a:GetCurPosX()
+    r.md5 = mgr.csLog:GetLogMD5()
+    mgr.csLog:CloseLog()
+    CSU1CS.CSCLog.s_OpenCSLog = false
+    Mgr.DestroyInst(2, 0)
+    LuaUtil.SetCurrentRaceIDAndGameType(0, 0)
+    return r
+end
+
+-- Registry: one manager per race id; units live after the born delay; fronts; removal; teardown.
+function registry()
+    local r = {}
+    local mgr = newBattle(3, 1)
+    r.same = Mgr.CreateInst(3, 99, 0, nil, 1) == mgr
+    local u = addUnit(mgr, 31, 1, 10, 0, 101)
+    r.dup = mgr:AddUnit(31, 1, 0, 0, 3, 0.5, 0.5, 2, 10, false, 1, 12, 8, true, false, false, 0, 0, 1, 101, 2, 1, 1) == u
+    addUnit(mgr, 32, 1, 60, 0, 101)
+    r.count = mgr:GetUnitCount()
+    mgr:RemoveUnit(32)
+    r.countAfter = mgr:GetUnitCount()
+    r.gone = mgr:GetUnitByID(32) == nil
+    Mgr.DestroyInst(3, 0)
+    r.destroyed = Mgr.GetInst(3) == nil
+    return r
+end
+
+-- Movement: straight to a point at the unit's speed, then along a path around a wall (map mapIdx).
+function movement(mapIdx)
+    local r = { xs = {}, maxY = 0 }
+    local mgr = newBattle(4, 1, mapIdx)
+    local u = addUnit(mgr, 41, 1, 5, 10, 101)
+    u.Movement:MoveToPos(CSPoint2D.New(10, 10))
+    for i = 1, 5 do
+        mgr:UpdateUnits(0.5)
+        r.xs[i] = u:GetCurPosX()
+    end
+    r.mode = u:GetUnitMoveMode(0)
+    -- an enemy behind the wall: the AI walks the unit to it along the path finder's way round
+    u.Movement:StopAtPosition(CSPoint2D.New(5, 10))
+    addUnit(mgr, 42, 2, 15, 10, 102)
+    units[42].attrs[A.SPEED] = 0
+    units[42].attrs[A.ATK] = 0
+    for i = 1, 80 do
+        tick(mgr, 0.1)
+        r.maxY = math.max(r.maxY, math.abs(u:GetCurPosY() - 10))
+    end
+    r.x, r.y = u:GetCurPosX(), u:GetCurPosY()
+    Mgr.DestroyInst(4, 0)
+    return r
+end
+
+-- Target choice: the nearest enemy in vision, never an ally or an enemy out of vision.
+function targets()
+    local mgr = newBattle(5, 1)
+    addUnit(mgr, 51, 1, 0, 0, 101)
+    addUnit(mgr, 52, 1, 1, 0, 101)
+    addUnit(mgr, 53, 2, 8, 0, 102)
+    addUnit(mgr, 54, 2, 3, 0, 102)
+    addUnit(mgr, 55, 2, 30, 0, 102)
+    mgr:UpdateUnits(0.1)
+    local r = { first = mgr:UnitReselectTarget(51) }
+    mgr:RemoveUnit(54)
+    mgr:UpdateUnits(0.1)
+    r.second = mgr:UnitReselectTarget(51)
+    Mgr.DestroyInst(5, 0)
+    return r
+end
+
+-- Rules of the damage formula: defence, shield (attr 7 on, attr 3 the amount), life steal (state 9, attr 94).
+function damage(shield, absorb)
+    local mgr = newBattle(6, 1)
+    addUnit(mgr, 61, 1, 0, 0, 101)
+    local b = addUnit(mgr, 62, 2, 1.5, 0, 102)
+    local a = units[61].attrs
+    a[A.HP] = 500
+    if shield > 0 then units[62].attrs[A.SHIELD] = 1; units[62].attrs[3] = shield end
+    if absorb > 0 then mgr:GetUnitByID(61).StateCtrl:SetSimpleState(9); a[A.ABSORB] = absorb end
+    local r = {}
+    for f = 1, 30 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(61)) do
+            if e.id == EV.BE_HIT and r.dmg == nil then r.dmg = e[1]; r.hp = a[A.HP]; r.shieldLeft = units[62].attrs[3] end
+        end
+    end
+    Mgr.DestroyInst(6, 0)
+    return r
+end
+
+-- Buffs from Lua: layers stack up to max_layer, the buff expires after its time and is removed.
+function buffs()
+    local mgr = newBattle(7, 1)
+    local u = addUnit(mgr, 71, 1, 0, 0, 101)
+    local r = {}
+    u.BuffCtrl:AddBuffLua(2002, 1, 1, 0, 0, 0, 0, 0)
+    u.BuffCtrl:AddBuffLua(2002, 1, 1, 0, 0, 0, 0, 0)
+    r.layer = u.BuffCtrl:GetBuffLayer(2002)
+    r.hp = units[71].attrs[A.HP]
+    for i = 1, 9 do mgr:UpdateUnitsBuff(0.1) end
+    r.before = u.BuffCtrl:HasBuff(2002)
+    for i = 1, 3 do mgr:UpdateUnitsBuff(0.1) end
+    r.after = u.BuffCtrl:HasBuff(2002)
+    r.hpAfter = units[71].attrs[A.HP]
+    Mgr.DestroyInst(7, 0)
+    return r
+end
+
+-- Attributes and states: a derived attribute from its base and percent, simple states as counters.
+function attrs()
+    local C = CSU1CS.CSAttrContainer
+    local mgr = newBattle(8, 1)
+    local u = addUnit(mgr, 81, 1, 0, 0, 101)
+    C.DictCalcGroupSet(4, 204, 104)
+    C.DictAttr2BaseSet(204, 4)
+    C.DictAttr2BaseSet(104, 4)
+    u.AttrContainer:SetVal(204, 1000)
+    u.AttrContainer:SetVal(104, 2000)
+    local r = { maxhp = u.AttrContainer:GetVal(4) }
+    C.DictResetAll()
+    u.StateCtrl:SetSimpleState(3)
+    u.StateCtrl:SetSimpleState(3)
+    u.StateCtrl:RemoveSimpleState(3, false)
+    r.still = u.StateCtrl:HasSimpleState(3)
+    u.StateCtrl:RemoveSimpleState(3, false)
+    r.gone = not u.StateCtrl:HasSimpleState(3)
+    Mgr.DestroyInst(8, 0)
+    return r
+end
+
+-- AI tree 500: a Lua-answered condition, then cast; the skill summons a spell field that Lua binds.
+function aiField(answer)
+    aiCalls, aiAnswer = {}, answer
+    local mgr = newBattle(9, 1)
+    local u = addUnit(mgr, 91, 1, 0, 0, 103)
+    addUnit(mgr, 92, 2, 1.5, 0, 102)
+    units[92].attrs[A.ATK] = 0
+    local r = { active = {} }
+    for f = 1, 30 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(91)) do
+            if e.id == 212 then -- a spell field was spawned: Lua gives it its tables and a net id
+                r.field = e[4]
+                LuaSafePinTB.Pin(1, { 0 }); LuaSafePinTB.Pin(10, { 0 }); LuaSafePinTB.Pin(6, { 0 })
+                u.SummonCtrl:SpellFieldPinTableFromLua(r.field, 900)
+            end
+        end
+        local sf = r.field and mgr.SpellFieldMgr:GetSpellField(r.field)
+        r.active[f] = sf ~= nil and sf.isActive
+    end
+    r.calls = #aiCalls
+    r.call = aiCalls[1]
+    Mgr.DestroyInst(9, 0)
+    return r
+end
+
+-- Multi-target picking (skill effect 35): the hit enemy ranks the units round it by the stage's
+-- sort type (0: as found, 1: most HP lost); Lua reads the ids back.
+function multTargets(resID)
+    local mgr = newBattle(10, 1)
+    addUnit(mgr, 101, 1, 0, 0, resID)
+    addUnit(mgr, 102, 1, -1, 1, 101)
+    addUnit(mgr, 103, 1, -1, -1, 101)
+    local e = addUnit(mgr, 104, 2, 1.5, 0, 102)
+    for id, hp in pairs({ [101] = 900, [102] = 400, [103] = 1000 }) do
+        units[id].attrs[A.HP] = hp
+        units[id].attrs[A.MAXHP] = 1000
+    end
+    units[104].attrs[A.ATK] = 0
+    for f = 1, 10 do tick(mgr, 0.1) end
+    local ids = {}
+    for _, id in ipairs(e:GetMultTargetLogicMultiTarget()) do ids[#ids + 1] = id end
+    Mgr.DestroyInst(10, 0)
+    return ids
+end
+
+-- Battle checks: results Lua recorded for indexes are compared with the ones the run reports.
+function infoCheck()
+    local c = CSU1CS.CSCInfoChecker.New()
+    c:SetCheckMode(1, 1)
+    c:AddCheckInfoResOne(2, "hp 900")
+    c:CheckInfo("hp 1000")
+    c:CheckInfo("hp 800")
+    local d = c:PopCheckInfo()
+    return { err = c:GetCheckError(), idx = d.checkIdx, s = d.checkString, left = c:GetCheckInfoListCount() }
+end
+
+-- The view's queries (BattleLogicUtil) in the normal mode; an unknown id reads as the origin.
+function viewQueries()
+    LuaUtil.SetCurrentRaceIDAndGameType(12, 0)
+    local mgr = newBattle(12, 1)
+    addUnit(mgr, 121, 1, 2, 3, 101)
+    local p, q = BattleLogicUtil.GetUnitCurPos(121), BattleLogicUtil.GetUnitCurPos(999)
+    local r = { x = p.x, y = p.y, hp = BattleLogicUtil.GetUnitAttr(121, A.HP), team = BattleLogicUtil.GetUnitTeamIdx(121),
+                grid = BattleLogicUtil.CurIsGGGBattle(), nx = q.x, ny = q.y }
+    Mgr.DestroyInst(12, 0)
+    LuaUtil.SetCurrentRaceIDAndGameType(0, 0)
+    return r
+end
+
+-- Wrong ids: the documented empty results, and a Lua error (not a crash) for a call on nil.
+function wrongIds()
+    local mgr = newBattle(11, 1)
+    local r = { unit = mgr:GetUnitByID(999) == nil, target = mgr:UnitReselectTarget(999), mult = mgr:UnitGetMultTargets(999) == nil }
+    mgr:SetUnitAITarget(999, 998, 1)
+    mgr:RemoveUnit(999)
+    r.count = mgr:GetUnitCount()
+    r.ok, r.err = pcall(function() return mgr:GetUnitByID(999):GetCurPosX() end)
+    r.ok2, r.err2 = pcall(function() return mgr:AddUnit(5) end)
+    Mgr.DestroyInst(11, 0)
+    return r
+end
+
+function U1Main()
+    battle = runBattle()
+    grid = runGrid(7)
+    local w = wrongIds()
+    out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
+end
+
+function U1MainUpdate(dt, fps)
+end
