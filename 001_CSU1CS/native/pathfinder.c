@@ -8,9 +8,10 @@
  * bit, so type 0 is stopped by the map edge alone. unitSize is the unit's footprint, a square of
  * that many cells around its cell; the tests count 0 as 1 (as PathFinder.isPtInStaticBlock does),
  * while Set/ClearGridBlock with 0 block nothing (CSMovement's blockSize truncates small units to 0).
- * The maps come from the Lua side under mapMemIndex; CreateMap is that entry (no C# caller). An
- * index with no map is an open field. IsLineThroughForCS takes no index: it uses the map that the
- * last other call named. One battle thread drives it (no locking). */
+ * The maps come from the Lua side under mapMemIndex; CreateMap is that entry (no C# caller; the
+ * battle tests load their map through it). An index with no map is an open field.
+ * IsLineThroughForCS takes no index: it uses the map that the last other call named. One battle
+ * thread drives it (no locking). */
 #include <math.h>
 #include <stdlib.h>
 #include <string.h>

@@ -92,7 +92,7 @@ public class BattleTests
     public void SkillsRecastAfterTheirCooldown()
     {
         object[] r = Run("return table.concat(battle.casts7, ',')");
-        Assert.Equal("1.9,3,4.1", r[0]);                // cooldown 1 s, counted from the frame after the cast
+        Assert.Equal("1.9,3.0,4.1", r[0]);               // cooldown 1 s, counted from the frame after the cast
     }
 
     [Fact]

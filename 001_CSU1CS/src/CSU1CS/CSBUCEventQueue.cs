@@ -69,9 +69,9 @@ namespace CSU1CS
             LuaCSEID_ATTACK_STAGE(x, y, ids, count, instIdx);
         }
 
-        public void LuaCSEID_ACTION_BE_HIT(double dmg, int targetID, int casterID, int isBuff, int instID, int showNum, int beCri, int dropMine, int dropGold)
+        public void LuaCSEID_ACTION_BE_HIT(double dmg, int casterID, int targetID, int isBuff, int instID, int showNum, int beCri, int dropMine, int dropGold)
         {
-            PushEvent(CSConst.CSEID_ACTION_BE_HIT, dmg, targetID, casterID, isBuff, instID, showNum, beCri, dropMine, dropGold);
+            PushEvent(CSConst.CSEID_ACTION_BE_HIT, dmg, casterID, targetID, isBuff, instID, showNum, beCri, dropMine, dropGold);
         }
 
         public void LuaCSEID_ADD_EVIL_ENERGY(double num) { PushEvent(CSConst.CSEID_ADD_EVIL_ENERGY, num); }
@@ -108,7 +108,7 @@ namespace CSU1CS
         public void LuaDestroySpellfield(int netID) { PushEvent(CSConst.C2L_DESTROY_SPELLFIELD_REAL, netID); }
         public void LuaOnMindCtrl(int netID, int casterID, int op) { PushEvent(CSConst.C2L_ON_MIND_CTRL, netID, casterID, op); }
         public void LuaOnNeutralUnitDamage(int netID, double beforeHP, double dmg) { PushEvent(CSConst.C2L_ON_NEUTRAL_UNIT_DAMAGE, netID, beforeHP, dmg); }
-        public void LuaRecordDamage(int targetID, int casterID, double dmg, int beCri) { PushEvent(CSConst.C2L_RECORD_DMG, targetID, casterID, dmg, beCri); }
+        public void LuaRecordDamage(int casterID, int targetID, double dmg, int beCri) { PushEvent(CSConst.C2L_RECORD_DMG, casterID, targetID, dmg, beCri); }
         public void LuaSkillEffApplyBySkill(int targetID, double x, double y, int stageID, int instIdx) { PushEvent(CSConst.C2L_SKILLEFF_APPLY_BY_SKILL, targetID, x, y, stageID, instIdx); }
 
         public void LuaSkillEffectSetPlayerState(int playerIdx, int removeList, int num, int p3, int p4, int p5, int p6, int p7, int p8, int team)

@@ -411,5 +411,9 @@ function U1Main()
     out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
 end
 
-function U1MainUpdate(dt, fps)
-end
+function U1MainUpdate(dt, fps) end
+function U1MainUpdateThread(dt) end
+function U1MainAppPause() end
+function U1MainAppResume() end
+function U1MainAppQuit() end
+function U1OnAndroidMessage(msg) end
