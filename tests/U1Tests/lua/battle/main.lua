@@ -30,7 +30,7 @@ import "BattleLogicUtil"
 local Mgr = CSU1CS.CSGameObjMgr
 -- attribute slots of the shared table (pin 1)
 A = { HP = 1, MAXHP = 4, ATK = 5, DEF = 6, SHIELD = 7, CRI = 8, SPEED = 10, ASPD = 12, VISION = 38,
-      TEAM = 52, RANGE = 53, CD_RATE = 69, PLAYER = 83, ABSORB = 94 }
+      SIZE = 37, TEAM = 52, RANGE = 53, CD_RATE = 69, PLAYER = 83, ABSORB = 94 }
 EV = { MOVE = 2, ATTACK = 3, BE_HIT = 14, BUFF_OP = 12, UNITDEAD = 204 }
 units = {}
 lines = {}
@@ -82,6 +82,7 @@ function addUnit(mgr, netID, team, x, y, resID)
     local a = t[1]
     a[A.TEAM] = team; a[A.PLAYER] = team; a[A.HP] = ad.hp; a[A.MAXHP] = ad.hp; a[A.ATK] = ad.atk; a[A.DEF] = ad.def
     a[A.SPEED] = ad.mspd; a[A.ASPD] = 100 * ad.bspd; a[A.VISION] = ad.vision_range; a[A.RANGE] = 2; a[A.CD_RATE] = 1
+    a[A.SIZE] = sd.radius
     units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9] }
     return u
 end
