@@ -14,7 +14,6 @@ public class BattleTests
 
     static object[] Run(string chunk)
     {
-        LuaBinder.wrapList.Clear();
         LuaRun.Start("battle");
         try
         {
