@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -138,6 +139,14 @@ public class CSCGameDB
             for (int i = 0; i < parts.Length; ++i)
                 arr.SetValue(ParseValue(elemType, parts[i].Trim()), i);
             return arr;
+        }
+        // A list cell is written as an array cell (skill_random.csv: skills).
+        if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+        {
+            IList list = (IList)Activator.CreateInstance(type);
+            foreach (object item in (Array)ParseValue(type.GetGenericArguments()[0].MakeArrayType(), text))
+                list.Add(item);
+            return list;
         }
         if (type == typeof(int))
             return text.Length == 0 ? 0 : (int)double.Parse(text, CultureInfo.InvariantCulture);

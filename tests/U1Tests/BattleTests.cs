@@ -95,6 +95,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void RandomSkillTableReplacesTheCastSkill()
+    {
+        object[] r = Run("local r = randomSkill() return r.skill, r.dmg");
+        Assert.Equal(new object[] { 1007.0, 300.0 }, r);    // 200 * 20000/1e4 - 100
+    }
+
+    [Fact]
     public void DamageGoesThroughShieldsAndFeedsLifeSteal()
     {
         object[] r = Run("local a, b = damage(0, 0), damage(30, 5000) return a.dmg, a.hp, b.dmg, b.shieldLeft, b.hp");

@@ -100,7 +100,8 @@ namespace CSU1CS
         public const int IsDead = 1;
         public const int IsInvisible = 9;
         public const int CampID = 17;
-        public const int CampIndex = 18;
+        // Read from the shared attribute table, where the camp is attribute 52.
+        public const int CampIndex = 52;
         public const int DistanceSave = 19;
     }
 

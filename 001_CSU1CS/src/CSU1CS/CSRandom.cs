@@ -30,14 +30,14 @@ namespace CSU1CS
         }
 
         /// <summary>
-        /// 整数随机 [min, max)；max 不大于 min 时返回 min
+        /// 整数随机 [min, max]（如 Get(1, 100) 取百分比）；max 不大于 min 时返回 min
         /// </summary>
         public int Get(int min, int max)
         {
             if (max <= min)
                 return min;
             uint r = (Next() << 15) | Next();
-            return min + (int)(r % (uint)(max - min));
+            return min + (int)(r % (uint)(max - min + 1));
         }
 
         /// <summary>

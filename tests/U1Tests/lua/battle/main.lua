@@ -262,6 +262,23 @@ function targets()
     return r
 end
 
+-- Random skills: skill 1006 casts as 1007 (skill_random.csv, 100 %), whose stage hits twice as hard.
+function randomSkill()
+    local mgr = newBattle(16, 1)
+    addUnit(mgr, 161, 1, 0, 0, 106)
+    addUnit(mgr, 162, 2, 1.5, 0, 102)
+    units[162].attrs[A.ATK] = 0
+    local r = {}
+    for f = 1, 10 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(161)) do
+            if e.id == EV.ATTACK then r.skill = e[2] elseif e.id == EV.BE_HIT then r.dmg = e[1] end
+        end
+    end
+    Mgr.DestroyInst(16, 0)
+    return r
+end
+
 -- Rules of the damage formula: defence, shield (attr 7 on, attr 3 the amount), life steal (state 9, attr 94).
 function damage(shield, absorb)
     local mgr = newBattle(6, 1)
