@@ -56,10 +56,11 @@ public class BattleTests
             blocks[y * 40 + 10] = 1;    // a wall across x = 10 from y = 5 to 15
         }
         Assert.Equal(0, CreateMap(9, 40, 40, blocks));
-        object[] r = Run("local r = movement(9) return table.concat(r.xs, ','), r.maxY, r.x");
+        object[] r = Run("local r = movement(9) return table.concat(r.xs, ','), r.maxY, r.x, circle()");
         Assert.Equal("5,6.5,8,9.5,9.5", r[0]);          // speed 3, 0.5 s ticks, stops within 1 of x = 10
         Assert.True(D(r[1]) > 5);                       // left the line y = 10 to pass the wall's end
         Assert.True(D(r[2]) > 13);                      // and reached the enemy behind it
+        Assert.Equal(new[] { -5.0, 0.0 }, new[] { D(r[3]), D(r[4]) });   // half a turn round (0, 0) in 2 s
     }
 
     [Fact]

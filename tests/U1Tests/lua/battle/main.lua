@@ -245,6 +245,17 @@ function movement(mapIdx)
     return r
 end
 
+-- Circling a centre at 90 degrees a second.
+function circle()
+    local mgr = newBattle(15, 1)
+    local u = addUnit(mgr, 151, 1, 5, 0, 101)
+    u.Movement:MoveByCircle(CSPoint2D.New(0, 0), 90)
+    mgr:UpdateUnits(2)
+    local x, y = u:GetCurPosX(), u:GetCurPosY()
+    Mgr.DestroyInst(15, 0)
+    return x, y
+end
+
 -- Target choice: the nearest enemy in vision, never an ally or an enemy out of vision.
 function targets()
     local mgr = newBattle(5, 1)
