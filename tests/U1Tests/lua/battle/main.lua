@@ -122,6 +122,11 @@ function runBattle()
     for f = 1, 80 do
         tick(mgr, 0.1)
         t = f / 10
+        if f % 5 == 0 and #r.casts7 == 0 then
+            local a, b = mgr:GetUnitByID(7), mgr:GetUnitByID(8)
+            out(string.format("t=%.1f 7 at x=%.2f targets %d; 8 at x=%.2f targets %d", t, a:GetCurPosX(), a:GetCurtargetID(),
+                b:GetCurPosX(), b:GetCurtargetID()))
+        end
         for _, id in ipairs({ 7, 8 }) do
             local u = mgr:GetUnitByID(id)
             if u ~= nil then
