@@ -113,6 +113,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void ACriticalHitDoublesTheDamage()
+    {
+        object[] r = Run("local r = damage(0, 0, 100000) return table.concat(r.hits, ',')");
+        Assert.Equal("100,100,300", r[0]);               // (2 * 200) - 100 on the crit
+    }
+
+    [Fact]
     public void BuffLayersStackThenExpireAndTheirChangeIsUndone()
     {
         object[] r = Run("local r = buffs() return r.layer, r.hp, r.before, r.after, r.hpAfter");

@@ -112,9 +112,9 @@ namespace CSU1CS
 			// Damage types 4 and 8 never roll a critical hit.
 			if (dmgType != 4 && dmgType != 8)
 			{
-				double rd = caster.csRamdom.GetDouble(0, 10000);
-				// The roll is in 0..10000 but criProb stays below 1 / 2.5 = 0.4. Example: crit 400
-				// gives 400 / 1800, about 0.22, so only rolls of 0.22 or lower crit.
+				double rd = caster.csRamdom.GetDouble(0, 1);
+				// criProb stays below 1 / 2.5 = 0.4. Example: crit 400 gives 400 / 1800, about 0.22,
+				// so rolls of 0.22 or lower crit.
 				double criProb = casterCriPrb / (800 + 2.5f * casterCriPrb);
 				if (rd <= criProb) {
 					isCri = true;

@@ -295,8 +295,9 @@ function randomSkill()
     return r
 end
 
--- Rules of the damage formula: defence, shield (attr 7 on, attr 3 the amount), life steal (state 9, attr 94).
-function damage(shield, absorb)
+-- Rules of the damage formula: defence, shield (attr 7 on, attr 3 the amount), life steal (state 9,
+-- attr 94), critical hits (attr 8: chance cri / (800 + 2.5 cri), double damage).
+function damage(shield, absorb, cri)
     local mgr = newBattle(6, 1)
     addUnit(mgr, 61, 1, 0, 0, 101)
     local b = addUnit(mgr, 62, 2, 1.5, 0, 102)
@@ -304,11 +305,13 @@ function damage(shield, absorb)
     a[A.HP] = 500
     if shield > 0 then units[62].attrs[A.SHIELD] = 1; units[62].attrs[3] = shield end
     if absorb > 0 then mgr:GetUnitByID(61).StateCtrl:SetSimpleState(9); a[A.ABSORB] = absorb end
-    local r = {}
+    if cri then units[61].attrs[A.CRI] = cri; units[62].attrs[A.CRI] = cri end
+    local r = { hits = {} }
     for f = 1, 30 do
         tick(mgr, 0.1)
         for _, e in ipairs(popEvents(61)) do
             if e.id == EV.BE_HIT and r.dmg == nil then r.dmg = e[1]; r.hp = a[A.HP]; r.shieldLeft = units[62].attrs[3] end
+            if e.id == EV.BE_HIT then r.hits[#r.hits + 1] = e[1] end
         end
     end
     Mgr.DestroyInst(6, 0)
