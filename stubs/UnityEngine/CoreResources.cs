@@ -15,11 +15,11 @@ namespace UnityEngine
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
-        // The asset at the path: a GameObject prefab named after it for GameObject (or untyped) loads, a blank object of the type otherwise.
+        // The asset at the path: a GameObject prefab named after it for GameObject (or untyped) loads, a Material for an untyped ".mat" path, a blank object of the type otherwise.
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (path == null) return null;
-            Type type = systemTypeInstance == typeof(Object) ? typeof(GameObject) : systemTypeInstance;
+            Type type = systemTypeInstance != typeof(Object) ? systemTypeInstance : path.EndsWith(".mat") ? typeof(Material) : typeof(GameObject);
             string key = type.FullName + ":" + path;
             Object asset;
             if (s_Assets.TryGetValue(key, out asset) && asset) return asset;

@@ -1,0 +1,135 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Overhead bars, panels and widgets, driven from lua/ui/main.lua through the game's bindings. The
+/// UI prefabs that the game's art would hold are built here; pointer input is sent as the event
+/// system would.
+/// </summary>
+public class UITests : IDisposable
+{
+    // Each run gets a new Lua state; the binder remembers names per process, so it starts afresh.
+    public UITests() { LuaBinder.wrapList.Clear(); LuaRun.Start("ui"); }
+    public void Dispose() { LuaRun.Stop(); }
+
+    static object[] Call(string fn, params object[] args) { return GSEG.LuaScriptMgr.GetLuaFunction(fn).Call(args); }
+
+    static string[] Log()
+    {
+        LuaInterface.LuaTable t = GSEG.LuaScriptMgr.GetLuaTable("log");
+        string[] lines = new string[(int)LuaRun.Number("#log")];
+        for (int i = 0; i < lines.Length; i++) lines[i] = (string)t[i + 1];
+        return lines;
+    }
+
+    static void Send<T>(GameObject go, ExecuteEvents.EventFunction<T> f) where T : IEventSystemHandler
+    {
+        ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), f);
+    }
+
+    [Fact]
+    public void ButtonShrinksWhilePressedAndRecovers()
+    {
+        GameObject go = new GameObject("btn_ok");
+        UIButtonAnimate btn = go.AddComponent<UIButtonAnimate>();
+        LuaRun.Frames(1);
+        Call("ButtonPress", btn, go);
+        Send(go, ExecuteEvents.pointerEnterHandler);
+        Send(go, ExecuteEvents.pointerDownHandler);
+        LuaRun.Frames(1);
+        Assert.Equal(0.9f, go.transform.localScale.x, 4);
+        Send(go, ExecuteEvents.pointerUpHandler);
+        LuaRun.Frames(6);
+        Assert.Equal(new[] { "button down", "button up", "button scale 0.900", "button scale 0.942", "button scale 0.983", "button scale 1.025", "button scale 1.000" }, Log().Skip(1));
+    }
+
+    [Fact]
+    public void CurveScalesAndReportsItsEnd()
+    {
+        GameObject go = new GameObject("title");
+        UIAnimationCurveScale curve = go.AddComponent<UIAnimationCurveScale>();
+        curve.animCurve = AnimationCurve.Linear(0f, 0f, 0.1f, 1f);
+        LuaRun.Frames(1);
+        Call("CurvePlay", curve, go);
+        LuaRun.Frames(5);
+        Assert.Equal(new[] { "curve scale 0.000", "curve scale 1.333", "curve scale 1.667", "curve end 0.10", "curve scale 2.000" }, Log().Skip(1));
+    }
+
+    [Fact]
+    public void TweenRunsToItsEndAndCallsLua()
+    {
+        GameObject go = new GameObject("panel");
+        BGCUDoTweenAnimation tween = go.AddComponent<BGCUDoTweenAnimation>();
+        tween.target = go.transform;
+        Call("TweenMove", tween, go, 10.0, 0.1);
+        LuaRun.Frames(2);
+        Assert.Equal(6.667f, go.transform.localPosition.x, 3);
+        LuaRun.Frames(3);
+        Assert.Equal(new[] { "tween done at x 10.00" }, Log().Skip(1));
+    }
+
+    [Fact]
+    public void LoopListFillsItsViewAndRecyclesRows()
+    {
+        GameObject item = Resources.Load<GameObject>("UI/list_item");
+        item.AddComponent<RectTransform>();
+        item.AddComponent<LayoutElement>().preferredHeight = 100;
+        GameObject list = Resources.Load<GameObject>("UI/list");
+        list.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 300);
+        RectTransform content = new GameObject("content").AddComponent<RectTransform>();
+        content.SetParent(list.transform);
+        LoopVerticalScrollRect scroll = list.AddComponent<LoopVerticalScrollRect>();
+        scroll.content = content;
+        scroll.prefabSource.prefab = item;
+
+        GameObject go = (GameObject)Call("CreateList", "UI/list")[0];
+        scroll = go.GetComponent<LoopVerticalScrollRect>();
+        scroll.totalCount = 20;
+        scroll.RefillCells();
+        LuaRun.Frames(1);
+        Assert.Equal(4, scroll.content.childCount);
+        scroll.velocity = new Vector2(0, 3000);
+        LuaRun.Frames(3);
+        Assert.InRange(scroll.content.childCount, 4, 5);
+        Assert.NotEqual("0", scroll.content.GetChild(0).name);
+    }
+
+    [Fact]
+    public void PointerEventsReachTheLuaHandler()
+    {
+        GameObject go = new GameObject("hot_area");
+        LuaEventHandler handler = go.AddComponent<LuaEventHandler>();
+        Call("Listen", handler);
+        Send(go, ExecuteEvents.pointerEnterHandler);
+        Send(go, ExecuteEvents.pointerDownHandler);
+        Send(go, ExecuteEvents.pointerUpHandler);
+        Send(go, ExecuteEvents.pointerClickHandler);
+        Send(go, ExecuteEvents.pointerExitHandler);
+        LuaRun.Frames(1);
+        Assert.Equal(new[] { "event enter", "event down", "event up", "event click", "event exit" }, Log().Skip(1));
+    }
+
+    [Fact]
+    public void NpcInfoPanelShowsTheUnitsStats()
+    {
+        GameObject prefab = Resources.Load<GameObject>("Prefab/UIPrefab/Comm/gm_npcinfo");
+        GameObject node = new GameObject("node");
+        node.AddComponent<RectTransform>();
+        node.AddComponent<Image>();
+        node.transform.SetParent(prefab.transform);
+        foreach (string n in new[] { "res_id", "hp", "mp", "atk", "atk_speed", "atk_distance", "m_enhance", "def", "def_per", "mdef", "dodge", "hp_re", "buff_id" })
+        {
+            new GameObject(n).AddComponent<Text>().transform.SetParent(node.transform);
+        }
+        BGCUCompCache cc = new GameObject("unit").AddComponent<BGCUCompCache>();
+        Call("NpcInfo", cc, 15000.0);
+        Text[] texts = UnityEngine.Object.FindObjectsOfType<Text>();
+        Assert.Equal("攻速： 1.5", texts.Single(t => t.name == "atk_speed").text);
+        Assert.Equal("BUFF： 2001; 2002; ", texts.Single(t => t.name == "buff_id").text);
+        Assert.Equal(new Vector2(187, -512), ((RectTransform)texts[0].transform.parent).anchoredPosition);
+    }
+}

@@ -1,0 +1,82 @@
+-- UI driven through the game's Lua bindings. The test (UITests.cs) builds the UI prefabs and scene
+-- objects that the game's art would hold and calls these functions with them.
+import "LuaUtil"
+import "UIButtonAnimate"
+import "UIAnimationCurveBase"
+import "UIAnimationCurveScale"
+import "BGCUDoTweenAnimation"
+import "LuaEventHandler"
+import "BGUUIDisplayController"
+
+log = {}
+local function out(s)
+    print(s)
+    log[#log + 1] = s
+end
+
+function U1Main() out("ui: U1Main") end
+function U1MainUpdate(dt, fps) if watch then watch() end end
+function U1MainUpdateThread(dt) end
+function U1MainAppPause() end
+function U1MainAppResume() end
+function U1MainAppQuit() end
+function U1OnAndroidMessage(msg) end
+
+-- Prints obj's x scale each frame for n frames.
+local function watchScale(obj, name, n)
+    watch = function()
+        if n <= 0 then watch = nil return end
+        n = n - 1
+        local x = LuaUtil.GObjGetScale(obj, 0, 0, 0)
+        out(string.format("%s scale %.3f", name, x))
+    end
+end
+
+function ButtonPress(btn, obj)
+    btn.onPointDown = function(ev) out("button down") end
+    btn.onPointUp = function(ev) out("button up"); watchScale(obj, "button", 5) end
+end
+
+function CurvePlay(curve, obj)
+    curve.startLocalScale = {x = 1, y = 1, z = 1}
+    curve.endLocalScale = {x = 2, y = 2, z = 1}
+    curve.onAnimationEnd = function(t) out(string.format("curve end %.2f", t)) end
+    curve:Play()
+    watchScale(obj, "curve", 4)
+end
+
+function TweenMove(tween, obj, x, duration)
+    tween:CreateLocalMoveComplete({x = x, y = 0, z = 0}, duration, function()
+        out(string.format("tween done at x %.2f", LuaUtil.GObjGetPosition(obj).x))
+    end)
+end
+
+function Listen(handler)
+    local function show(name) return function(ev) out("event " .. name) end end
+    handler.onPointEnter = show("enter")
+    handler.onPointDown = show("down")
+    handler.onPointUp = show("up")
+    handler.onPointClick = show("click")
+    handler.onPointExit = show("exit")
+end
+
+-- The unit's overhead UI: a hero bar and the GM info panel.
+function HeroBar(cc, netID, hpMax)
+    ui = BGUUIDisplayController.New(cc)
+    ui:CreateHealthBar(1, true, true, netID, 2, 1, hpMax, 0, 0, 0, true, 100, false)
+end
+
+function Damage(hp)
+    ui:OnAttackHealthBar(hp, 0, false)
+end
+
+function NpcInfo(cc, atkSpd)
+    local info = BGUUIDisplayController.New(cc)
+    info:OnCreateNpcInfo(true, 2, 101, 7, 1000, 0, true, 100)
+    info:OnUpdateNpcInfo(900, 50, 10, 20, atkSpd, 3, 0, 5, 1, 2, 0, 1, {2001, 2002})
+    out("npc info shown")
+end
+
+function CreateList(path)
+    return LuaUtil.CreateUIObject(path, false)
+end
