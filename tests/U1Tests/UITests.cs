@@ -113,6 +113,43 @@ public class UITests : IDisposable
         Assert.Equal(new[] { "event enter", "event down", "event up", "event click", "event exit" }, Log().Skip(1));
     }
 
+    static BGCUFastDecalCanvas Canvas(string path, params string[] sprites)
+    {
+        BGCUFastDecalCanvas canvas = Resources.Load<GameObject>(path).AddComponent<BGCUFastDecalCanvas>();
+        foreach (string n in sprites)
+        {
+            BGCUFastDecalSprite s = new GameObject(n).AddComponent<BGCUFastDecalSprite>();
+            s.transform.SetParent(canvas.transform);
+            s.size = new Vector2(100, 10);
+            canvas.sprites.Add(s);
+        }
+        return canvas;
+    }
+
+    [Fact]
+    public void HeroBarFollowsTheBattlesHpWithMarks()
+    {
+        GameObject root = Resources.Load<GameObject>(UIDisplayHealthBarBase.HealthBarRootName);
+        foreach (string n in new[] { "building_node", "unit_node", "hero_node", "neutral_node", "flyfont_node" })
+        {
+            new GameObject(n).transform.SetParent(root.transform);
+        }
+        Canvas(UIDisplayHeroHealthBar.HeroBarRedName, "bg", "hp_bar", "timer", "hp_hit_bar", "old_soldier_hp_bar", "high_light_cover");
+        Canvas(UIDisplayHeroHealthBar.HeroBarMark, "mark");
+
+        Call("HeroBar", "Prefab/Unit/u101", 2500.0);
+        LuaRun.Frames(2);
+        BGCUFastDecalCanvas bar = UnityEngine.Object.FindObjectsOfType<BGCUFastDecalCanvas>().Single(c => c.sprites.Count > 6);
+        // Max 2500 with a mark every 1000: marks at 0.4 and 0.8 of the 100-wide bar.
+        Assert.Equal(new[] { -10f, 30f }, bar.sprites.Skip(6).Select(m => (float)Math.Round(m.anchoredPosition.x, 3)));
+        Call("Damage", 1500.0);
+        LuaRun.Frames(2);
+        Assert.Equal(0.6f, bar.GetSpriteByName("hp_bar").fillAmount, 4);
+        // The white hit trail covers the lost 0.4 and then shrinks.
+        Assert.InRange(bar.GetSpriteByName("hp_hit_bar").fillAmount, 0.39f, 0.399f);
+        Assert.Equal(new[] { 1f, 0f }, bar.sprites.Skip(6).Select(m => m.localScale.x));
+    }
+
     [Fact]
     public void NpcInfoPanelShowsTheUnitsStats()
     {

@@ -7,6 +7,12 @@ import "UIAnimationCurveScale"
 import "BGCUDoTweenAnimation"
 import "LuaEventHandler"
 import "BGUUIDisplayController"
+import "CSU1CS.CSGameObjMgr"
+import "CSU1CS.CSBattleUnit"
+import "LuaObjectUtil"
+import "LuaUnitUtil"
+import "BGObjectInstanceIDManager"
+import "BGCUCompCache"
 
 log = {}
 local function out(s)
@@ -15,7 +21,13 @@ local function out(s)
 end
 
 function U1Main() out("ui: U1Main") end
-function U1MainUpdate(dt, fps) if watch then watch() end end
+function U1MainUpdate(dt, fps)
+    if units then
+        BGObjectInstanceIDManager.GetInstance():OnUpdate()
+        BGObjectInstanceIDManager.GetInstance():OnLateUpdate()
+    end
+    if watch then watch() end
+end
 function U1MainUpdateThread(dt) end
 function U1MainAppPause() end
 function U1MainAppResume() end
@@ -60,14 +72,31 @@ function Listen(handler)
     handler.onPointExit = show("exit")
 end
 
--- The unit's overhead UI: a hero bar and the GM info panel.
-function HeroBar(cc, netID, hpMax)
-    ui = BGUUIDisplayController.New(cc)
-    ui:CreateHealthBar(1, true, true, netID, 2, 1, hpMax, 0, 0, 0, true, 100, false)
+-- A battle with one hero (net id 7) and its view; the bar reads the hero's HP from the battle.
+function HeroBar(prefab, hpMax)
+    LuaUtil.SetCurrentRaceIDAndGameType(1, 0)
+    local mgr = CSU1CS.CSGameObjMgr.CreateInst(1, 1, 0, nil, 0)
+    local u = mgr:AddUnit(7, 1, 10, 20, 3, 0.5, 0.5, 2, 10, false, 0, 0, 0, true, false, false, 0, 0, 0, 101, 0, 1, 1)
+    local pins = {}
+    for _, idx in ipairs({1, 2, 3, 4, 5, 6, 8, 9, 10, 11, 13, 14}) do pins[idx] = LuaSafePinTB.Pin(idx, {0}) end
+    u:PinTableFromLua()
+    mgr:OnBornDelayFinish(7)
+    attrs = pins[1]
+    attrs[1], attrs[4] = hpMax, hpMax
+    local go, id = LuaUtil.CreateObjectNoPooled(prefab, 0)
+    LuaObjectUtil.GObjInitAsUnit(id, 101, 7, 0)
+    units = true
+    LuaUtil.AddConfig("cuui_hero_mark_hp", 1000)
+    LuaUnitUtil.PreloadHealthBar(1, 2, 1)
+    ui = BGObjectInstanceIDManager.GetInstance():GetCompCacheBy(id).CUIDisplay
+    ui:CreateHealthBar(1, true, true, 7, 2, 1, hpMax, 0, 0, 0, true, 100, false)
+    out("hero bar for unit 7, hp " .. hpMax)
 end
 
 function Damage(hp)
+    attrs[1] = hp
     ui:OnAttackHealthBar(hp, 0, false)
+    out("hero hp " .. hp)
 end
 
 function NpcInfo(cc, atkSpd)
