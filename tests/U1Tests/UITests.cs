@@ -32,6 +32,22 @@ public class UITests : IDisposable
     }
 
     [Fact]
+    public void LogoHandsOnToTheUpdateScreenAfterThreeSeconds()
+    {
+        Resources.Load<GameObject>("Prefab/ResUpdator/ui_logo").AddComponent<UILogo>();
+        UILogo.InitUI();
+        int frames = 0;
+        while (UnityEngine.Object.FindObjectsOfType<UILogo>().Length > 0 && frames < 200)
+        {
+            LuaRun.Frames(1);
+            frames++;
+        }
+        // 3 s at 30 frames a second (the summed frame times may fall a hair short at frame 90).
+        Assert.InRange(frames, 90, 91);
+        Assert.Equal("ui_resupdate(Clone)", UnityEngine.Object.FindObjectsOfType<UIResUpdate>().Single().name);
+    }
+
+    [Fact]
     public void ButtonShrinksWhilePressedAndRecovers()
     {
         GameObject go = new GameObject("btn_ok");
@@ -72,11 +88,24 @@ public class UITests : IDisposable
         Assert.Equal(new[] { "tween done at x 10.00" }, Log().Skip(1));
     }
 
+    // The list cell's script: the row it shows.
+    class Cell : MonoBehaviour
+    {
+        public int row;
+        void ScrollCellIndex(int idx) { row = idx; }
+    }
+
+    static int[] Rows(LoopVerticalScrollRect scroll)
+    {
+        return Enumerable.Range(0, scroll.content.childCount).Select(i => scroll.content.GetChild(i).GetComponent<Cell>().row).ToArray();
+    }
+
     [Fact]
     public void LoopListFillsItsViewAndRecyclesRows()
     {
         GameObject item = Resources.Load<GameObject>("UI/list_item");
         item.AddComponent<RectTransform>();
+        item.AddComponent<Cell>();
         item.AddComponent<LayoutElement>().preferredHeight = 100;
         GameObject list = Resources.Load<GameObject>("UI/list");
         list.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 300);
@@ -91,11 +120,12 @@ public class UITests : IDisposable
         scroll.totalCount = 20;
         scroll.RefillCells();
         LuaRun.Frames(1);
-        Assert.Equal(4, scroll.content.childCount);
+        Assert.Equal(new[] { 0, 1, 2, 3 }, Rows(scroll));
         scroll.velocity = new Vector2(0, 3000);
         LuaRun.Frames(3);
-        Assert.InRange(scroll.content.childCount, 4, 5);
-        Assert.NotEqual("0", scroll.content.GetChild(0).name);
+        int[] rows = Rows(scroll);
+        Assert.True(rows[0] > 0, string.Join(",", rows));
+        Assert.Equal(Enumerable.Range(rows[0], rows.Length), rows);
     }
 
     [Fact]
