@@ -11,8 +11,7 @@ using Xunit;
 /// </summary>
 public class EffectTests : IDisposable
 {
-    // Each run gets a new Lua state; the binder remembers names per process, so it starts afresh.
-    public EffectTests() { LuaBinder.wrapList.Clear(); LuaRun.Start("effects"); }
+    public EffectTests() { LuaRun.Start("effects"); }
     public void Dispose() { LuaRun.Stop(); }
 
     static object[] Call(string fn, params object[] args) { return GSEG.LuaScriptMgr.GetLuaFunction(fn).Call(args); }

@@ -12,8 +12,7 @@ using Xunit;
 /// </summary>
 public class UITests : IDisposable
 {
-    // Each run gets a new Lua state; the binder remembers names per process, so it starts afresh.
-    public UITests() { LuaBinder.wrapList.Clear(); LuaRun.Start("ui"); }
+    public UITests() { LuaRun.Start("ui"); }
     public void Dispose() { LuaRun.Stop(); }
 
     static object[] Call(string fn, params object[] args) { return GSEG.LuaScriptMgr.GetLuaFunction(fn).Call(args); }
