@@ -174,8 +174,8 @@ public class UITests : IDisposable
         Call("Damage", 1500.0);
         LuaRun.Frames(2);
         Assert.Equal(0.6f, bar.GetSpriteByName("hp_bar").fillAmount, 4);
-        // The white hit trail covers the lost 0.4 and then shrinks.
-        Assert.InRange(bar.GetSpriteByName("hp_hit_bar").fillAmount, 0.39f, 0.399f);
+        // The white hit trail covers the lost 0.4, then shrinks 5 width units a second.
+        Assert.Equal(0.4f - 5f / 100 / 30, bar.GetSpriteByName("hp_hit_bar").fillAmount, 4);
         Assert.Equal(new[] { 1f, 0f }, bar.sprites.Skip(6).Select(m => m.localScale.x));
     }
 

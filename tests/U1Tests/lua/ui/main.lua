@@ -21,13 +21,7 @@ local function out(s)
 end
 
 function U1Main() out("ui: U1Main") end
-function U1MainUpdate(dt, fps)
-    if units then
-        BGObjectInstanceIDManager.GetInstance():OnUpdate()
-        BGObjectInstanceIDManager.GetInstance():OnLateUpdate()
-    end
-    if watch then watch() end
-end
+function U1MainUpdate(dt, fps) if watch then watch() end end
 function U1MainUpdateThread(dt) end
 function U1MainAppPause() end
 function U1MainAppResume() end
@@ -85,7 +79,6 @@ function HeroBar(prefab, hpMax)
     attrs[1], attrs[4] = hpMax, hpMax
     local go, id = LuaUtil.CreateObjectNoPooled(prefab, 0)
     LuaObjectUtil.GObjInitAsUnit(id, 101, 7, 0)
-    units = true
     LuaUtil.AddConfig("cuui_hero_mark_hp", 1000)
     LuaUnitUtil.PreloadHealthBar(1, 2, 1)
     ui = BGObjectInstanceIDManager.GetInstance():GetCompCacheBy(id).CUIDisplay
