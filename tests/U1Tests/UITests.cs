@@ -166,7 +166,8 @@ public class UITests : IDisposable
         Canvas(UIDisplayHeroHealthBar.HeroBarRedName, "bg", "hp_bar", "timer", "hp_hit_bar", "old_soldier_hp_bar", "high_light_cover");
         Canvas(UIDisplayHeroHealthBar.HeroBarMark, "mark");
 
-        Call("HeroBar", "Prefab/Unit/u101", 2500.0);
+        Call("Hero", "Prefab/Unit/u101", 2500.0);
+        Call("HeroBar", 2500.0);
         LuaRun.Frames(2);
         BGCUFastDecalCanvas bar = UnityEngine.Object.FindObjectsOfType<BGCUFastDecalCanvas>().Single(c => c.sprites.Count > 6);
         // Max 2500 with a mark every 1000: marks at 0.4 and 0.8 of the 100-wide bar.
@@ -177,6 +178,31 @@ public class UITests : IDisposable
         // The white hit trail covers the lost 0.4, then shrinks 5 width units a second.
         Assert.Equal(0.4f - 5f / 100 / 30, bar.GetSpriteByName("hp_hit_bar").fillAmount, 4);
         Assert.Equal(new[] { 1f, 0f }, bar.sprites.Skip(6).Select(m => m.localScale.x));
+    }
+
+    [Fact]
+    public void ArmyFlagScalesWithTheUnitsDepthAndGrowsItsLine()
+    {
+        GameObject flag = new GameObject("army_flag");
+        Transform line = new GameObject("line_root").transform;
+        line.SetParent(flag.transform);
+        Transform lineBody = new GameObject("line").transform;
+        lineBody.SetParent(line);
+        new GameObject("weld_point").transform.SetParent(lineBody);
+        UIArmyBelongFlagCtrl ctrl = flag.AddComponent<UIArmyBelongFlagCtrl>();
+        Transform team = new GameObject("team").transform;
+        Transform root = new GameObject("flag_ui").transform;
+        root.SetParent(team);
+        Call("Hero", "Prefab/Unit/u101", 2500.0);
+        LuaRun.Frames(40);
+        Call("ArmyFlag", ctrl, U1SceneObjs.UICamera.GetComponent<Camera>(), root, team);
+        LuaRun.Frames(6);
+        // Depth 88 lies halfway between 70 and 106: scale 1 - 0.5 * (1 - 0.4).
+        Assert.Equal(88f, flag.transform.position.z, 3);
+        Assert.Equal(0.7f, root.localScale.x, 4);
+        Assert.Equal(6 * 4f / 30, line.localScale.y, 4);
+        LuaRun.Frames(10);
+        Assert.Equal(2f, line.localScale.y, 3);
     }
 
     [Fact]

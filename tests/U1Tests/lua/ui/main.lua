@@ -9,10 +9,12 @@ import "LuaEventHandler"
 import "BGUUIDisplayController"
 import "CSU1CS.CSGameObjMgr"
 import "CSU1CS.CSBattleUnit"
+import "CSU1CS.CSDataUtil"
 import "LuaObjectUtil"
 import "LuaUnitUtil"
 import "BGObjectInstanceIDManager"
 import "BGCUCompCache"
+import "UIArmyBelongFlagCtrl"
 
 log = {}
 local function out(s)
@@ -66,11 +68,12 @@ function Listen(handler)
     handler.onPointExit = show("exit")
 end
 
--- A battle with one hero (net id 7) and its view; the bar reads the hero's HP from the battle.
-function HeroBar(prefab, hpMax)
+-- A battle with one hero (net id 7, at x 10, y 88) and its view.
+function Hero(prefab, hpMax)
     LuaUtil.SetCurrentRaceIDAndGameType(1, 0)
+    CSU1CS.CSDataUtil.SetMapCenter(50, 50, 200, 200)
     local mgr = CSU1CS.CSGameObjMgr.CreateInst(1, 1, 0, nil, 0)
-    local u = mgr:AddUnit(7, 1, 10, 20, 3, 0.5, 0.5, 2, 10, false, 0, 0, 0, true, false, false, 0, 0, 0, 101, 0, 1, 1)
+    local u = mgr:AddUnit(7, 1, 10, 88, 3, 0.5, 0.5, 2, 10, false, 0, 0, 0, true, false, false, 0, 0, 0, 101, 0, 1, 1)
     local pins = {}
     for _, idx in ipairs({1, 2, 3, 4, 5, 6, 8, 9, 10, 11, 13, 14}) do pins[idx] = LuaSafePinTB.Pin(idx, {0}) end
     u:PinTableFromLua()
@@ -78,10 +81,15 @@ function HeroBar(prefab, hpMax)
     attrs = pins[1]
     attrs[1], attrs[4] = hpMax, hpMax
     local go, id = LuaUtil.CreateObjectNoPooled(prefab, 0)
+    heroID = id
     LuaObjectUtil.GObjInitAsUnit(id, 101, 7, 0)
+end
+
+-- The hero's overhead bar, which reads its HP from the battle.
+function HeroBar(hpMax)
     LuaUtil.AddConfig("cuui_hero_mark_hp", 1000)
     LuaUnitUtil.PreloadHealthBar(1, 2, 1)
-    ui = BGObjectInstanceIDManager.GetInstance():GetCompCacheBy(id).CUIDisplay
+    ui = BGObjectInstanceIDManager.GetInstance():GetCompCacheBy(heroID).CUIDisplay
     ui:CreateHealthBar(1, true, true, 7, 2, 1, hpMax, 0, 0, 0, true, 100, false)
     out("hero bar for unit 7, hp " .. hpMax)
 end
@@ -90,6 +98,11 @@ function Damage(hp)
     attrs[1] = hp
     ui:OnAttackHealthBar(hp, 0, false)
     out("hero hp " .. hp)
+end
+
+-- The army flag over the hero: its line grows to height 2 in 0.5 s, far units shrink to 0.4.
+function ArmyFlag(flag, uiCamera, root, team)
+    flag:Display(heroID, uiCamera, root, team, 2, 0.5, 0.4)
 end
 
 function NpcInfo(cc, atkSpd)
