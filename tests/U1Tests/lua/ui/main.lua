@@ -30,7 +30,7 @@ function U1MainAppResume() end
 function U1MainAppQuit() end
 function U1OnAndroidMessage(msg) end
 
--- Prints obj's x scale each frame for n frames.
+-- Prints obj's x scale for n frames, as each frame begins (before the widgets' own Update).
 local function watchScale(obj, name, n)
     watch = function()
         if n <= 0 then watch = nil return end
