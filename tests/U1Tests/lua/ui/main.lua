@@ -27,7 +27,12 @@ function U1MainUpdate(dt, fps) if watch then watch() end end
 function U1MainUpdateThread(dt) end
 function U1MainAppPause() end
 function U1MainAppResume() end
-function U1MainAppQuit() end
+function U1MainAppQuit()
+    if mgr then
+        CSU1CS.CSGameObjMgr.DestroyInst(20, 0)
+        LuaUtil.SetCurrentRaceIDAndGameType(0, 0)
+    end
+end
 function U1OnAndroidMessage(msg) end
 
 -- Prints obj's x scale for n frames, as each frame begins (before the widgets' own Update).
@@ -68,11 +73,11 @@ function Listen(handler)
     handler.onPointExit = show("exit")
 end
 
--- A battle with one hero (net id 7, at x 10, y 88) and its view.
+-- A battle (race 20, ended on quit) with one hero (net id 7, at x 10, y 88) and its view.
 function Hero(prefab, hpMax)
-    LuaUtil.SetCurrentRaceIDAndGameType(1, 0)
+    LuaUtil.SetCurrentRaceIDAndGameType(20, 0)
     CSU1CS.CSDataUtil.SetMapCenter(50, 50, 200, 200)
-    local mgr = CSU1CS.CSGameObjMgr.CreateInst(1, 1, 0, nil, 0)
+    mgr = CSU1CS.CSGameObjMgr.CreateInst(20, 1, 0, nil, 0)
     local u = mgr:AddUnit(7, 1, 10, 88, 3, 0.5, 0.5, 2, 10, false, 0, 0, 0, true, false, false, 0, 0, 0, 101, 0, 1, 1)
     local pins = {}
     for _, idx in ipairs({1, 2, 3, 4, 5, 6, 8, 9, 10, 11, 13, 14}) do pins[idx] = LuaSafePinTB.Pin(idx, {0}) end
