@@ -16,6 +16,13 @@ public class BulletTests
         LuaRun.Frames(20);
     }
 
+    // The battle ends as the game ends it, so that nothing of it runs on in later tests.
+    static void Stop()
+    {
+        LuaRun.Eval("Teardown()");
+        LuaRun.Stop();
+    }
+
     static double[] At(string what)
     {
         object[] r = LuaRun.Eval("return At(" + what + ")");
@@ -39,7 +46,7 @@ public class BulletTests
         double[] hit = At("Hit");
         LuaRun.Frames(2);
         bool recycled = Is("Recycled(Bullet, 'FX/bulletA')");
-        LuaRun.Stop();
+        Stop();
         Assert.InRange(flying[0], 10.5, 12.0);
         Assert.Equal(new double[] { 12.5, 6.2, 20 }, arrived, (a, b) => Math.Abs(a - b) < 1e-3);
         Assert.Equal(arrived, hit, (a, b) => Math.Abs(a - b) < 1e-3);
@@ -58,7 +65,7 @@ public class BulletTests
         double beforeEnd = At("Bullet")[0];
         LuaRun.Frames(1);
         double atEnd = At("Bullet")[0];
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(2.5 / 0.3, speed, 4);
         Assert.True(beforeEnd < 12.4);
         Assert.Equal(12.5, atEnd, 3);
@@ -78,7 +85,7 @@ public class BulletTests
         double trail = Convert.ToDouble(LuaRun.Eval("return TrailAt()")[0]);
         LuaRun.Frames(12);
         bool recycled = Is("Recycled(Bullet, 'FX/bulletTrail')");
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(10, root, 3);
         Assert.InRange(trail, 1.0, 4.0);
         Assert.True(recycled);
@@ -91,7 +98,7 @@ public class BulletTests
         LuaRun.Eval("Ejection()");
         LuaRun.Frames(16);
         double[] at = At("Bullet");
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(new double[] { 30, 6.2, 20 }, at, (a, b) => Math.Abs(a - b) < 1e-3);
     }
 
@@ -104,26 +111,26 @@ public class BulletTests
         double before = At("Bullet")[0];
         LuaRun.Frames(2);
         double after = At("Bullet")[0];
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(0, before);
         Assert.InRange(after, 10.0, 11.0);
     }
 
-    // Stages 100201 and 100202 prepare 300 + 230 ms: 0.53 s, rounded up to 0.6 s (18 frames after
+    // Stages 900201 and 900202 prepare 300 + 230 ms: 0.53 s, rounded up to 0.6 s (18 frames after
     // the skill's first update; the bullet moves from the frame after it is made).
     [Fact]
     public void ShootSkillAnimatesThenFiresAfterItsRoundedPrepareTime()
     {
         StartBattle();
         Animation anim = ((GameObject)LuaRun.Eval("return A.go")[0]).GetComponent<Animation>();
-        LuaRun.Eval("Skill(1002, 55)");
+        LuaRun.Eval("Skill(9002, 55)");
         LuaRun.Frames(1);
-        bool attacking = anim.IsPlaying("u101_attack01");
+        bool attacking = anim.IsPlaying("u901_attack01");
         LuaRun.Frames(18);
         double before = At("Bullet")[0];
         LuaRun.Frames(1);
         double after = At("Bullet")[0];
-        LuaRun.Stop();
+        Stop();
         Assert.True(attacking);
         Assert.Equal(0, before);
         Assert.InRange(after, 10.0, 11.0);
@@ -133,17 +140,17 @@ public class BulletTests
     public void SkillRestartedWithItsInstanceIDReplacesTheFirstAndABreakStopsIt()
     {
         StartBattle();
-        LuaRun.Eval("Skill(1002, 56)");
+        LuaRun.Eval("Skill(9002, 56)");
         LuaRun.Frames(5);
-        LuaRun.Eval("Skill(1002, 56)");
+        LuaRun.Eval("Skill(9002, 56)");
         LuaRun.Frames(19);
         double firstDue = At("Bullet")[0];
         LuaRun.Frames(1);
         double secondDue = At("Bullet")[0];
-        LuaRun.Eval("Skill(1002, 57) Break(57)");
+        LuaRun.Eval("Skill(9002, 57) Break(57)");
         LuaRun.Frames(25);
         double broken = At("Bullet")[0];
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(0, firstDue);
         Assert.InRange(secondDue, 10.0, 11.0);
         Assert.Equal(0, broken);
@@ -155,18 +162,18 @@ public class BulletTests
     public void SkillClassAndStageChooseTheBulletType()
     {
         StartBattle();
-        LuaRun.Eval("Skill(1002, 60)");
+        LuaRun.Eval("Skill(9002, 60)");
         LuaRun.Frames(25);
         double straight = At("Bullet")[0];
         bool straightIsEjection = Is("HasEjection()");
-        LuaRun.Eval("Skill(1003, 61)");
+        LuaRun.Eval("Skill(9003, 61)");
         LuaRun.Frames(10);
         double curve = At("Bullet")[0];
         bool noTrail = Is("TrailAt() == nil");
-        LuaRun.Eval("Skill(1004, 62)");
+        LuaRun.Eval("Skill(9004, 62)");
         LuaRun.Frames(6);
         bool ejection = Is("HasEjection()");
-        LuaRun.Stop();
+        Stop();
         Assert.True(straight > 10.0);
         Assert.False(straightIsEjection);
         Assert.Equal(10, curve, 3);

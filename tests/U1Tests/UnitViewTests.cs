@@ -14,10 +14,17 @@ public class UnitViewTests
         LuaRun.Eval("Setup()");
     }
 
+    // The battle ends as the game ends it, so that nothing of it runs on in later tests.
+    static void Stop()
+    {
+        LuaRun.Eval("Teardown()");
+        LuaRun.Stop();
+    }
+
     static bool s_prepared;
 
     // The unit prefabs' own content (the stand-in's placeholder assets are blank and live as long as
-    // the process, so this is added once): u101 carries legacy clips and a mesh, u102 an Animator and
+    // the process, so this is added once): u901 carries legacy clips and a mesh, u902 an Animator and
     // its turret joint.
     internal static void PreparePrefabs()
     {
@@ -26,14 +33,14 @@ public class UnitViewTests
             return;
         }
         s_prepared = true;
-        GameObject u101 = Resources.Load<GameObject>("Prefab/Unit/u101_s");
-        Animation anim = u101.AddComponent<Animation>();
-        AddClip(anim, "u101_run01", WrapMode.Loop);
-        AddClip(anim, "u101_attack01", WrapMode.Once);
-        u101.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
-        GameObject u102 = Resources.Load<GameObject>("Prefab/Unit/u102_s");
-        u102.AddComponent<Animator>();
-        new GameObject("Bip01 Spine1").transform.SetParent(u102.transform);
+        GameObject u901 = Resources.Load<GameObject>("Prefab/Unit/u901_s");
+        Animation anim = u901.AddComponent<Animation>();
+        AddClip(anim, "u901_run01", WrapMode.Loop);
+        AddClip(anim, "u901_attack01", WrapMode.Once);
+        u901.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+        GameObject u902 = Resources.Load<GameObject>("Prefab/Unit/u902_s");
+        u902.AddComponent<Animator>();
+        new GameObject("Bip01 Spine1").transform.SetParent(u902.transform);
     }
 
     static void AddClip(Animation anim, string name, WrapMode mode)
@@ -62,7 +69,7 @@ public class UnitViewTests
         object[] turret = Eval("Parts(T)");
         object[] registry = Eval("Registry()");
         Vector3 box = Go("A").GetComponent<BoxCollider>().size;
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(new object[] { true, false, false, true }, unit);
         Assert.Equal(new object[] { false, true, true, true }, turret);
         Assert.Equal(true, registry[0]);
@@ -77,7 +84,7 @@ public class UnitViewTests
         LuaRun.Eval("MoveTo(A, 14, 23)");
         LuaRun.Frames(30);
         object[] pos = Eval("Pos(A)");
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(14.0, System.Convert.ToDouble(pos[0]), 2);
         Assert.Equal(6.2, System.Convert.ToDouble(pos[1]), 2);
         Assert.Equal(23.0, System.Convert.ToDouble(pos[2]), 2);
@@ -92,9 +99,9 @@ public class UnitViewTests
         bool attackEvent = animator.GetBool("Attack");
         LuaRun.Eval("Attack(A, 'attack01') Attack(T, 'attack02')");
         LuaRun.Frames(1);
-        bool clip = Go("A").GetComponent<Animation>().IsPlaying("u101_attack01");
+        bool clip = Go("A").GetComponent<Animation>().IsPlaying("u901_attack01");
         bool trigger = animator.GetBool("Attack02");
-        LuaRun.Stop();
+        Stop();
         Assert.True(attackEvent);
         Assert.True(clip);
         Assert.True(trigger);
@@ -105,12 +112,12 @@ public class UnitViewTests
     {
         StartBattle();
         Animation anim = Go("A").GetComponent<Animation>();
-        LuaRun.Eval("Prio(A, 'u101_run01', -2) Prio(A, 'u101_attack01', 0)");
+        LuaRun.Eval("Prio(A, 'u901_run01', -2) Prio(A, 'u901_attack01', 0)");
         LuaRun.Frames(1);
-        bool attackFirst = anim.IsPlaying("u101_attack01");
+        bool attackFirst = anim.IsPlaying("u901_attack01");
         LuaRun.Frames(35);
-        bool runAfter = anim.IsPlaying("u101_run01");
-        LuaRun.Stop();
+        bool runAfter = anim.IsPlaying("u901_run01");
+        Stop();
         Assert.True(attackFirst);
         Assert.True(runAfter);
     }
@@ -130,7 +137,7 @@ public class UnitViewTests
         LuaRun.Eval("Color(A, 0, 0, 0, 0, 0, -100)");
         renderer.GetPropertyBlock(block);
         Color reverted = block.GetColor(ShaderConst._Color);
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(new Color(0.5f, 0f, 0.5f, 0.75f), both);
         Assert.Equal(new Color(1f, 0f, 0f, 1f), afterReset);
         Assert.Equal(Color.white, reverted);
@@ -146,7 +153,7 @@ public class UnitViewTests
         double half = System.Convert.ToDouble(Eval("ScaleNow(T)")[0]);
         LuaRun.Frames(20);
         double end = System.Convert.ToDouble(Eval("ScaleNow(T)")[0]);
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(1.8, now, 4);
         Assert.InRange(half, 1.2 * 1.5 * 0.7, 1.2 * 1.5 * 0.8);
         Assert.Equal(1.2 * 1.5 * 0.5, end, 4);
@@ -156,15 +163,15 @@ public class UnitViewTests
     public void BuffEffectHangsOnTheUnitThenIsRecycled()
     {
         StartBattle();
-        LuaRun.Eval("BuffAdd(A, 2001, 1)");
+        LuaRun.Eval("BuffAdd(A, 9101, 1)");
         LuaRun.Frames(3);
         bool beforeDelay = (bool)Eval("BuffEfx(A) ~= nil")[0];
         LuaRun.Frames(5);
         bool shown = (bool)Eval("BuffEfx(A) ~= nil")[0];
-        LuaRun.Eval("BuffRemove(A, 2001, 1)");
+        LuaRun.Eval("BuffRemove(A, 9101, 1)");
         LuaRun.Frames(2);
         bool removed = (bool)Eval("BuffEfx(A) ~= nil")[0];
-        LuaRun.Stop();
+        Stop();
         Assert.False(beforeDelay);
         Assert.True(shown);
         Assert.False(removed);
@@ -186,7 +193,7 @@ public class UnitViewTests
         LuaRun.Frames(40);
         renderer.GetPropertyBlock(block);
         float end = block.GetFloat(ShaderConst._SliceAmount);
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(0f, beforeDelay);
         Assert.InRange(halfway, 0.3f, 0.7f);
         Assert.Equal(1f, end);
@@ -207,7 +214,7 @@ public class UnitViewTests
         LuaRun.Eval("TurretTurn(T, 30, 60)");
         Posed(joint, 100);
         double north = System.Convert.ToDouble(Eval("JointYaw(T)")[0]);
-        LuaRun.Stop();
+        Stop();
         Assert.InRange(east, 89.0, 91.0);
         Assert.InRange((north + 180.0) % 360.0, 179.0, 181.0);
     }
@@ -220,13 +227,13 @@ public class UnitViewTests
         StartBattle();
         GameObject drone = new GameObject("drone");
         drone.AddComponent<OrbitFlyController>().attackFlySpeedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
-        drone.transform.SetParent(Resources.Load<GameObject>("Prefab/Unit/u103_s").transform);
-        LuaRun.Eval("D = AddUnit(9, 1, 10, 10, 103)");
+        drone.transform.SetParent(Resources.Load<GameObject>("Prefab/Unit/u903_s").transform);
+        LuaRun.Eval("D = AddUnit(9, 1, 10, 10, 903)");
         LuaRun.Frames(20);
         LuaRun.Eval("DronesAttack(D, 1, T, 0.5)");
         LuaRun.Frames(18);
         object[] hit = Eval("HitAt()");
-        LuaRun.Stop();
+        Stop();
         Assert.Equal(30.0, System.Convert.ToDouble(hit[0]), 0);
         Assert.Equal(20.0, System.Convert.ToDouble(hit[2]), 0);
     }

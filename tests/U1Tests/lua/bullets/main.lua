@@ -15,17 +15,22 @@ import "CSU1CS.CSBattleObj"
 import "CSU1CS.CSBattleUnit"
 import "CSU1CS.CSMovement"
 
--- A fresh battle: caster A (unit 101) at (10, 20), target T (unit 102) at (30, 20); their views settle.
-function Setup()
+-- The game's battle-end cleanup: the battle, the objects, bullets and skills of the views go.
+function Teardown()
     CSU1CS.CSGameObjMgr.OnGameRestart()
     BGObjectInstanceIDManager.GetInstance():OnGameRestart()
     BGBulletObjMgr.GetInstance():OnGameRestart()
     LuaObjectUtil.ReleaseSimpSkillMgr()
+end
+
+-- A fresh battle: caster A (unit 901) at (10, 20), target T (unit 902) at (30, 20); their views settle.
+function Setup()
+    Teardown()
     LuaUtil.SetCurrentRaceIDAndGameType(1, 0)
     CSU1CS.CSDataUtil.SetMapCenter(0, 0, 200, 200)
     Mgr = CSU1CS.CSGameObjMgr.CreateInst(1, 1, 0, nil, 0)
-    A = AddUnit(7, 1, 10, 20, 101)
-    T = AddUnit(8, 2, 30, 20, 102)
+    A = AddUnit(7, 1, 10, 20, 901)
+    T = AddUnit(8, 2, 30, 20, 902)
 end
 
 function AddUnit(netID, team, x, y, resID)
@@ -152,18 +157,19 @@ local function Scenario()
     Watch("taunt", 20, "FX/bulletF")
     Delayed(0.5)
     Watch("delayed", 18, "FX/bulletD")
-    Skill(1002, 55)
-    Watch("shoot skill", 20, "FX/bullet1002")
-    Skill(1002, 56)
+    Skill(9002, 55)
+    Watch("shoot skill", 20, "FX/bullet9002")
+    Skill(9002, 56)
     wait(5)
-    Skill(1002, 56)
-    Watch("restarted skill", 20, "FX/bullet1002")
-    Skill(1002, 57)
+    Skill(9002, 56)
+    Watch("restarted skill", 20, "FX/bullet9002")
+    Skill(9002, 57)
     Break(57)
-    Watch("broken skill", 20, "FX/bullet1002")
-    Skill(1004, 58)
+    Watch("broken skill", 20, "FX/bullet9002")
+    Skill(9004, 58)
     wait(4)
     print("ejection skill fires an ejection bullet", HasEjection())
+    Teardown()
     print("done")
 end
 

@@ -14,15 +14,20 @@ import "CSU1CS.CSBattleUnit"
 import "CSU1CS.CSMovement"
 import "CSPoint2D"
 
--- A fresh battle and its units (what the game's Lua does when a battle starts).
-function Setup()
+-- The game's battle-end cleanup: the battle, the objects, bullets and skills of the views go.
+function Teardown()
     CSU1CS.CSGameObjMgr.OnGameRestart()
     BGObjectInstanceIDManager.GetInstance():OnGameRestart()
+end
+
+-- A fresh battle and its units (what the game's Lua does when a battle starts).
+function Setup()
+    Teardown()
     LuaUtil.SetCurrentRaceIDAndGameType(1, 0)
     CSU1CS.CSDataUtil.SetMapCenter(0, 0, 200, 200)
     Mgr = CSU1CS.CSGameObjMgr.CreateInst(1, 1, 0, nil, 0)
-    A = AddUnit(7, 1, 10, 20, 101)
-    T = AddUnit(8, 2, 30, 20, 102)
+    A = AddUnit(7, 1, 10, 20, 901)
+    T = AddUnit(8, 2, 30, 20, 902)
 end
 
 function AddUnit(netID, team, x, y, resID)
@@ -92,7 +97,7 @@ function BuffRemove(u, buffID, inst) LuaUnitUtil.OnBuffRemove(u.id, buffID, inst
 
 -- The buff's effect object while it hangs on the unit, else nil.
 function BuffEfx(u)
-    return LuaUtil.GObjGetSubObjByName(u.go, "buff2001_s")
+    return LuaUtil.GObjGetSubObjByName(u.go, "buff9101_s")
 end
 
 function TurretBorn(u, x, z) LuaUnitUtil.OnBorn(u.id, { x = x, y = 0, z = z }) end
@@ -102,7 +107,7 @@ function JointYaw(u)
     return joint and Yaw(joint)
 end
 
--- Drones of a carrier (unit 103): spawned around it, then sent at a target with their hit effect.
+-- Drones of a carrier (unit 903): spawned around it, then sent at a target with their hit effect.
 function DronesAttack(u, count, target, hitDelay)
     LuaUnitUtil.OnSpawnDroneToNumber(u.id, count)
     DroneHit = LuaUtil.CreateEffectByQuality(1, "FX/droneHit", -1, 0)
@@ -135,22 +140,23 @@ local function Scenario()
     Color(A, 0, 1, 0, 0, 1, -100)
     Color(A, 1, 0, 0, 1, 0.5, 2)
     print("scale slot 0 +50%", Scale(A, 0, 5000, 0))
-    BuffAdd(A, 2001, 1)
+    BuffAdd(A, 9101, 1)
     wait(10)
     print("buff effect on unit", BuffEfx(A) ~= nil)
-    BuffRemove(A, 2001, 1)
+    BuffRemove(A, 9101, 1)
     wait(10)
     print("buff effect after removal", BuffEfx(A) ~= nil)
     TurretBorn(T, 40, 20)
     TurretTurn(T, 30, 60)
     for i = 1, 3 do wait(1); print("turret joint yaw", JointYaw(T)) end
-    D = AddUnit(9, 1, 10, 10, 103)
+    D = AddUnit(9, 1, 10, 10, 903)
     wait(20)
     DronesAttack(D, 1, T, 0.5)
     wait(20)
     print("drone hit effect at", HitAt())
     Kill(A)
     wait(60)
+    Teardown()
     print("done")
 end
 
