@@ -238,6 +238,28 @@ public class UnitViewTests
         Assert.Equal(20.0, System.Convert.ToDouble(hit[2]), 0);
     }
 
+    // The ragdoll unit's prefab holds a bone with a rigidbody (its own content).
+    [Fact]
+    public void RagdollHandsTheBonesToPhysicsAndBack()
+    {
+        StartBattle();
+        GameObject bone = new GameObject("bone");
+        bone.AddComponent<Rigidbody>();
+        bone.transform.SetParent(Resources.Load<GameObject>("Prefab/Unit/u904_s").transform);
+        LuaRun.Eval("R = AddUnit(10, 1, 10, 30, 904)");
+        Rigidbody body = Go("R").GetComponentInChildren<Rigidbody>();
+        bool keptAtInit = body.isKinematic;
+        bool hasRagdoll = (bool)Eval("Ragdoll(R, true)")[0];
+        bool physicsOn = !body.isKinematic;
+        LuaRun.Eval("Ragdoll(R, false)");
+        bool keptAgain = body.isKinematic;
+        Stop();
+        Assert.True(hasRagdoll);
+        Assert.True(keptAtInit);
+        Assert.True(physicsOn);
+        Assert.True(keptAgain);
+    }
+
     static void Posed(Transform joint, int frames)
     {
         for (int i = 0; i < frames; i++)

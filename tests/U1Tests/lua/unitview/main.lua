@@ -120,6 +120,12 @@ function HitAt()
     return p.x, p.y, p.z
 end
 
+-- A character-controller unit (904) has ragdoll bones that physics moves once the ragdoll is on.
+function Ragdoll(u, on)
+    if on then LuaUnitUtil.OnRagdollOn(u.id) else LuaUnitUtil.OnRagdollOff(u.id) end
+    return u.cache.CRagdollCtrl ~= nil
+end
+
 function Kill(u)
     LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
 end
@@ -154,6 +160,8 @@ local function Scenario()
     DronesAttack(D, 1, T, 0.5)
     wait(20)
     print("drone hit effect at", HitAt())
+    R = AddUnit(10, 1, 10, 30, 904)
+    print("ragdoll part on", Ragdoll(R, true))
     Kill(A)
     wait(60)
     Teardown()
