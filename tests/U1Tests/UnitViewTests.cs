@@ -90,6 +90,19 @@ public class UnitViewTests
         Assert.Equal(23.0, System.Convert.ToDouble(pos[2]), 2);
     }
 
+    // A target 70 degrees off with a 45 degree sight turns the body by the 25 beyond it.
+    [Fact]
+    public void BodyTurnsOnlyByWhatLiesBeyondItsSight()
+    {
+        StartBattle();
+        LuaRun.Frames(20);
+        double x = 10 + 10 * System.Math.Sin(70 * System.Math.PI / 180);
+        double z = 20 + 10 * System.Math.Cos(70 * System.Math.PI / 180);
+        double yaw = System.Convert.ToDouble(Eval(string.Format(System.Globalization.CultureInfo.InvariantCulture, "MinTurn(A, {0}, {1}, 45)", x, z))[0]);
+        Stop();
+        Assert.Equal(25.0, yaw, 1);
+    }
+
     [Fact]
     public void AttackTriggersTheClipOrTheAnimatorTrigger()
     {

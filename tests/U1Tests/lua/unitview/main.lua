@@ -66,6 +66,12 @@ function MoveTo(u, x, y)
     u.bu.Movement:StopAtPosition(CSPoint2D.New(x, y))
 end
 
+-- Faces a target only by as much as it lies beyond the unit's sight angle; returns the body's yaw.
+function MinTurn(u, x, z, sight)
+    LuaUnitUtil.OnMinTurn(u.id, { x = x, y = 0, z = z }, sight, 10)
+    return Yaw(u.go)
+end
+
 function Attack(u, anim)
     LuaObjectUtil.AnimStateCtrlTriggerASTAttack(u.id, anim)
 end
