@@ -62,6 +62,8 @@ public static class AkSoundEngine
             return AK_INVALID_PLAYING_ID;
         uint id = s_NextPlayingId++;
         s_Playing[id] = gameObject;
+        // No sound is played: the event posted is told in the log.
+        Debug.Log("AkSoundEngine.PostEvent " + eventName);
         return id;
     }
 

@@ -123,6 +123,9 @@ public class BulletTests
     {
         StartBattle();
         Animation anim = ((GameObject)LuaRun.Eval("return A.go")[0]).GetComponent<Animation>();
+        string sounds = "";
+        Application.LogCallback onLog = (text, stack, type) => sounds += text + ";";
+        Application.logMessageReceived += onLog;
         LuaRun.Eval("Skill(9002, 55)");
         LuaRun.Frames(1);
         bool attacking = anim.IsPlaying("u901_attack01");
@@ -130,8 +133,10 @@ public class BulletTests
         double before = At("Bullet")[0];
         LuaRun.Frames(1);
         double after = At("Bullet")[0];
+        Application.logMessageReceived -= onLog;
         Stop();
         Assert.True(attacking);
+        Assert.Contains("AkSoundEngine.PostEvent u901_attack01;", sounds);
         Assert.Equal(0, before);
         Assert.InRange(after, 10.0, 11.0);
     }
