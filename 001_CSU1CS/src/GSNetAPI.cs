@@ -201,9 +201,9 @@ public class GSNetAPI
             // 2. check whether the removedBytes are erased properly   erasure is wise.
             if ((startFlag & GSDEFINE.GG_STX) != GSDEFINE.GG_STX)
             {
-                // Slides one byte at a time looking for the start flag. Bytes skipped before it
-                // are dropped by the copy below.
-                for (; remainningBuffLen > GSDEFINE.GG_NET_HEAD_SIZE; --remainningBuffLen)
+                // Slides one byte at a time from offset 1 looking for the start flag. Bytes skipped
+                // before it are dropped by the copy below.
+                for (curOffset = 1, remainningBuffLen = receivedBuffLen - 1; remainningBuffLen > GSDEFINE.GG_NET_HEAD_SIZE; --remainningBuffLen)
                 {
                     startFlag = (UInt16)IPAddress.NetworkToHostOrder(System.BitConverter.ToInt16(recvBuff, curOffset));
                     if ((startFlag & GSDEFINE.GG_STX) == GSDEFINE.GG_STX)
@@ -215,8 +215,11 @@ public class GSNetAPI
                 //把这些后面未paser的字节前移，置空出新的空间给新的recv使用
                 System.Array.Copy(recvBuff, curOffset, recvBuff, 0, remainningBuffLen);
                 this.receivedBuffLen = remainningBuffLen;
+                // No flag yet: the last bytes wait for the next receive.
+                if ((startFlag & GSDEFINE.GG_STX) != GSDEFINE.GG_STX) return 5;
                 // After the shift, the flag sits at offset 0, so reading resumes just past it.
                 curOffset = sizeof(Int16);
+                remainningBuffLen -= sizeof(Int16);
             }
             // 3. get ctrlFlag
             ctrlFlag = (UInt16)(startFlag & 0x03);

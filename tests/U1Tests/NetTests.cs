@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+/// <summary>
+/// GSNetAPI against a plain peer on the loopback address (the game's server is not rebuilt).
+/// </summary>
+public class NetTests : IDisposable
+{
+    static readonly string Host = IPAddress.Loopback.ToString();
+
+    readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+    readonly List<byte[]> received = new List<byte[]>();
+    readonly GSNetAPI api = new GSNetAPI(1024, 1024);
+    Socket peer;
+    string result = "";
+
+    public NetTests()
+    {
+        GSConfig.sendBuffCompressType = 2;
+        listener.Start();
+        api.SetOnConnectDelegate(a => result = "ok", (a, code) => result = "failed " + code, a => result = "timeout");
+        api.SetOnRecvMsgDelegate((a, msg) => received.Add(msg.buffer));
+    }
+
+    public void Dispose()
+    {
+        peer?.Close();
+        listener.Stop();
+        GSConfig.sendBuffCompressType = 2;
+    }
+
+    // Runs the client each "frame" until the condition holds or two seconds pass.
+    void RunUntil(Func<bool> done)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        do
+        {
+            api.Run();
+            System.Threading.Thread.Sleep(5);
+        }
+        while (!done() && sw.ElapsedMilliseconds < 2000);
+    }
+
+    void Connect()
+    {
+        api.StartConnect(Host, ((IPEndPoint)listener.LocalEndpoint).Port, 5);
+        RunUntil(() => result != "");
+        Assert.Equal("ok", result);
+        peer = listener.AcceptSocket();
+    }
+
+    byte[] PeerRead(int count)
+    {
+        byte[] buf = new byte[count];
+        int got = 0;
+        while (got < count)
+        {
+            got += peer.Receive(buf, got, count - got, SocketFlags.None);
+        }
+        return buf;
+    }
+
+    static byte[] Body(int len)
+    {
+        byte[] body = new byte[len];
+        for (int i = 0; i < len; i++) body[i] = (byte)(i % 7);
+        return body;
+    }
+
+    static byte[] Frame(byte[] body, bool compress)
+    {
+        byte[] data = body;
+        if (compress) GSZlib.CompressData(body, out data);
+        byte[] frame = new byte[6 + data.Length];
+        frame[0] = 0x66;
+        frame[1] = (byte)(compress ? 0xCD : 0xCC);
+        frame[2] = (byte)(data.Length >> 24);
+        frame[3] = (byte)(data.Length >> 16);
+        frame[4] = (byte)(data.Length >> 8);
+        frame[5] = (byte)data.Length;
+        data.CopyTo(frame, 6);
+        return frame;
+    }
+
+    [Fact]
+    public void ConnectsSendsAFrameAndReceivesTheEcho()
+    {
+        Connect();
+        Assert.Equal(0, api.SendMsgBuff(new LuaStringBuffer(Body(10))));
+        byte[] got = PeerRead(16);
+        Assert.Equal(new byte[] { 0x66, 0xCC, 0, 0, 0, 0x0A }, got[..6]);
+        Assert.Equal(Body(10), got[6..]);
+        peer.Send(got);
+        RunUntil(() => received.Count == 1);
+        Assert.Equal(Body(10), Assert.Single(received));
+    }
+
+    [Theory]
+    [InlineData(2, 300, true)]
+    [InlineData(2, 199, false)]
+    [InlineData(2, 200, true)]
+    [InlineData(1, 10, true)]
+    [InlineData(0, 300, false)]
+    public void BodiesAreCompressedPerTheSetting(int compressType, int len, bool compressed)
+    {
+        GSConfig.sendBuffCompressType = compressType;
+        Connect();
+        api.SendMsgBuff(new LuaStringBuffer(Body(len)));
+        byte[] head = PeerRead(6);
+        Assert.Equal(compressed ? 0x66CD : 0x66CC, head[0] << 8 | head[1]);
+        byte[] data = PeerRead(head[2] << 24 | head[3] << 16 | head[4] << 8 | head[5]);
+        if (compressed) GSZlib.DecompressData(data, out data);
+        Assert.Equal(Body(len), data);
+    }
+
+    [Fact]
+    public void JoinedSplitAndCompressedFramesArriveAsWholeMessages()
+    {
+        Connect();
+        // Two frames in one TCP write, then one frame in two writes, then a compressed one.
+        byte[] a = Frame(Body(10), false), b = Frame(Body(20), false);
+        peer.Send([.. a, .. b]);
+        RunUntil(() => received.Count == 2);
+        byte[] c = Frame(Body(30), false);
+        peer.Send(c[..9]);
+        for (int i = 0; i < 20; i++) RunUntil(() => true);
+        Assert.Equal(2, received.Count);
+        peer.Send(c[9..]);
+        peer.Send(Frame(Body(300), true));
+        RunUntil(() => received.Count == 4);
+        Assert.Equal(new[] { 10, 20, 30, 300 }, received.ConvertAll(m => m.Length));
+        Assert.Equal(Body(300), received[3]);
+    }
+
+    [Fact]
+    public void BytesBeforeAFrameAreSkipped()
+    {
+        Connect();
+        peer.Send([0x01, .. Frame(Body(10), false), .. Frame(Body(12), false)]);
+        RunUntil(() => received.Count == 2);
+        peer.Send([0x02, 0x03, .. Frame(Body(14), false)]);
+        RunUntil(() => received.Count == 3);
+        peer.Send(Frame(Body(16), false));
+        RunUntil(() => received.Count == 4);
+        Assert.Equal(new[] { 10, 12, 14, 16 }, received.ConvertAll(m => m.Length));
+    }
+
+    [Fact]
+    public void ConnectFailsOnAClosedPortAndTimesOutWhenNobodyAnswers()
+    {
+        IPEndPoint ep = (IPEndPoint)listener.LocalEndpoint;
+        listener.Stop();
+        api.StartConnect(Host, ep.Port, 1);
+        RunUntil(() => result != "");
+        Assert.Equal("failed 1", result);
+
+        // A listener that never accepts: once its queue is full, connects get no answer.
+        using Socket full = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        full.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+        full.Listen(0);
+        List<Socket> fillers = new List<Socket>();
+        do
+        {
+            Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp) { Blocking = false };
+            try { s.Connect(full.LocalEndPoint); } catch (SocketException) { }
+            fillers.Add(s);
+        }
+        while (fillers[^1].Poll(200000, SelectMode.SelectWrite));
+        result = "";
+        api.StartConnect(Host, ((IPEndPoint)full.LocalEndPoint).Port, 1);
+        RunUntil(() => result != "");
+        fillers.ForEach(s => s.Close());
+        Assert.Equal("timeout", result);
+    }
+}
