@@ -6,7 +6,7 @@ using System.IO;
 /// Debug helper: after a startup delay, renders all cameras into a new texture every interval and
 /// writes up to three of them as files on destroy.
 /// </summary>
-public class CaptureScreenUtil
+public class CaptureScreenUtil : MonoBehaviour
 {
 	public List<RenderTexture> capPictures = new List<RenderTexture>();
 

@@ -302,7 +302,8 @@ public class LuaGMUtil
     public static void TestILRunTime(int count)
     {
         // Throws NullReferenceException if InitILRunTime has not run.
-        appdomain.Invoke("testlib.ILRunTimeTestPerf", "DoSomeThing", null, 1, count);
+        object val = appdomain.Invoke("testlib.ILRunTimeTestPerf", "DoSomeThing", null, 1, count);
+        Debug.Log("TestILRunTime count:" + count + " val:" + val);
     }
 #endregion
 

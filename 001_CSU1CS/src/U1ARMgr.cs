@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.XR.iOS;
 
 /// <summary>
-/// The AR mode manager. No AR session exists on this platform: the mode flags, world scale, sound
-/// offsets and clip planes are kept, hit tests find nothing and the AR camera stays at the origin.
+/// The AR mode manager over the ARKit session: the mode flags, world scale, sound offsets and clip
+/// planes are kept, hit tests go to the session and the AR camera stays at the origin.
 /// </summary>
 public class U1ARMgr
 {
@@ -36,9 +37,20 @@ public class U1ARMgr
         U1SceneObjs.U1MainCamera.farClipPlane = far;
     }
 
+    // The nearest hit of the session at the viewport point, or null when it hits nothing.
     public static LuaARHitTestResult ARHitTestWithAnchor(float x, float y, ARHitTestResultType type)
     {
-        return null;
+        ARPoint point = new ARPoint { x = x, y = y };
+        List<ARHitTestResult> hits = UnityARSessionNativeInterface.GetARSessionNativeInterface().HitTest(point, type);
+        if (hits.Count == 0)
+        {
+            return null;
+        }
+        LuaARHitTestResult result = new LuaARHitTestResult();
+        result.matrix = hits[0].worldTransform;
+        result.position = UnityARMatrixOps.GetPosition(result.matrix);
+        result.rotation = UnityARMatrixOps.GetRotation(result.matrix);
+        return result;
     }
 
     public static Vector3 GetARCamPosition()

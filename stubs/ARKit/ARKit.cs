@@ -1,5 +1,5 @@
-// Stand-in of the Unity ARKit plugin (UnityEngine.XR.iOS): there is no AR session here; the option enums, the camera
-// components and the plane anchor bookkeeping are kept, and the matrix helpers do the real math.
+// Stand-in of the Unity ARKit plugin (UnityEngine.XR.iOS): a device with no camera feed; the option enums, the camera
+// components and the plane anchors are kept, hit tests find only the planes added, and the matrix helpers do the real math.
 using System;
 using System.Collections.Generic;
 
@@ -52,6 +52,74 @@ namespace UnityEngine.XR.iOS
         public ARPlaneAnchorAlignment alignment;
         public Vector3 center;
         public Vector3 extent;
+    }
+
+    public struct ARPoint
+    {
+        public double x;
+        public double y;
+    }
+
+    public struct ARHitTestResult
+    {
+        public ARHitTestResultType type;
+        public double distance;
+        public Matrix4x4 localTransform;
+        public Matrix4x4 worldTransform;
+        public string anchorIdentifier;
+        public bool isValid;
+    }
+
+    /// <summary>
+    /// The AR session of a device with no camera feed: it finds no feature points, so hit tests
+    /// hit only the plane anchors added through UnityARAnchorManager, along a ray from the main
+    /// camera through the viewport point.
+    /// </summary>
+    public class UnityARSessionNativeInterface
+    {
+        private static UnityARSessionNativeInterface s_Instance;
+        internal readonly Dictionary<string, ARPlaneAnchor> planes = new Dictionary<string, ARPlaneAnchor>();
+
+        public static UnityARSessionNativeInterface GetARSessionNativeInterface()
+        {
+            if (s_Instance == null)
+                s_Instance = new UnityARSessionNativeInterface();
+            return s_Instance;
+        }
+
+        public List<ARHitTestResult> HitTest(ARPoint point, ARHitTestResultType types)
+        {
+            List<ARHitTestResult> results = new List<ARHitTestResult>();
+            const ARHitTestResultType planeTypes = ARHitTestResultType.ARHitTestResultTypeExistingPlane | ARHitTestResultType.ARHitTestResultTypeExistingPlaneUsingExtent;
+            Camera cam = Camera.main;
+            if ((types & planeTypes) == 0 || cam == null)
+                return results;
+            Ray ray = cam.ViewportPointToRay(new Vector3((float)point.x, (float)point.y, 0));
+            foreach (ARPlaneAnchor plane in planes.Values)
+            {
+                Vector3 normal = plane.transform.GetColumn(1);
+                Vector3 origin = plane.transform.MultiplyPoint(plane.center);
+                float denom = Vector3.Dot(normal, ray.direction);
+                float dist = Mathf.Approximately(denom, 0) ? -1 : Vector3.Dot(origin - ray.origin, normal) / denom;
+                if (dist < 0)
+                    continue;
+                Vector3 hit = ray.origin + ray.direction * dist;
+                Vector3 local = hit - origin;
+                bool inExtent = Mathf.Abs(Vector3.Dot(local, plane.transform.GetColumn(0))) <= plane.extent.x / 2 && Mathf.Abs(Vector3.Dot(local, plane.transform.GetColumn(2))) <= plane.extent.z / 2;
+                if ((types & ARHitTestResultType.ARHitTestResultTypeExistingPlane) == 0 && !inExtent)
+                    continue;
+                ARHitTestResult r = new ARHitTestResult();
+                r.type = inExtent ? ARHitTestResultType.ARHitTestResultTypeExistingPlaneUsingExtent : ARHitTestResultType.ARHitTestResultTypeExistingPlane;
+                r.distance = dist;
+                r.worldTransform = Matrix4x4.TRS(hit, UnityARMatrixOps.GetRotation(plane.transform), Vector3.one);
+                r.localTransform = Matrix4x4.TRS(local, Quaternion.identity, Vector3.one);
+                r.anchorIdentifier = plane.identifier;
+                r.isValid = true;
+                results.Add(r);
+            }
+            results.Sort((a, b) => a.distance.CompareTo(b.distance));
+            return results;
+        }
     }
 
     public class ARPlaneAnchorGameObject
@@ -141,6 +209,7 @@ namespace UnityEngine.XR.iOS
             arpag.gameObject = UnityARUtility.CreatePlaneInScene(arPlaneAnchor);
             arpag.planeAnchor = arPlaneAnchor;
             planeAnchorMap[arPlaneAnchor.identifier] = arpag;
+            UnityARSessionNativeInterface.GetARSessionNativeInterface().planes[arPlaneAnchor.identifier] = arPlaneAnchor;
         }
 
         public void RemoveAnchor(ARPlaneAnchor arPlaneAnchor)
@@ -150,6 +219,7 @@ namespace UnityEngine.XR.iOS
             {
                 Object.Destroy(arpag.gameObject);
                 planeAnchorMap.Remove(arPlaneAnchor.identifier);
+                UnityARSessionNativeInterface.GetARSessionNativeInterface().planes.Remove(arPlaneAnchor.identifier);
             }
         }
 
@@ -160,6 +230,7 @@ namespace UnityEngine.XR.iOS
             {
                 UnityARUtility.UpdatePlaneWithAnchorTransform(arpag.gameObject, arPlaneAnchor);
                 arpag.planeAnchor = arPlaneAnchor;
+                UnityARSessionNativeInterface.GetARSessionNativeInterface().planes[arPlaneAnchor.identifier] = arPlaneAnchor;
             }
         }
 
@@ -170,7 +241,10 @@ namespace UnityEngine.XR.iOS
         public void Destroy()
         {
             foreach (ARPlaneAnchorGameObject arpag in GetCurrentPlaneAnchors())
+            {
                 Object.Destroy(arpag.gameObject);
+                UnityARSessionNativeInterface.GetARSessionNativeInterface().planes.Remove(arpag.planeAnchor.identifier);
+            }
             planeAnchorMap.Clear();
             UnsubscribeEvents();
         }
