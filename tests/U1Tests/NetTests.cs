@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using RenderHeads.Media.AVProVideo;
+using RenderHeads.Media.AVProVideo.U1;
+using UnityEngine;
+using UnityEngine.XR.iOS;
 using Xunit;
 
 /// <summary>
@@ -175,5 +179,84 @@ public class NetTests : IDisposable
         RunUntil(() => result != "");
         fillers.ForEach(s => s.Close());
         Assert.Equal("timeout", result);
+    }
+
+    // Voice, AR and video through lua/net/main.lua, run by U1Main; objects Lua cannot make are handed in.
+    static void StartLua()
+    {
+        // Each test has a new Lua state, and LuaBinder records bound names for the process.
+        LuaBinder.wrapList.Clear();
+        LuaRun.Start("net");
+    }
+
+    static object[] CallLua(string name, params object[] args)
+    {
+        return GSEG.LuaScriptMgr.GetLuaFunction(name).Call(args);
+    }
+
+    [Fact]
+    public void LuaJoinsAVoiceChannelAndGetsTheEvents()
+    {
+        StartLua();
+        YoumeVoiceHandler handler = new GameObject("voice").AddComponent<YoumeVoiceHandler>();
+        CallLua("JoinVoice", handler, "voice");
+        LuaRun.Frames(3);
+        object[] events = LuaRun.Eval("return table.concat(voiceEvents, ';')");
+        CallLua("LeaveVoice", handler);
+        LuaRun.Stop();
+        // init ok, joined room1 as user1, microphone on
+        Assert.Equal("0,0,,;2,0,room1,user1;29,0,room1,user1", events[0]);
+    }
+
+    [Fact]
+    public void LuaEntersARModeAndHitTestsTheAddedPlane()
+    {
+        StartLua();
+        bool arMode = LuaARUtil.IsARMode();
+        UnityARAnchorManager anchors = new UnityARAnchorManager();
+        anchors.AddAnchor(new ARPlaneAnchor { identifier = "floor", transform = Matrix4x4.TRS(new Vector3(0, -1, 3), Quaternion.identity, Vector3.one), extent = new Vector3(4, 0, 4) });
+        object[] hit = LuaRun.Eval("return HitTest(0.5, 0.2)");
+        object[] beyondExtent = LuaRun.Eval("return HitTest(0.5, 0.4)");
+        anchors.Destroy();
+        object[] noPlane = LuaRun.Eval("return HitTest(0.5, 0.2)");
+        LuaARUtil.EnableARMode(false);
+        LuaRun.Stop();
+        Assert.True(arMode);
+        // The ray through the viewport point meets the floor 1 below the camera, 2.89 ahead (60 degree view).
+        Assert.Equal(new[] { 0, -1, 2.89 }, Array.ConvertAll(hit, v => Math.Round(Convert.ToDouble(v), 2)));
+        Assert.Null(beyondExtent[0]);
+        Assert.Null(noPlane[0]);
+    }
+
+    [Fact]
+    public void LuaPlaysVideosToTheirEndCallbacks()
+    {
+        StartLua();
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u1_intro.mp4");
+        System.IO.File.WriteAllBytes(path, new byte[16]);
+        // The video UI prefab (art, not shipped) with its skip button.
+        GameObject skip = new GameObject("btn_skip");
+        skip.AddComponent<UnityEngine.UI.Button>();
+        skip.transform.SetParent(((GameObject)Resources.Load("Prefab/ResUpdator/ui_video")).transform);
+        CallLua("PlayVideo", path, U1SceneObjs.U1MainCamera);
+        CallLua("PlayVideo", path + ".missing", U1SceneObjs.U1MainCamera);
+        GameObject go = new GameObject("movie");
+        MediaPlayer player = go.AddComponent<MediaPlayer>();
+        player.m_DurationMs = 100;
+        DisplayUGUI display = go.AddComponent<DisplayUGUI>();
+        display._mediaPlayer = player;
+        BGCUDisplayUGUIControl control = go.AddComponent<BGCUDisplayUGUIControl>();
+        control._mediaDisplay = display;
+        CallLua("PlayMedia", control, path);
+        LuaRun.Frames(5);
+        double ended = LuaRun.Number("videoEnded");
+        object[] mediaEvents = LuaRun.Eval("return table.concat(mediaEvents, ',')");
+        bool finished = control.IsVideoFinished();
+        LuaRun.Stop();
+        System.IO.File.Delete(path);
+        Assert.Equal(2, ended);
+        // MetaDataReady, ReadyToPlay, Started, FirstFrameReady, FinishedPlaying
+        Assert.Equal("0,1,2,3,4", mediaEvents[0]);
+        Assert.True(finished);
     }
 }
