@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Lua binding for CaptureScreenUtil: New and a getter and setter per field.
+/// Lua binding for CaptureScreenUtil (a component: New raises a Lua error): a getter and setter per field.
 /// </summary>
 public class CaptureScreenUtilWrap
 {
@@ -22,16 +22,15 @@ public class CaptureScreenUtilWrap
 			new LuaField("internalTime", get_internalTime, set_internalTime),
 		};
 
-		LuaScriptMgr.RegisterLib(L, "CaptureScreenUtil", typeof(CaptureScreenUtil), methods, fields, typeof(object));
+		LuaScriptMgr.RegisterLib(L, "CaptureScreenUtil", typeof(CaptureScreenUtil), methods, fields, typeof(UnityEngine.MonoBehaviour));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateCaptureScreenUtil(IntPtr L)
 	{
-		LuaScriptMgr.CheckArgsCount(L, 0);
-		CaptureScreenUtil o = new CaptureScreenUtil();
-		LuaScriptMgr.PushObject(L, o);
-		return 1;
+		// A component is added to a GameObject, not constructed.
+		LuaDLL.luaL_error(L, "CaptureScreenUtil class does not have a constructor function");
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

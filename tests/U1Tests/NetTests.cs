@@ -254,7 +254,8 @@ public class NetTests : IDisposable
         bool finished = control.IsVideoFinished();
         LuaRun.Stop();
         System.IO.File.Delete(path);
-        Assert.Equal(2, ended);
+        // U1Main's video with no file, and the two played here
+        Assert.Equal(3, ended);
         // MetaDataReady, ReadyToPlay, Started, FirstFrameReady, FinishedPlaying
         Assert.Equal("0,1,2,3,4", mediaEvents[0]);
         Assert.True(finished);

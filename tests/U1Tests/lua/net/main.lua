@@ -14,6 +14,8 @@ mediaEvents = {}
 function U1Main()
     print("[net] AR mode", LuaARUtil.EnableARMode(true))
     HitTest(0.5, 0.2)
+    -- a video whose file is not there ends at once (the camera is not needed then)
+    PlayVideo("intro_not_shipped.mp4", nil)
 end
 
 function U1MainUpdate(dt, fps) end
