@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.XR.iOS;
+using WELLANO.ARKit;
 
 /// <summary>
-/// The AR mode manager over the ARKit session: the mode flags, world scale, sound offsets and clip
-/// planes are kept, hit tests go to the session and the AR camera stays at the origin.
+/// The AR mode manager over the ARKit session: AR mode runs the session (options from ARKitConfig),
+/// the flags, world scale, sound offsets and clip planes are kept, hit tests go to the session and
+/// the AR camera stays at the origin.
 /// </summary>
 public class U1ARMgr
 {
@@ -20,15 +22,19 @@ public class U1ARMgr
         s_prepareARMode = value;
     }
 
+    // Runs the AR session with the options ARKitConfig picks.
     public static void Init()
     {
         s_arMode = true;
+        ARKitWorldTrackingSessionConfiguration config = new ARKitWorldTrackingSessionConfiguration(ARKitConfig.GetAlignmentOptions(), ARKitConfig.GetPlaneOptions(), true, true);
+        UnityARSessionNativeInterface.GetARSessionNativeInterface().RunWithConfigAndOptions(config, ARKitConfig.GetRunOptions());
     }
 
     public static void Close()
     {
         s_arMode = false;
         s_prepareARMode = false;
+        UnityARSessionNativeInterface.GetARSessionNativeInterface().Pause();
     }
 
     public static void CameraSetClipPlanes(float near, float far)

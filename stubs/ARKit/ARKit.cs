@@ -70,15 +70,35 @@ namespace UnityEngine.XR.iOS
         public bool isValid;
     }
 
+    public struct ARKitWorldTrackingSessionConfiguration
+    {
+        public UnityARAlignment alignment;
+        public UnityARPlaneDetection planeDetection;
+        public bool getPointCloudData;
+        public bool enableLightEstimation;
+
+        public ARKitWorldTrackingSessionConfiguration(UnityARAlignment alignment, UnityARPlaneDetection planeDetection, bool getPointCloudData, bool enableLightEstimation)
+        {
+            this.alignment = alignment;
+            this.planeDetection = planeDetection;
+            this.getPointCloudData = getPointCloudData;
+            this.enableLightEstimation = enableLightEstimation;
+        }
+    }
+
     /// <summary>
-    /// The AR session of a device with no camera feed: it finds no feature points, so hit tests
-    /// hit only the plane anchors added through UnityARAnchorManager, along a ray from the main
-    /// camera through the viewport point.
+    /// The AR session of a device with no camera feed: it keeps its configuration and finds no
+    /// feature points, so while it runs, hit tests hit only the plane anchors added through
+    /// UnityARAnchorManager, along a ray from the main camera through the viewport point.
     /// </summary>
     public class UnityARSessionNativeInterface
     {
         private static UnityARSessionNativeInterface s_Instance;
         internal readonly Dictionary<string, ARPlaneAnchor> planes = new Dictionary<string, ARPlaneAnchor>();
+        private bool m_Running;
+
+        public ARKitWorldTrackingSessionConfiguration configuration { get; private set; }
+        public UnityARSessionRunOption runOptions { get; private set; }
 
         public static UnityARSessionNativeInterface GetARSessionNativeInterface()
         {
@@ -87,12 +107,24 @@ namespace UnityEngine.XR.iOS
             return s_Instance;
         }
 
+        public void RunWithConfigAndOptions(ARKitWorldTrackingSessionConfiguration config, UnityARSessionRunOption runOptions)
+        {
+            configuration = config;
+            this.runOptions = runOptions;
+            m_Running = true;
+        }
+
+        public void Pause()
+        {
+            m_Running = false;
+        }
+
         public List<ARHitTestResult> HitTest(ARPoint point, ARHitTestResultType types)
         {
             List<ARHitTestResult> results = new List<ARHitTestResult>();
             const ARHitTestResultType planeTypes = ARHitTestResultType.ARHitTestResultTypeExistingPlane | ARHitTestResultType.ARHitTestResultTypeExistingPlaneUsingExtent;
             Camera cam = Camera.main;
-            if ((types & planeTypes) == 0 || cam == null)
+            if (!m_Running || (types & planeTypes) == 0 || cam == null)
                 return results;
             Ray ray = cam.ViewportPointToRay(new Vector3((float)point.x, (float)point.y, 0));
             foreach (ARPlaneAnchor plane in planes.Values)

@@ -51,7 +51,9 @@ public class GMTests : IDisposable
         object[] gc = Results("gcKB");
         Assert.True(Convert.ToDouble(gc[1]) < Convert.ToDouble(gc[0]));
         Assert.Contains(log, l => l.StartsWith("TestILRunTime count:3 val:"));
+        WELLANODetectLeak leak = new GameObject("leak").AddComponent<WELLANODetectLeak>();
         LuaRun.Eval("GMChecks()");
+        Assert.Equal(1, leak.detectMode);
         Assert.Equal("1.5,3,4.5,6,7.5,9,10.5,12", Results("pinned")[0]);
         // type 3 is rethrown to the script; the null dereference reaches it too
         Assert.Equal(false, Results("crash3")[0]);

@@ -217,11 +217,20 @@ public class NetTests : IDisposable
         anchors.AddAnchor(new ARPlaneAnchor { identifier = "floor", transform = Matrix4x4.TRS(new Vector3(0, -1, 3), Quaternion.identity, Vector3.one), extent = new Vector3(4, 0, 4) });
         object[] hit = LuaRun.Eval("return HitTest(0.5, 0.2)");
         object[] beyondExtent = LuaRun.Eval("return HitTest(0.5, 0.4)");
+        LuaRun.Eval("LuaARUtil.EnableARMode(false)");
+        object[] sessionPaused = LuaRun.Eval("return HitTest(0.5, 0.2)");
+        LuaRun.Eval("LuaARUtil.EnableARMode(true)");
         anchors.Destroy();
         object[] noPlane = LuaRun.Eval("return HitTest(0.5, 0.2)");
+        UnityARSessionNativeInterface session = UnityARSessionNativeInterface.GetARSessionNativeInterface();
         LuaARUtil.EnableARMode(false);
         LuaRun.Stop();
         Assert.True(arMode);
+        // ARKitConfig's defaults: gravity alignment, horizontal planes, reset tracking and remove anchors
+        Assert.Equal(UnityARAlignment.UnityARAlignmentGravity, session.configuration.alignment);
+        Assert.Equal(UnityARPlaneDetection.Horizontal, session.configuration.planeDetection);
+        Assert.Equal((UnityARSessionRunOption)3, session.runOptions);
+        Assert.Null(sessionPaused[0]);
         // The ray through the viewport point meets the floor 1 below the camera, 2.89 ahead (60 degree view).
         Assert.Equal(new[] { 0, -1, 2.89 }, Array.ConvertAll(hit, v => Math.Round(Convert.ToDouble(v), 2)));
         Assert.Null(beyondExtent[0]);
