@@ -24,6 +24,7 @@ public class GMTests : IDisposable
     public void Dispose()
     {
         LuaRun.Stop();
+        LuaBinder.wrapList.Clear();
         Application.logMessageReceived -= OnLog;
     }
 

@@ -189,6 +189,12 @@ public class NetTests : IDisposable
         LuaRun.Start("net");
     }
 
+    static void StopLua()
+    {
+        LuaRun.Stop();
+        LuaBinder.wrapList.Clear();
+    }
+
     static object[] CallLua(string name, params object[] args)
     {
         return GSEG.LuaScriptMgr.GetLuaFunction(name).Call(args);
@@ -203,7 +209,7 @@ public class NetTests : IDisposable
         LuaRun.Frames(3);
         object[] events = LuaRun.Eval("return table.concat(voiceEvents, ';')");
         CallLua("LeaveVoice", handler);
-        LuaRun.Stop();
+        StopLua();
         // init ok, joined room1 as user1, microphone on
         Assert.Equal("0,0,,;2,0,room1,user1;29,0,room1,user1", events[0]);
     }
@@ -224,7 +230,7 @@ public class NetTests : IDisposable
         object[] noPlane = LuaRun.Eval("return HitTest(0.5, 0.2)");
         UnityARSessionNativeInterface session = UnityARSessionNativeInterface.GetARSessionNativeInterface();
         LuaARUtil.EnableARMode(false);
-        LuaRun.Stop();
+        StopLua();
         Assert.True(arMode);
         // ARKitConfig's defaults: gravity alignment, horizontal planes, reset tracking and remove anchors
         Assert.Equal(UnityARAlignment.UnityARAlignmentGravity, session.configuration.alignment);
@@ -261,7 +267,7 @@ public class NetTests : IDisposable
         double ended = LuaRun.Number("videoEnded");
         object[] mediaEvents = LuaRun.Eval("return table.concat(mediaEvents, ',')");
         bool finished = control.IsVideoFinished();
-        LuaRun.Stop();
+        StopLua();
         System.IO.File.Delete(path);
         // U1Main's video with no file, and the two played here
         Assert.Equal(3, ended);
