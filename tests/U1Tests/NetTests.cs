@@ -10,7 +10,8 @@ using UnityEngine.XR.iOS;
 using Xunit;
 
 /// <summary>
-/// GSNetAPI against a plain peer on the loopback address (the game's server is not rebuilt).
+/// Issue 11: GSNetAPI against a plain peer on the loopback address (the game's server is not
+/// rebuilt); voice, AR and video from tests/U1Tests/lua/net/main.lua.
 /// </summary>
 public class NetTests : IDisposable
 {
@@ -173,7 +174,7 @@ public class NetTests : IDisposable
             try { s.Connect(full.LocalEndPoint); } catch (SocketException) { }
             fillers.Add(s);
         }
-        while (fillers[^1].Poll(200000, SelectMode.SelectWrite));
+        while (fillers.Count < 10 && fillers[^1].Poll(500000, SelectMode.SelectWrite));
         result = "";
         api.StartConnect(Host, ((IPEndPoint)full.LocalEndPoint).Port, 1);
         RunUntil(() => result != "");
