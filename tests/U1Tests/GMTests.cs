@@ -55,6 +55,8 @@ public class GMTests : IDisposable
         WELLANODetectLeak leak = new GameObject("leak").AddComponent<WELLANODetectLeak>();
         LuaRun.Eval("GMChecks()");
         Assert.Equal(1, leak.detectMode);
+        Assert.True(BGResCacheManager.Instance.createEmptyEfx);
+        BGResCacheManager.Instance.createEmptyEfx = false;
         Assert.Equal("1.5,3,4.5,6,7.5,9,10.5,12", Results("pinned")[0]);
         // type 3 is rethrown to the script; the null dereference reaches it too
         Assert.Equal(false, Results("crash3")[0]);

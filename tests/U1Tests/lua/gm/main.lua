@@ -51,7 +51,8 @@ function U1MainAppResume() end
 function U1MainAppQuit() end
 function U1OnAndroidMessage(msg) end
 
--- GM checks: the C# loop, the pinned table, crash handling and dead-loop switches.
+-- GM checks: the C# loop, the pinned table, crash handling, leak detection, quality overrides,
+-- memory and the dead-loop switches.
 function GMChecks()
     LuaGMUtil.TestCSharpEmptyFunc()
     LuaGMUtil.TestCSharpLoop(3)
@@ -67,9 +68,21 @@ function GMChecks()
     LuaGMUtil.DetectLeakSetMode(1)
     LuaGMUtil.DetectLeakSetLuaInfo(2048, 10, 20, 30)
     LuaGMUtil.SetFOW(0.2, 1.5, 3)
+    LuaGMUtil.ParticleLodSet()
+    LuaGMUtil.PrintLogMemUse()
+    LuaGMUtil.PrintLoadedAssets()
+    LuaGMUtil.LogPoolErr()
+    LuaGMUtil.SetUnitGMQuality("l")
+    LuaGMUtil.SetEfxGMQuality("m")
+    LuaGMUtil.CreateEmptyEffect(true)
+    LuaGMUtil.StopFastDecalRendering(true)
+    LuaGMUtil.EnableRendererWithLayer("Default", false)
+    LuaGMUtil.GGGEnableCSProfile(true, false)
+    LuaGMUtil.EnableCSharpDeadloopCheck(true)
     LuaGMUtil.EnableLuaDeadloopCheck(true)
     LuaGMUtil.DetectLeakStepGC()
     LuaGMUtil.FastClearMem()
+    LuaGMUtil.ClearMem()
     LuaGMUtil.LuaBeginGCProfiler()
     LuaGMUtil.LuaEndGCProfiler()
 end
