@@ -1,0 +1,227 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Overhead bars, panels and widgets, driven from lua/ui/main.lua through the game's bindings. The
+/// UI prefabs that the game's art would hold are built here; pointer input is sent as the event
+/// system would.
+/// </summary>
+public class UITests : IDisposable
+{
+    public UITests() { LuaRun.Start("ui"); }
+    public void Dispose() { LuaRun.Stop(); }
+
+    static object[] Call(string fn, params object[] args) { return GSEG.LuaScriptMgr.GetLuaFunction(fn).Call(args); }
+
+    static string[] Log()
+    {
+        LuaInterface.LuaTable t = GSEG.LuaScriptMgr.GetLuaTable("log");
+        string[] lines = new string[(int)LuaRun.Number("#log")];
+        for (int i = 0; i < lines.Length; i++) lines[i] = (string)t[i + 1];
+        return lines;
+    }
+
+    static void Send<T>(GameObject go, ExecuteEvents.EventFunction<T> f) where T : IEventSystemHandler
+    {
+        ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), f);
+    }
+
+    [Fact]
+    public void LogoHandsOnToTheUpdateScreenAfterThreeSeconds()
+    {
+        Resources.Load<GameObject>("Prefab/ResUpdator/ui_logo").AddComponent<UILogo>();
+        UILogo.InitUI();
+        int frames = 0;
+        while (UnityEngine.Object.FindObjectsOfType<UILogo>().Length > 0 && frames < 200)
+        {
+            LuaRun.Frames(1);
+            frames++;
+        }
+        // 3 s at 30 frames a second (the summed frame times may fall a hair short at frame 90).
+        Assert.InRange(frames, 90, 91);
+        Assert.Equal("ui_resupdate(Clone)", UnityEngine.Object.FindObjectsOfType<UIResUpdate>().Single().name);
+    }
+
+    [Fact]
+    public void ButtonShrinksWhilePressedAndRecovers()
+    {
+        GameObject go = new GameObject("btn_ok");
+        UIButtonAnimate btn = go.AddComponent<UIButtonAnimate>();
+        LuaRun.Frames(1);
+        Call("ButtonPress", btn, go);
+        Send(go, ExecuteEvents.pointerEnterHandler);
+        Send(go, ExecuteEvents.pointerDownHandler);
+        LuaRun.Frames(1);
+        Assert.Equal(0.9f, go.transform.localScale.x, 4);
+        Send(go, ExecuteEvents.pointerUpHandler);
+        LuaRun.Frames(6);
+        Assert.Equal(new[] { "button down", "button up", "button scale 0.900", "button scale 0.942", "button scale 0.983", "button scale 1.025", "button scale 1.000" }, Log().Skip(1));
+    }
+
+    [Fact]
+    public void CurveScalesAndReportsItsEnd()
+    {
+        GameObject go = new GameObject("title");
+        UIAnimationCurveScale curve = go.AddComponent<UIAnimationCurveScale>();
+        curve.animCurve = AnimationCurve.Linear(0f, 0f, 0.1f, 1f);
+        LuaRun.Frames(1);
+        Call("CurvePlay", curve, go);
+        LuaRun.Frames(5);
+        Assert.Equal(new[] { "curve scale 0.000", "curve scale 1.333", "curve scale 1.667", "curve end 0.10", "curve scale 2.000" }, Log().Skip(1));
+    }
+
+    [Fact]
+    public void TweenRunsToItsEndAndCallsLua()
+    {
+        GameObject go = new GameObject("panel");
+        BGCUDoTweenAnimation tween = go.AddComponent<BGCUDoTweenAnimation>();
+        tween.target = go.transform;
+        Call("TweenMove", tween, go, 10.0, 0.1);
+        LuaRun.Frames(2);
+        Assert.Equal(6.667f, go.transform.localPosition.x, 3);
+        LuaRun.Frames(3);
+        Assert.Equal(new[] { "tween done at x 10.00" }, Log().Skip(1));
+    }
+
+    // The list cell's script: the row it shows.
+    class Cell : MonoBehaviour
+    {
+        public int row;
+        void ScrollCellIndex(int idx) { row = idx; }
+    }
+
+    static int[] Rows(LoopVerticalScrollRect scroll)
+    {
+        return Enumerable.Range(0, scroll.content.childCount).Select(i => scroll.content.GetChild(i).GetComponent<Cell>().row).ToArray();
+    }
+
+    [Fact]
+    public void LoopListFillsItsViewAndRecyclesRows()
+    {
+        GameObject item = Resources.Load<GameObject>("UI/list_item");
+        item.AddComponent<RectTransform>();
+        item.AddComponent<Cell>();
+        item.AddComponent<LayoutElement>().preferredHeight = 100;
+        GameObject list = Resources.Load<GameObject>("UI/list");
+        list.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 300);
+        RectTransform content = new GameObject("content").AddComponent<RectTransform>();
+        content.SetParent(list.transform);
+        LoopVerticalScrollRect scroll = list.AddComponent<LoopVerticalScrollRect>();
+        scroll.content = content;
+        scroll.prefabSource.prefab = item;
+
+        GameObject go = (GameObject)Call("CreateList", "UI/list")[0];
+        scroll = go.GetComponent<LoopVerticalScrollRect>();
+        scroll.totalCount = 20;
+        scroll.RefillCells();
+        LuaRun.Frames(1);
+        Assert.Equal(new[] { 0, 1, 2, 3 }, Rows(scroll));
+        scroll.velocity = new Vector2(0, 3000);
+        LuaRun.Frames(3);
+        int[] rows = Rows(scroll);
+        Assert.True(rows[0] > 0, string.Join(",", rows));
+        Assert.Equal(Enumerable.Range(rows[0], rows.Length), rows);
+    }
+
+    [Fact]
+    public void PointerEventsReachTheLuaHandler()
+    {
+        GameObject go = new GameObject("hot_area");
+        LuaEventHandler handler = go.AddComponent<LuaEventHandler>();
+        Call("Listen", handler);
+        Send(go, ExecuteEvents.pointerEnterHandler);
+        Send(go, ExecuteEvents.pointerDownHandler);
+        Send(go, ExecuteEvents.pointerUpHandler);
+        Send(go, ExecuteEvents.pointerClickHandler);
+        Send(go, ExecuteEvents.pointerExitHandler);
+        LuaRun.Frames(1);
+        Assert.Equal(new[] { "event enter", "event down", "event up", "event click", "event exit" }, Log().Skip(1));
+    }
+
+    static BGCUFastDecalCanvas Canvas(string path, params string[] sprites)
+    {
+        BGCUFastDecalCanvas canvas = Resources.Load<GameObject>(path).AddComponent<BGCUFastDecalCanvas>();
+        foreach (string n in sprites)
+        {
+            BGCUFastDecalSprite s = new GameObject(n).AddComponent<BGCUFastDecalSprite>();
+            s.transform.SetParent(canvas.transform);
+            s.size = new Vector2(100, 10);
+            canvas.sprites.Add(s);
+        }
+        return canvas;
+    }
+
+    [Fact]
+    public void HeroBarFollowsTheBattlesHpWithMarks()
+    {
+        GameObject root = Resources.Load<GameObject>(UIDisplayHealthBarBase.HealthBarRootName);
+        foreach (string n in new[] { "building_node", "unit_node", "hero_node", "neutral_node", "flyfont_node" })
+        {
+            new GameObject(n).transform.SetParent(root.transform);
+        }
+        Canvas(UIDisplayHeroHealthBar.HeroBarRedName, "bg", "hp_bar", "timer", "hp_hit_bar", "old_soldier_hp_bar", "high_light_cover");
+        Canvas(UIDisplayHeroHealthBar.HeroBarMark, "mark");
+
+        Call("Hero", "Prefab/Unit/u101", 2500.0);
+        Call("HeroBar", 2500.0);
+        LuaRun.Frames(2);
+        BGCUFastDecalCanvas bar = UnityEngine.Object.FindObjectsOfType<BGCUFastDecalCanvas>().Single(c => c.sprites.Count > 6);
+        // Max 2500 with a mark every 1000: marks at 0.4 and 0.8 of the 100-wide bar.
+        Assert.Equal(new[] { -10f, 30f }, bar.sprites.Skip(6).Select(m => (float)Math.Round(m.anchoredPosition.x, 3)));
+        Call("Damage", 1500.0);
+        LuaRun.Frames(2);
+        Assert.Equal(0.6f, bar.GetSpriteByName("hp_bar").fillAmount, 4);
+        // The white hit trail covers the lost 0.4, then shrinks 5 width units a second.
+        Assert.Equal(0.4f - 5f / 100 / 30, bar.GetSpriteByName("hp_hit_bar").fillAmount, 4);
+        Assert.Equal(new[] { 1f, 0f }, bar.sprites.Skip(6).Select(m => m.localScale.x));
+    }
+
+    [Fact]
+    public void ArmyFlagScalesWithTheUnitsDepthAndGrowsItsLine()
+    {
+        GameObject flag = new GameObject("army_flag");
+        Transform line = new GameObject("line_root").transform;
+        line.SetParent(flag.transform);
+        Transform lineBody = new GameObject("line").transform;
+        lineBody.SetParent(line);
+        new GameObject("weld_point").transform.SetParent(lineBody);
+        UIArmyBelongFlagCtrl ctrl = flag.AddComponent<UIArmyBelongFlagCtrl>();
+        Transform team = new GameObject("team").transform;
+        Transform root = new GameObject("flag_ui").transform;
+        root.SetParent(team);
+        Call("Hero", "Prefab/Unit/u101", 2500.0);
+        LuaRun.Frames(40);
+        Call("ArmyFlag", ctrl, U1SceneObjs.UICamera.GetComponent<Camera>(), root, team);
+        LuaRun.Frames(6);
+        // Depth 88 lies halfway between 70 and 106: scale 1 - 0.5 * (1 - 0.4).
+        Assert.Equal(88f, flag.transform.position.z, 3);
+        Assert.Equal(0.7f, root.localScale.x, 4);
+        Assert.Equal(6 * 4f / 30, line.localScale.y, 4);
+        LuaRun.Frames(10);
+        Assert.Equal(2f, line.localScale.y, 3);
+    }
+
+    [Fact]
+    public void NpcInfoPanelShowsTheUnitsStats()
+    {
+        GameObject prefab = Resources.Load<GameObject>("Prefab/UIPrefab/Comm/gm_npcinfo");
+        GameObject node = new GameObject("node");
+        node.AddComponent<RectTransform>();
+        node.AddComponent<Image>();
+        node.transform.SetParent(prefab.transform);
+        foreach (string n in new[] { "res_id", "hp", "mp", "atk", "atk_speed", "atk_distance", "m_enhance", "def", "def_per", "mdef", "dodge", "hp_re", "buff_id" })
+        {
+            new GameObject(n).AddComponent<Text>().transform.SetParent(node.transform);
+        }
+        BGCUCompCache cc = new GameObject("unit").AddComponent<BGCUCompCache>();
+        Call("NpcInfo", cc, 15000.0);
+        Text[] texts = UnityEngine.Object.FindObjectsOfType<Text>();
+        Assert.Equal("攻速： 1.5", texts.Single(t => t.name == "atk_speed").text);
+        Assert.Equal("BUFF： 2001; 2002; ", texts.Single(t => t.name == "buff_id").text);
+        Assert.Equal(new Vector2(187, -512), ((RectTransform)texts[0].transform.parent).anchoredPosition);
+    }
+}
