@@ -78,7 +78,7 @@ public class BulletTests
         StartBattle();
         GameObject trailObj = new GameObject("trail");
         trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
-        trailObj.transform.SetParent(Resources.Load<GameObject>("FX/bulletTrail_s").transform);
+        trailObj.transform.SetParent(UnitViewTests.Prefab("FX/bulletTrail", BGPoolEntry.ResType.RT_Effect).transform);
         LuaRun.Eval("Curve('FX/bulletTrail')");
         LuaRun.Frames(8);
         double root = At("Bullet")[0];

@@ -21,26 +21,36 @@ public class UnitViewTests
         LuaRun.Stop();
     }
 
-    static bool s_prepared;
-
-    // The unit prefabs' own content (the stand-in's placeholder assets are blank and live as long as
-    // the process, so this is added once): u901 carries legacy clips and a mesh, u902 an Animator and
-    // its turret joint.
+    // The unit prefabs' own content (the stand-in's placeholder assets are blank): u901 carries legacy
+    // clips and a mesh, u902 an Animator and its turret joint. A placeholder can outlive a test, so
+    // a component it already has is not added again.
     internal static void PreparePrefabs()
     {
-        if (s_prepared)
+        GameObject u901 = Prefab("Prefab/Unit/u901");
+        if (u901.GetComponent<Animation>() == null)
         {
-            return;
+            Animation anim = u901.AddComponent<Animation>();
+            AddClip(anim, "u901_run01", WrapMode.Loop);
+            AddClip(anim, "u901_attack01", WrapMode.Once);
+            u901.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
         }
-        s_prepared = true;
-        GameObject u901 = Resources.Load<GameObject>("Prefab/Unit/u901_s");
-        Animation anim = u901.AddComponent<Animation>();
-        AddClip(anim, "u901_run01", WrapMode.Loop);
-        AddClip(anim, "u901_attack01", WrapMode.Once);
-        u901.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
-        GameObject u902 = Resources.Load<GameObject>("Prefab/Unit/u902_s");
-        u902.AddComponent<Animator>();
+        GameObject u902 = Prefab("Prefab/Unit/u902");
+        if (u902.GetComponent<Animator>() == null)
+        {
+            u902.AddComponent<Animator>();
+        }
+        // One fresh joint: a child left from an earlier test's scene is taken off first.
+        for (int i = u902.transform.childCount - 1; i >= 0; i--)
+        {
+            u902.transform.GetChild(i).SetParent(null);
+        }
         new GameObject("Bip01 Spine1").transform.SetParent(u902.transform);
+    }
+
+    // The prefab the game loads for a unit path at the current resource quality.
+    internal static GameObject Prefab(string path, BGPoolEntry.ResType type = BGPoolEntry.ResType.RT_Unit)
+    {
+        return Resources.Load<GameObject>(BGResCacheManager.Instance.GetResPath(path, type));
     }
 
     static void AddClip(Animation anim, string name, WrapMode mode)
@@ -178,12 +188,12 @@ public class UnitViewTests
         StartBattle();
         LuaRun.Eval("BuffAdd(A, 9101, 1)");
         LuaRun.Frames(3);
-        bool beforeDelay = (bool)Eval("BuffEfx(A) ~= nil")[0];
+        bool beforeDelay = (bool)Eval("BuffEfx(A)")[0];
         LuaRun.Frames(5);
-        bool shown = (bool)Eval("BuffEfx(A) ~= nil")[0];
+        bool shown = (bool)Eval("BuffEfx(A)")[0];
         LuaRun.Eval("BuffRemove(A, 9101, 1)");
         LuaRun.Frames(2);
-        bool removed = (bool)Eval("BuffEfx(A) ~= nil")[0];
+        bool removed = (bool)Eval("BuffEfx(A)")[0];
         Stop();
         Assert.False(beforeDelay);
         Assert.True(shown);
@@ -240,7 +250,7 @@ public class UnitViewTests
         StartBattle();
         GameObject drone = new GameObject("drone");
         drone.AddComponent<OrbitFlyController>().attackFlySpeedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
-        drone.transform.SetParent(Resources.Load<GameObject>("Prefab/Unit/u903_s").transform);
+        drone.transform.SetParent(Prefab("Prefab/Unit/u903").transform);
         LuaRun.Eval("D = AddUnit(9, 1, 10, 10, 903)");
         LuaRun.Frames(20);
         LuaRun.Eval("DronesAttack(D, 1, T, 0.5)");
@@ -258,7 +268,7 @@ public class UnitViewTests
         StartBattle();
         GameObject bone = new GameObject("bone");
         bone.AddComponent<Rigidbody>();
-        bone.transform.SetParent(Resources.Load<GameObject>("Prefab/Unit/u904_s").transform);
+        bone.transform.SetParent(Prefab("Prefab/Unit/u904").transform);
         LuaRun.Eval("R = AddUnit(10, 1, 10, 30, 904)");
         Rigidbody body = Go("R").GetComponentInChildren<Rigidbody>();
         bool keptAtInit = body.isKinematic;

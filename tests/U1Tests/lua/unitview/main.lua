@@ -98,12 +98,25 @@ function ScaleNow(u)
     return LuaUtil.GObjGetScale(u.go, 0, 0, 0)
 end
 
-function BuffAdd(u, buffID, inst) LuaUnitUtil.OnBuffAdd(u.id, buffID, inst, 1, 0, 0, 0, 0) end
+-- The buff's effect comes from the pool: its instance is grabbed first to be watched.
+function BuffAdd(u, buffID, inst)
+    BuffGo = LuaUtil.CreateEffectByQuality(1, "FX/buff" .. buffID, -1, 0)
+    LuaUtil.RecycleRes(BuffGo)
+    LuaUnitUtil.OnBuffAdd(u.id, buffID, inst, 1, 0, 0, 0, 0)
+end
+
 function BuffRemove(u, buffID, inst) LuaUnitUtil.OnBuffRemove(u.id, buffID, inst, 1) end
 
--- The buff's effect object while it hangs on the unit, else nil.
+-- True while the buff's effect hangs on the unit (or one of its anchors).
 function BuffEfx(u)
-    return LuaUtil.GObjGetSubObjByName(u.go, "buff9101_s")
+    local go = BuffGo
+    for i = 1, 3 do
+        local ok, parent = pcall(LuaUtil.GObjGetParent, go)
+        if not ok or parent == nil then return false end
+        if parent == u.go then return true end
+        go = parent
+    end
+    return false
 end
 
 function TurretBorn(u, x, z) LuaUnitUtil.OnBorn(u.id, { x = x, y = 0, z = z }) end
@@ -154,10 +167,10 @@ local function Scenario()
     print("scale slot 0 +50%", Scale(A, 0, 5000, 0))
     BuffAdd(A, 9101, 1)
     wait(10)
-    print("buff effect on unit", BuffEfx(A) ~= nil)
+    print("buff effect on unit", BuffEfx(A))
     BuffRemove(A, 9101, 1)
     wait(10)
-    print("buff effect after removal", BuffEfx(A) ~= nil)
+    print("buff effect after removal", BuffEfx(A))
     TurretBorn(T, 40, 20)
     TurretTurn(T, 30, 60)
     for i = 1, 3 do wait(1); print("turret joint yaw", JointYaw(T)) end
