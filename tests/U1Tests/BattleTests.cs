@@ -48,6 +48,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void TeamFrontIsTheLiveUnitNearestTheEnemyBase()
+    {
+        object[] r = Run("local r = fronts() return r.first, r.second");
+        Assert.Equal(new object[] { 172.0, 171.0 }, r);  // 172 leads until it is marked dead
+    }
+
+    [Fact]
     public void UnitsWalkAtTheirSpeedAndFindAPathRoundAWall()
     {
         byte[] blocks = new byte[40 * 40];

@@ -97,11 +97,15 @@ namespace CSU1CS
 
     public static class CSStaticInfoKey
     {
-        public const int IsDead = 1;
+        // DataUtil slots, read as _JObjAttrType reads them (CSSkillTargetProc and its twin read
+        // slot 25 as dead and slot 9 as invisible); the camp is CSConst.CS_PRO_TEAM_IDX.
+        public const int IsDead = 25;
         public const int IsInvisible = 9;
         public const int CampID = 17;
         // Read from the shared attribute table, where the camp is attribute 52.
         public const int CampIndex = 52;
+        // No file holds this attribute index: 19 is a guess (read only for units that count
+        // buildings in their team front).
         public const int DistanceSave = 19;
     }
 
@@ -709,9 +713,10 @@ namespace CSU1CS
 
     public static class _JObjAttrType
     {
-        public const int JOBJ_IS_DEAD = 1;
+        // The twin lines of CSU1CS/CSSkillTargetProc.cs read these as GetBool(25), (9) and (32).
+        public const int JOBJ_IS_DEAD = 25;
         public const int JOBJ_IS_INVISIBLE = 9;
-        public const int JOBJ_IS_STOP_MOVE = 25;
+        public const int JOBJ_IS_STOP_MOVE = 32;
     }
 
     public static class emUNIT_SKILL_TARGET_FILTER

@@ -225,6 +225,21 @@ function registry()
     return r
 end
 
+-- Team fronts: the live unit of a team nearest the enemy base (team 1's at x = 100); a unit that
+-- Lua marks dead (slot 25 of its static info) no longer counts.
+function fronts()
+    local mgr = newBattle(17, 1)
+    addUnit(mgr, 171, 1, 10, 0, 101)
+    local u = addUnit(mgr, 172, 1, 60, 0, 101)
+    mgr:UpdateUnits(0.1)
+    local r = { first = mgr:GetTeamFrontUnit(1, 0):GetNetID() }
+    u:SetVal(25, 1)
+    mgr:UpdateUnits(0.1)
+    r.second = mgr:GetTeamFrontUnit(1, 0):GetNetID()
+    Mgr.DestroyInst(17, 0)
+    return r
+end
+
 -- Movement: straight to a point at the unit's speed, then along a path around a wall (map mapIdx).
 function movement(mapIdx)
     local r = { xs = {}, maxY = 0 }
