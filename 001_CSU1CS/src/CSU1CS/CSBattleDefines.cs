@@ -743,14 +743,14 @@ namespace CSU1CS
     public static class emUNIT_SKILL_TARGET_FILTER2
     {
         public const int FOR_NOT_SOLDIER = 1;
-        public const int FOR_DEAD = 2;
-        public const int FOR_NOT_DEAD = 4;
-        public const int FOR_STOP_MOVE = 8;
-        public const int FOR_NOT_ATTACKER = 64;
-        public const int FOR_NOT_SAME_RESID = 128;
         public const int FOR_NOT_CRYSTAL = 2;
         public const int FOR_NOT_INVINBAL = 4;
-        public const int FOR_IS_FIGHT_UNIT = 32;
+        public const int FOR_DEAD = 8;
+        public const int FOR_NOT_DEAD = 16;
+        public const int FOR_STOP_MOVE = 32;
+        public const int FOR_NOT_ATTACKER = 64;
+        public const int FOR_NOT_SAME_RESID = 128;
+        public const int FOR_IS_FIGHT_UNIT = 256;
     }
 
     public static class emTargetMethodRange
