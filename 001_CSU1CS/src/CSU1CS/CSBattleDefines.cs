@@ -19,6 +19,8 @@ namespace CSU1CS
         public const int CS_OBJ_TYPE_UNIT = 0;
         public const int CS_MOVE_BLOCK_TYPE_NO = 0;
         public const int CS_SKILL_BREAK_BY_MOVE = 1;
+        // No file holds these two: 4 and 128 are guesses (the unit filter's ARMY and BUILDING bits).
+        // CSMovement.UpdateCollide passes them as the cell partition's team filter (teams 1, 2, 4).
         public const int CS_UNIT_TYPE_NORMAL_UNIT = 4;
         public const int CS_UNIT_TYPE_BUILDING = 128;
     }
@@ -97,11 +99,15 @@ namespace CSU1CS
 
     public static class CSStaticInfoKey
     {
-        public const int IsDead = 1;
+        // DataUtil slots, read as _JObjAttrType reads them (CSSkillTargetProc and its twin read
+        // slot 25 as dead and slot 9 as invisible); the camp is CSConst.CS_PRO_TEAM_IDX.
+        public const int IsDead = 25;
         public const int IsInvisible = 9;
         public const int CampID = 17;
         // Read from the shared attribute table, where the camp is attribute 52.
         public const int CampIndex = 52;
+        // No file holds this attribute index: 19 is a guess (read only for units that count
+        // buildings in their team front).
         public const int DistanceSave = 19;
     }
 
@@ -709,9 +715,10 @@ namespace CSU1CS
 
     public static class _JObjAttrType
     {
-        public const int JOBJ_IS_DEAD = 1;
+        // The twin lines of CSU1CS/CSSkillTargetProc.cs read these as GetBool(25), (9) and (32).
+        public const int JOBJ_IS_DEAD = 25;
         public const int JOBJ_IS_INVISIBLE = 9;
-        public const int JOBJ_IS_STOP_MOVE = 25;
+        public const int JOBJ_IS_STOP_MOVE = 32;
     }
 
     public static class emUNIT_SKILL_TARGET_FILTER
@@ -736,14 +743,14 @@ namespace CSU1CS
     public static class emUNIT_SKILL_TARGET_FILTER2
     {
         public const int FOR_NOT_SOLDIER = 1;
-        public const int FOR_DEAD = 2;
-        public const int FOR_NOT_DEAD = 4;
-        public const int FOR_STOP_MOVE = 8;
-        public const int FOR_NOT_ATTACKER = 64;
-        public const int FOR_NOT_SAME_RESID = 128;
         public const int FOR_NOT_CRYSTAL = 2;
         public const int FOR_NOT_INVINBAL = 4;
-        public const int FOR_IS_FIGHT_UNIT = 32;
+        public const int FOR_DEAD = 8;
+        public const int FOR_NOT_DEAD = 16;
+        public const int FOR_STOP_MOVE = 32;
+        public const int FOR_NOT_ATTACKER = 64;
+        public const int FOR_NOT_SAME_RESID = 128;
+        public const int FOR_IS_FIGHT_UNIT = 256;
     }
 
     public static class emTargetMethodRange
