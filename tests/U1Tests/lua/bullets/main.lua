@@ -1,6 +1,6 @@
 -- Bullets and client-side simple skills between two battle units, driven through LuaUtil /
 -- LuaObjectUtil / BGBulletObjMgr by object id as the game drives them.
--- Run alone (dotnet run --project start -- 120 tests/U1Tests/lua/bullets) it plays each job and prints;
+-- Run alone (dotnet run --project start -- 250 tests/U1Tests/lua/bullets) it plays each job and prints;
 -- BulletTests sets Test = true after the first frame and calls the same functions itself.
 import "LuaUtil"
 import "LuaObjectUtil"

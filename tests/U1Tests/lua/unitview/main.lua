@@ -1,6 +1,6 @@
 -- Unit view: a battle with two units whose views (BGCUCompCache parts) follow it and obey Lua, driven
 -- by object id through LuaUtil / LuaObjectUtil / LuaUnitUtil as the game drives them.
--- Run alone (dotnet run --project start -- 150 tests/U1Tests/lua/unitview) it plays each job and prints;
+-- Run alone (dotnet run --project start -- 200 tests/U1Tests/lua/unitview) it plays each job and prints;
 -- UnitViewTests sets Test = true after the first frame and calls the same functions itself.
 import "LuaUtil"
 import "LuaObjectUtil"
