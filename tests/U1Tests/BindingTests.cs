@@ -14,8 +14,6 @@ public class BindingTests : IDisposable
 
     public BindingTests()
     {
-        // Each test has a new Lua state, and LuaBinder records bound names for the process.
-        LuaBinder.wrapList.Clear();
         LuaRun.Start("binding");
     }
 

@@ -16,15 +16,12 @@ public class GMTests : IDisposable
     public GMTests()
     {
         Application.logMessageReceived += OnLog;
-        // Each test has a new Lua state, and LuaBinder records bound names for the process.
-        LuaBinder.wrapList.Clear();
         LuaRun.Start("gm");
     }
 
     public void Dispose()
     {
         LuaRun.Stop();
-        LuaBinder.wrapList.Clear();
         Application.logMessageReceived -= OnLog;
     }
 

@@ -185,15 +185,12 @@ public class NetTests : IDisposable
     // Voice, AR and video through lua/net/main.lua, run by U1Main; objects Lua cannot make are handed in.
     static void StartLua()
     {
-        // Each test has a new Lua state, and LuaBinder records bound names for the process.
-        LuaBinder.wrapList.Clear();
         LuaRun.Start("net");
     }
 
     static void StopLua()
     {
         LuaRun.Stop();
-        LuaBinder.wrapList.Clear();
     }
 
     static object[] CallLua(string name, params object[] args)
