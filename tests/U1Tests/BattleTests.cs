@@ -71,6 +71,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void CollisionsPushUnitsApart()
+    {
+        Assert.True(D(Run("return collide()")[0]) >= 0.99);  // radii 0.5 + 0.5, from 0.3 apart
+    }
+
+    [Fact]
     public void TargetIsTheNearestEnemyInVision()
     {
         object[] r = Run("local r = targets() return r.first, r.second");

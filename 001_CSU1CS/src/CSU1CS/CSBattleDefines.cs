@@ -19,8 +19,8 @@ namespace CSU1CS
         public const int CS_OBJ_TYPE_UNIT = 0;
         public const int CS_MOVE_BLOCK_TYPE_NO = 0;
         public const int CS_SKILL_BREAK_BY_MOVE = 1;
-        // No file holds these two: 4 and 128 are guesses (the unit filter's ARMY and BUILDING bits).
-        // CSMovement.UpdateCollide passes them as the cell partition's team filter (teams 1, 2, 4).
+        // No file holds these two: 4 and 128 are guesses (the unit filter's ARMY and BUILDING bits,
+        // which CSMovement.UpdateCollide asks the cell partition for).
         public const int CS_UNIT_TYPE_NORMAL_UNIT = 4;
         public const int CS_UNIT_TYPE_BUILDING = 128;
     }

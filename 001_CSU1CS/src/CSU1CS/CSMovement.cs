@@ -534,7 +534,7 @@ namespace CSU1CS
             newCurPos.y = pos.y;
 
             var neiborCount = owner.mgr.cellpartition.GetUnitInCircle(pos.x, pos.y, 
-                ownerAsBattleUnit.GetUnitAttr((int)csevent.csevent.att_type.un_size), ref tmpNeighors, CSCommonConst.CS_UNIT_TYPE_NORMAL_UNIT | CSCommonConst.CS_UNIT_TYPE_BUILDING, ownerAsBattleUnit.moveBlockFilter);
+                ownerAsBattleUnit.GetUnitAttr((int)csevent.csevent.att_type.un_size), ref tmpNeighors, 0, CSCommonConst.CS_UNIT_TYPE_NORMAL_UNIT | CSCommonConst.CS_UNIT_TYPE_BUILDING);
 
             for (int idx = 0; idx < neiborCount; ++idx)
             {

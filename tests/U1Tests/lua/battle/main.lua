@@ -66,10 +66,10 @@ function newBattle(raceID, seed, mapIdx)
 end
 
 -- Adds a unit from its unit.csv and unit_attr.csv rows; Lua's side keeps its pinned tables.
-function addUnit(mgr, netID, team, x, y, resID)
+function addUnit(mgr, netID, team, x, y, resID, unitFilter)
     local db = CSCGameDB.GetInstance()
     local sd, ad = db:GetUnitSDesc(resID), db:GetUnitAttrDesc(resID)
-    local u = mgr:AddUnit(netID, team, x, y, ad.mspd, sd.radius, sd.block_radius, 2, ad.vision_range, false, 1, 12, 8,
+    local u = mgr:AddUnit(netID, team, x, y, ad.mspd, sd.radius, sd.block_radius, 2, ad.vision_range, false, 1, 12, unitFilter or 8,
         true, false, false, 0, 0, 1, resID, team == 1 and 2 or 1, 1, team)
     local t = {}
     for _, idx in ipairs({ 1, 2, 3, 4, 5, 6, 8, 9, 10, 11, 13, 14 }) do
@@ -276,6 +276,18 @@ function circle()
     return x, y
 end
 
+-- Two allied army units (unit filter 4) walking side by side 0.3 apart are pushed to their radii's sum.
+function collide()
+    local mgr = newBattle(17, 1)
+    local a, b = addUnit(mgr, 171, 1, 0, 0, 101, 4), addUnit(mgr, 172, 1, 0, 0.3, 101, 4)
+    a.Movement:MoveToPos(CSPoint2D.New(10, 0))
+    b.Movement:MoveToPos(CSPoint2D.New(10, 0.3))
+    mgr:UpdateUnits(0.1)
+    local d = math.abs(b:GetCurPosY() - a:GetCurPosY())
+    Mgr.DestroyInst(17, 0)
+    return d
+end
+
 -- Target choice: the nearest enemy in vision, never an ally or an enemy out of vision.
 function targets()
     local mgr = newBattle(5, 1)
@@ -459,6 +471,7 @@ end
 function U1Main()
     battle = runBattle()
     grid = runGrid(7)
+    out("allies walking 0.3 apart are pushed to " .. collide())
     local w = wrongIds()
     out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
 end
