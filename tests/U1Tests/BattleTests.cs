@@ -157,6 +157,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void ASingleTargetBulletHitsOneOfTwoUnitsInItsPath()
+    {
+        Assert.Equal("1,1", Run("return gridPair()")[0]);
+    }
+
+    [Fact]
     public void SameSeedSameBattleAndLog()
     {
         object[] r = Run("local a, b, c = runGrid(7, true), runGrid(7, true), runGrid(8, true) " +

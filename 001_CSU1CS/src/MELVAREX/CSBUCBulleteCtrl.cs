@@ -157,11 +157,12 @@ namespace CSU1CS
 										// Single-target bullets stop at the first hit.
 										// Multi-target ones continue and may hit the same unit
 										// again on later frames.
+										cSBulletInst.keepFrame = 2;
 										if (cSBulletInst.skillStage.target_count <= 1)
 										{
 											cSBulletInst.isRemoved = true;
+											break;
 										}
-										cSBulletInst.keepFrame = 2;
 									}
 								}
 							}

@@ -208,6 +208,30 @@ function runGrid(seed, quiet)
     return r
 end
 
+-- A single-target bullet (stage 200101) flying at two enemies side by side: the hits of each frame.
+function gridPair()
+    LuaUtil.SetCurrentRaceIDAndGameType(18, 1)
+    local mgr = newBattle(18, 7)
+    misc[10] = 3
+    local hits = {}
+    for id, x in pairs({ [21] = 9, [22] = 14, [23] = 14 }) do
+        addUnit(mgr, id, id == 21 and 1 or 2, x, id == 23 and 2.4 or 2, 200 + (id == 21 and 1 or 2)).chessBoardIdx = 1
+        units[id].attrs[75] = 6
+        units[id].attrs[A.RANGE] = 6
+    end
+    for f = 1, 20 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(21)) do
+            if e.id == EV.BE_HIT then hits[f] = (hits[f] or 0) + 1 end
+        end
+    end
+    Mgr.DestroyInst(18, 0)
+    LuaUtil.SetCurrentRaceIDAndGameType(0, 0)
+    local list = {}
+    for f, n in pairs(hits) do list[#list + 1] = n end
+    return table.concat(list, ",")
+end
+
 -- Registry: one manager per race id; units live after the born delay; fronts; removal; teardown.
 function registry()
     local r = {}
