@@ -116,6 +116,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void CommanderSkillProcEffectTellsLuaTheSeedAndSkill()
+    {
+        Assert.Equal("219:1,1008,5", Run("return commanderProc()")[0]);   // C2L_COMMANDER_SKILL_PROC: player, skill, seed
+    }
+
+    [Fact]
     public void DamageGoesThroughShieldsAndFeedsLifeSteal()
     {
         object[] r = Run("local a, b = damage(0, 0), damage(30, 5000) return a.dmg, a.hp, b.dmg, b.shieldLeft, b.hp");

@@ -48,8 +48,8 @@ namespace CSU1CS
 	       skillEffects.Add((int)SkillEffectID.SEID_ACID_RAIN_AREA, new CSSkillEffectAcidRainArea());
 	       skillEffects.Add((int)SkillEffectID.SEID_MINE_COLLECTOR, new CSSkillEffectMineCollectorArea());
 	       skillEffects.Add((int)SkillEffectID.SEID_REFRESH_AI, new CSSkillEffectRefreshAI());
-	       skillEffects.Add((int)SkillEffectID.SEID_COMMAND_SKILL_PROC, new CSSkillEffectCommandSkillStage());
-	       skillEffects.Add((int)SkillEffectID.SEID_COMMAND_SKILL_STAGE, new CSSkillEffectCommandSkillProc());
+	       skillEffects.Add((int)SkillEffectID.SEID_COMMAND_SKILL_PROC, new CSSkillEffectCommandSkillProc());
+	       skillEffects.Add((int)SkillEffectID.SEID_COMMAND_SKILL_STAGE, new CSSkillEffectCommandSkillStage());
 	       skillEffects.Add((int)SkillEffectID.SEID_DESTROY_SPELL_FIELD, new CSSkillEffectDestroySpellField());
 	       skillEffects.Add((int)SkillEffectID.SEID_RESELECT_MUL_TARGETS, new CSSkillEffectReselectMultTargets());
 	       skillEffects.Add((int)SkillEffectID.SEID_RESTORE_ATTR_BY_TARGETS_COUNT, new CSSkillEffectRecoverAttrByTargetsCount());

@@ -346,6 +346,24 @@ function randomSkill()
     return r
 end
 
+-- Skill 1008's stage has effect 32 (commander skill proc): Lua gets the proc event with the
+-- stage's seed and the casting skill.
+function commanderProc()
+    local mgr = newBattle(19, 1)
+    addUnit(mgr, 191, 1, 0, 0, 107)
+    addUnit(mgr, 192, 2, 1.5, 0, 102)
+    units[192].attrs[A.ATK] = 0
+    local r
+    for f = 1, 10 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(191)) do
+            if e.id == 218 or e.id == 219 then r = e.id .. ":" .. e[1] .. "," .. e[2] .. "," .. e[3] end
+        end
+    end
+    Mgr.DestroyInst(19, 0)
+    return r
+end
+
 -- Rules of the damage formula: defence, shield (attr 7 on, attr 3 the amount), life steal (state 9,
 -- attr 94), critical hits (attr 8: chance cri / (800 + 2.5 cri), double damage).
 function damage(shield, absorb, cri)
