@@ -94,11 +94,12 @@ public class BattleTests
     [Fact]
     public void AITreeAsksLuaThenCastsASpellFieldThatExpires()
     {
-        object[] r = Run("local a, b = aiField(false), aiField(true) return a.call, a.field, b.field, b.active[11], b.active[12]");
+        object[] r = Run("local a, b = aiField(false), aiField(true) return a.call, a.field, b.field, b.active[11], b.active[12], b.team");
         Assert.Equal("91:501", r[0]);                   // the tree's Lua condition, node 501, for unit 91
         Assert.Null(r[1]);                              // Lua said no: no cast
         Assert.Equal(1.0, r[2]);
         Assert.Equal(new object[] { true, false }, new[] { r[3], r[4] });  // a 1 s field
+        Assert.Equal(1.0, r[5]);                        // of the caster's team
     }
 
     [Fact]

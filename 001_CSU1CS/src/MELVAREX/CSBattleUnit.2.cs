@@ -1097,9 +1097,8 @@ namespace CSU1CS
 
             this.owner = owner;
 
-            // This writes to the parameter, not the TeamIdx field, so the teamIdx argument passed
-            // in is discarded in favour of the owner's team.
-            teamIdx = (int)owner.AttrContainer.GetVal((int)CS_PRO_DEFINE.CS_PRO_TEAMIDX);
+            // The field takes the owner's team; the teamIdx argument is not used.
+            TeamIdx = (int)owner.AttrContainer.GetVal((int)CS_PRO_DEFINE.CS_PRO_TEAMIDX);
             this.playerIdx = (int)owner.AttrContainer.GetVal((int)CS_PRO_DEFINE.CS_PRO_PLAYER_IDX);
             this.BuffCtrl = AddComp<CSBuffCtrl>();
             this.Movement = AddComp<CSMovement>();

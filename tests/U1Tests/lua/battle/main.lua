@@ -446,6 +446,7 @@ function aiField(answer)
         end
         local sf = r.field and mgr.SpellFieldMgr:GetSpellField(r.field)
         r.active[f] = sf ~= nil and sf.isActive
+        r.team = r.team or sf and sf.TeamIdx
     end
     r.calls = #aiCalls
     r.call = aiCalls[1]
