@@ -103,6 +103,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void AIConditionSeesTheUnitsTargetMovePosition()
+    {
+        Assert.Equal(new object[] { 0.0, "201:512" }, Run("return targetMovePos()"));  // none set yet, and no target
+    }
+
+    [Fact]
     public void SkillsRecastAfterTheirCooldown()
     {
         object[] r = Run("return table.concat(battle.casts7, ',')");

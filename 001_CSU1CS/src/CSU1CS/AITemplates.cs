@@ -577,7 +577,7 @@ namespace CSU1CS
 
         public static bool HasSetTargetMovePos(CSBattleUnit unit, CSCAIBehaviorTreeDesc nodeDesc)
         {
-            CSPoint2D posTarget = unit.GetCurTarget().GetCurPos();
+            CSPoint2D posTarget = unit.GetMovement().TargetMovePos;
             // A target position of (0, 0) is taken to mean no position has been set.
             if (posTarget.x == 0 && posTarget.y == 0)
             {

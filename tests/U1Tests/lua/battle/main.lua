@@ -454,6 +454,19 @@ function aiField(answer)
     return r
 end
 
+-- Unit 108's tree asks Lua (node 512) only once a target move position is set (node 511).
+function targetMovePos()
+    aiCalls, aiAnswer = {}, true
+    local mgr = newBattle(20, 1)
+    local u = addUnit(mgr, 201, 1, 0, 0, 108)
+    for f = 1, 5 do tick(mgr, 0.1) end
+    local before = #aiCalls
+    u.Movement:SetTargetMovePos(CSPoint2D.New(5, 5))
+    for f = 1, 5 do tick(mgr, 0.1) end
+    Mgr.DestroyInst(20, 0)
+    return before, aiCalls[1]
+end
+
 -- Multi-target picking (skill effect 35): the hit enemy ranks the units round it by the stage's
 -- sort type (0: as found, 1: most HP lost); Lua reads the ids back.
 function multTargets(resID)
