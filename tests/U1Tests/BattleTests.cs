@@ -155,8 +155,9 @@ public class BattleTests
     [Fact]
     public void DerivedAttributesAndSimpleStateCounters()
     {
-        object[] r = Run("local r = attrs() return r.maxhp, r.still, r.gone");
-        Assert.Equal(new object[] { 1200.0, true, true }, r);   // 1000 * (1e4 + 2000) / 1e4; state 3 set twice, removed twice
+        object[] r = Run("local r = attrs() return r.maxhp, r.still, r.gone, r.special, r.specialAfter");
+        Assert.Equal(new object[] { 1200.0, true, true }, r[..3]);   // 1000 * (1e4 + 2000) / 1e4; state 3 set twice, removed twice
+        Assert.Equal(new object[] { 1.0, 0.0 }, r[3..]);              // a 0.5 s special state, flagged for Lua until it expires
     }
 
     [Fact]

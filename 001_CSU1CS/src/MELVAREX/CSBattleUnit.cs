@@ -733,13 +733,21 @@ namespace CSU1CS
 
         public void SpecialStateSet(int id)
         {
-            // Special-state ids are accepted from 1 to 5. This call writes 1 both when a special
-            // state starts and when CSStateCtrl.Update lets it expire.
+            // Special-state ids are accepted from 1 to 5.
             if (id < 1 || id >= 6 || mDisableWrite)
             {
                 return;
             }
             mArrUnitSpecialStates.SetInt(id, 1);
+        }
+
+        public void SpecialStateRemove(int id)
+        {
+            if (id < 1 || id >= 6 || mDisableWrite)
+            {
+                return;
+            }
+            mArrUnitSpecialStates.SetInt(id, 0);
         }
 
         public void SetMovementData(double posX, double posY, double dirX, double dirY, int movemode)
@@ -924,7 +932,7 @@ namespace CSU1CS
             for (int i = 0; i < _tmpRmArray.Count; i++)
             {
                 specialStateDatas.Remove(_tmpRmArray[i]);
-                mLuaData.SpecialStateSet(_tmpRmArray[i]);
+                mLuaData.SpecialStateRemove(_tmpRmArray[i]);
             }
         }
 

@@ -83,7 +83,7 @@ function addUnit(mgr, netID, team, x, y, resID, unitFilter)
     a[A.TEAM] = team; a[A.PLAYER] = team; a[A.HP] = ad.hp; a[A.MAXHP] = ad.hp; a[A.ATK] = ad.atk; a[A.DEF] = ad.def
     a[A.SPEED] = ad.mspd; a[A.ASPD] = 100 * ad.bspd; a[A.VISION] = ad.vision_range; a[A.RANGE] = 2; a[A.CD_RATE] = 1
     a[A.SIZE] = sd.radius
-    units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9] }
+    units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9], special = t[11] }
     return u
 end
 
@@ -423,6 +423,10 @@ function attrs()
     r.still = u.StateCtrl:HasSimpleState(3)
     u.StateCtrl:RemoveSimpleState(3, false)
     r.gone = not u.StateCtrl:HasSimpleState(3)
+    u.StateCtrl:TriggerSpecialState(2, 0.5, u, 1, 7)
+    r.special = units[81].special[2]
+    mgr:UpdateUnits(1)
+    r.specialAfter = units[81].special[2]
     Mgr.DestroyInst(8, 0)
     return r
 end
