@@ -148,8 +148,8 @@ public class BattleTests
     [Fact]
     public void BuffLayersStackThenExpireAndTheirChangeIsUndone()
     {
-        object[] r = Run("local r = buffs() return r.layer, r.hp, r.before, r.after, r.hpAfter");
-        Assert.Equal(new object[] { 2.0, 230.0, true, false, 250.0 }, r);
+        object[] r = Run("local r = buffs() return r.layer, r.hp, r.before, r.after, r.hpAfter, r.hpMana");
+        Assert.Equal(new object[] { 2.0, 230.0, true, false, 250.0, 150.0 }, r);
     }
 
     [Fact]

@@ -204,6 +204,7 @@ namespace CSU1CS {
 				if( caster.AttrContainer.GetVal(70) > 0 && !mTriggerOneTime )
 				{
 					TriggerEffect(3);
+					mTriggerOneTime = true;
 				}
 			}
 

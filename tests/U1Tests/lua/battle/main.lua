@@ -401,6 +401,11 @@ function buffs()
     for i = 1, 3 do mgr:UpdateUnitsBuff(0.1) end
     r.after = u.BuffCtrl:HasBuff(2002)
     r.hpAfter = units[71].attrs[A.HP]
+    -- buff 2003 hits (100) once the caster has mana (attr 70), and only once
+    units[71].attrs[70] = 1
+    u.BuffCtrl:AddBuffLua(2003, 1, 1, 0, 0, 0, 0, 0)
+    for i = 1, 5 do mgr:UpdateUnitsBuff(0.1) end
+    r.hpMana = units[71].attrs[A.HP]
     Mgr.DestroyInst(7, 0)
     return r
 end
