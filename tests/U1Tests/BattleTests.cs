@@ -84,6 +84,14 @@ public class BattleTests
     }
 
     [Fact]
+    public void RandomAreaPointsStayInTheirCircle()
+    {
+        object[] r = Run("return randomPoints()");
+        Assert.True(D(r[0]) > 20);
+        Assert.InRange(D(r[1]), 2, 3);
+    }
+
+    [Fact]
     public void MultTargetsAreRankedBySortType()
     {
         object[] r = Run("return table.concat(multTargets(104), ','), table.concat(multTargets(105), ',')");

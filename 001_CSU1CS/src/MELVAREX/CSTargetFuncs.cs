@@ -1564,7 +1564,7 @@ namespace CSU1CS
                 if(param2 != 0)
                 {
                     double randSqrx = rand.GetDouble(-1, 1);
-                    double randSqry = Math.Sqrt(1 - randSqrx);
+                    double randSqry = Math.Sqrt(1 - randSqrx * randSqrx);
                     double randy = rand.GetDouble(-randSqry, randSqry);
                     double randx = randSqrx * param2;
                     double randY = randy * param2;
@@ -1597,7 +1597,7 @@ namespace CSU1CS
                 if(param2 != 0 && param3 != 0)
                 {
                     double randx = rand.GetDouble(-1, 1);
-                    double randy = Math.Sqrt(1 - randx);
+                    double randy = Math.Sqrt(1 - randx * randx);
                     double randy1 = rand.GetDouble(-randy, randy);
 
                     CSPoint2D dir = attacker.GetCurPos();

@@ -476,6 +476,28 @@ function targetMovePos()
     return before, aiCalls[1]
 end
 
+-- Skill 1009 aims at a random point within 3 of (0, 0) (targeting method 34, mode 1): the
+-- farthest of its casts' points.
+function randomPoints()
+    local mgr = newBattle(21, 1)
+    addUnit(mgr, 211, 1, 0, 0, 109)
+    addUnit(mgr, 212, 2, 1.5, 0, 102)
+    units[212].attrs[A.ATK] = 0
+    units[212].attrs[A.HP] = 1e9
+    local far, casts = 0, 0
+    for f = 1, 300 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(211)) do
+            if e.id == EV.ATTACK then
+                casts = casts + 1
+                far = math.max(far, math.sqrt(e[4] ^ 2 + e[5] ^ 2))
+            end
+        end
+    end
+    Mgr.DestroyInst(21, 0)
+    return casts, far
+end
+
 -- Multi-target picking (skill effect 35): the hit enemy ranks the units round it by the stage's
 -- sort type (0: as found, 1: most HP lost); Lua reads the ids back.
 function multTargets(resID)
