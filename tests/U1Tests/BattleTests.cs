@@ -84,11 +84,12 @@ public class BattleTests
     }
 
     [Fact]
-    public void RandomAreaPointsStayInTheirCircle()
+    public void RandomAimsStayInTheirCircleAndReachEveryEnemy()
     {
-        object[] r = Run("return randomPoints()");
+        object[] r = Run("local a, b, c = randomPoints(109) return a, b, select(3, randomPoints(110))");
         Assert.True(D(r[0]) > 20);
         Assert.InRange(D(r[1]), 2, 3);
+        Assert.Equal(2.0, r[2]);
     }
 
     [Fact]

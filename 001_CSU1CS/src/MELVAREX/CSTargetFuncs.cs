@@ -280,7 +280,7 @@ namespace CSU1CS
             }
 
             // The random double is truncated to an int index into unitList.
-            CSBattleUnit tempUnit = unitList[(int)attacker.csRamdom.GetDouble(0, unitList.Count - 1)];
+            CSBattleUnit tempUnit = unitList[(int)attacker.csRamdom.GetDouble(0, unitList.Count)];
             outPos = tempUnit.GetCurPos();
             return tempUnit;
         }
@@ -323,7 +323,7 @@ namespace CSU1CS
                 return null;
             }
 
-            CSBattleUnit tempUnit = unitList[(int)attacker.csRamdom.GetDouble(0, unitList.Count - 1)];
+            CSBattleUnit tempUnit = unitList[(int)attacker.csRamdom.GetDouble(0, unitList.Count)];
             outPos = tempUnit.GetCurPos();
             return tempUnit;
         }

@@ -476,26 +476,31 @@ function targetMovePos()
     return before, aiCalls[1]
 end
 
--- Skill 1009 aims at a random point within 3 of (0, 0) (targeting method 34, mode 1): the
--- farthest of its casts' points.
-function randomPoints()
+-- Random aims. Skill 1009 aims at a random point within 3 of (0, 0) (targeting method 34, mode 1):
+-- the farthest of its casts' points. Skill 1010 casts at a random enemy in range (method 32): how
+-- many of the two it picked.
+function randomPoints(resID)
     local mgr = newBattle(21, 1)
-    addUnit(mgr, 211, 1, 0, 0, 109)
-    addUnit(mgr, 212, 2, 1.5, 0, 102)
-    units[212].attrs[A.ATK] = 0
-    units[212].attrs[A.HP] = 1e9
-    local far, casts = 0, 0
+    addUnit(mgr, 211, 1, 0, 0, resID)
+    units[211].attrs[75] = 2 -- the attack range method 32 searches
+    addUnit(mgr, 212, 2, 1.5, 0.5, 102)
+    addUnit(mgr, 213, 2, 1.5, -0.5, 102)
+    local far, casts, picked = 0, 0, {}
     for f = 1, 300 do
+        for id = 212, 213 do units[id].attrs[A.ATK] = 0; units[id].attrs[A.HP] = 1000 end
         tick(mgr, 0.1)
         for _, e in ipairs(popEvents(211)) do
             if e.id == EV.ATTACK then
                 casts = casts + 1
                 far = math.max(far, math.sqrt(e[4] ^ 2 + e[5] ^ 2))
+                picked[e[1]] = true
             end
         end
     end
     Mgr.DestroyInst(21, 0)
-    return casts, far
+    local n = 0
+    for _ in pairs(picked) do n = n + 1 end
+    return casts, far, n
 end
 
 -- Multi-target picking (skill effect 35): the hit enemy ranks the units round it by the stage's
