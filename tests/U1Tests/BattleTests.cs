@@ -93,6 +93,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void AutoOffsetAimsAheadOfTheTargetAlongItsFacing()
+    {
+        Assert.Equal(new object[] { 1.0, -1.0 }, Run("return autoOffset()"));  // it faces (0, -1)
+    }
+
+    [Fact]
     public void MultTargetsAreRankedBySortType()
     {
         object[] r = Run("return table.concat(multTargets(104), ','), table.concat(multTargets(105), ',')");

@@ -135,7 +135,7 @@ namespace CSU1CS
                 dir.Normalize();
                 // param2 runs along the target's facing and param1 sideways to it.
                 outPos.x = outPos.x + dir.x * param2 - dir.y * param1;
-                outPos.y = outPos.y + dir.x * param1 - dir.y * param2;
+                outPos.y = outPos.y + dir.x * param1 + dir.y * param2;
             }
             return target;
         }

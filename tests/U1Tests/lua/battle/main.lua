@@ -503,6 +503,28 @@ function randomPoints(resID)
     return casts, far, n
 end
 
+-- Skill 1011 aims 1 ahead of its target along the target's facing and 1 to its side (targeting
+-- method 19); the target walks down from (0, 8): the aim's offset from it.
+function autoOffset()
+    local mgr = newBattle(22, 1)
+    addUnit(mgr, 221, 1, 0, 0, 111)
+    addUnit(mgr, 222, 2, 0, 8, 102)
+    units[221].attrs[A.SPEED] = 0
+    units[222].attrs[A.ATK] = 0
+    local dx, dy
+    for f = 1, 40 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(221)) do
+            if e.id == EV.ATTACK and not dx then
+                local t = mgr:GetUnitByID(e[1])
+                dx, dy = e[4] - t:GetCurPosX(), e[5] - t:GetCurPosY()
+            end
+        end
+    end
+    Mgr.DestroyInst(22, 0)
+    return dx, dy
+end
+
 -- Multi-target picking (skill effect 35): the hit enemy ranks the units round it by the stage's
 -- sort type (0: as found, 1: most HP lost); Lua reads the ids back.
 function multTargets(resID)
