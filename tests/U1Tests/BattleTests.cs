@@ -131,6 +131,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void ACastWithAllTenSlotsBusyStartsNothing()
+    {
+        Assert.Equal(10.0, Run("return busySlots()")[0]);
+    }
+
+    [Fact]
     public void RandomSkillTableReplacesTheCastSkill()
     {
         object[] r = Run("local r = randomSkill() return r.skill, r.dmg");

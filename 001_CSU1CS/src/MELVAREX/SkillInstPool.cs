@@ -216,6 +216,7 @@ namespace CSU1CS
 					inst.Begin(skillID, skillInstId, this.owner as CSBattleUnit, targetId, targetPos, false);
 					break;
 				}
+				inst = null;
             }
 
             if (inst == null)

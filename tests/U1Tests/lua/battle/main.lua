@@ -525,6 +525,20 @@ function autoOffset()
     return dx, dy
 end
 
+-- Eleven casts of skill 1012, whose stage waits 100 s: how many started (ten slots).
+function busySlots()
+    local mgr = newBattle(23, 1)
+    local u = addUnit(mgr, 231, 1, 0, 0, 101)
+    addUnit(mgr, 232, 2, 1.5, 0, 102)
+    local started = 0
+    for i = 1, 11 do u.SkillInstPool:BeginSkillLua(1012, 232, 1.5, 0) end
+    for _, e in ipairs(popEvents(231)) do
+        if e.id == EV.ATTACK then started = started + 1 end
+    end
+    Mgr.DestroyInst(23, 0)
+    return started
+end
+
 -- Multi-target picking (skill effect 35): the hit enemy ranks the units round it by the stage's
 -- sort type (0: as found, 1: most HP lost); Lua reads the ids back.
 function multTargets(resID)
