@@ -99,6 +99,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void SelectionMarksWearOffASecondAtATime()
+    {
+        Assert.Equal(new object[] { 242.0, 242.0 }, Run("return markedTargets()"));  // its 5 marks are gone 6 s later
+    }
+
+    [Fact]
     public void MultTargetsAreRankedBySortType()
     {
         object[] r = Run("return table.concat(multTargets(104), ','), table.concat(multTargets(105), ',')");

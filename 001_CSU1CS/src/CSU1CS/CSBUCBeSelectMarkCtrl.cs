@@ -19,7 +19,7 @@ namespace CSU1CS
         {
         }
 
-        public void Update(double deltaTime)
+        internal override void Update(double deltaTime)
         {
             mAutoRemoveMarkTimer += deltaTime;
             // The timer is reset to 0, not reduced, so leftover time past the tick is dropped.

@@ -539,6 +539,25 @@ function busySlots()
     return started
 end
 
+-- Skill 1013 (every 6 s) takes the enemy its casts marked least (method 27) and marks its target
+-- with 5: the targets of its first two casts.
+function markedTargets()
+    local mgr = newBattle(24, 1)
+    addUnit(mgr, 241, 1, 0, 0, 113)
+    addUnit(mgr, 242, 2, 1.5, 0, 102)
+    addUnit(mgr, 243, 2, 0, 2.5, 102)
+    local picked = {}
+    for f = 1, 80 do
+        for id = 241, 243 do units[id].attrs[A.SPEED] = 0; units[id].attrs[A.ATK] = 0 end
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(241)) do
+            if e.id == EV.ATTACK then picked[#picked + 1] = e[1] end
+        end
+    end
+    Mgr.DestroyInst(24, 0)
+    return picked[1], picked[2]
+end
+
 -- Multi-target picking (skill effect 35): the hit enemy ranks the units round it by the stage's
 -- sort type (0: as found, 1: most HP lost); Lua reads the ids back.
 function multTargets(resID)
