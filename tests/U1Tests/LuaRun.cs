@@ -27,8 +27,10 @@ public static class LuaRun
         }
     }
 
+    // Waits for the frame's Lua thread update first, as U1Main's own Lua calls do.
     public static object[] Eval(string chunk)
     {
+        U1G.U1TaskGraphMgr.WaitForFence(U1TaskGraphMgr.ThreadType.LuaThread);
         return GSEG.LuaScriptMgr.DoString(chunk);
     }
 
