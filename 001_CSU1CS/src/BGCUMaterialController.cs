@@ -68,10 +68,9 @@ public class LerpMaterialPerpertyEvent : BaseMaterialPropertyEvent
                     endValue = temp;
 
                     duration = oriDuration;
-                    // oriDuration of -1 marks that the reverse pass has begun, so a second expiry
-                    // ends the event. During that pass the lerp still divides by the restored
-                    // duration set just above.
-                    oriDuration = -1;
+                    // The reverse pass then plays once as a plain event, so a second expiry ends
+                    // the event.
+                    type = 0;
                 }                
             }
         }

@@ -222,6 +222,21 @@ public class UnitViewTests
         Assert.Equal(1f, end);
     }
 
+    // Type 3 lerps 0 to 1 over 1 s, then back over another second.
+    [Fact]
+    public void PingPongLerpAlsoEasesBack()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        LuaRun.Eval("Lerp(A, " + ShaderConst._BurnSize + ", 0, 1, 1, 3)");
+        LuaRun.Frames(45);
+        renderer.GetPropertyBlock(block);
+        float back = block.GetFloat(ShaderConst._BurnSize);
+        Stop();
+        Assert.InRange(back, 0.4f, 0.6f);
+    }
+
     // Each frame the joint is reset to its pose first, as the animation would; the turret adds its aim.
     [Fact]
     public void TurretJointTurnsTowardItsTarget()

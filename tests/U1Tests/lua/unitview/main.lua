@@ -7,6 +7,7 @@ import "LuaObjectUtil"
 import "LuaUnitUtil"
 import "BGObjectInstanceIDManager"
 import "BGCUCompCache"
+import "BGCUMaterialController"
 import "CSU1CS.CSGameObjMgr"
 import "CSU1CS.CSDataUtil"
 import "CSU1CS.CSBattleObj"
@@ -143,6 +144,11 @@ end
 function Ragdoll(u, on)
     if on then LuaUnitUtil.OnRagdollOn(u.id) else LuaUnitUtil.OnRagdollOff(u.id) end
     return u.cache.CRagdollCtrl ~= nil
+end
+
+-- A float lerp on the body's material (type 3 plays forward, then back).
+function Lerp(u, prop, from, to, time, type)
+    u.cache.CMaterialCtrl:TriggerFloatPropertyLerpEvent(prop, from, to, time, type)
 end
 
 function Kill(u)
