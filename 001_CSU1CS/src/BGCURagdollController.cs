@@ -87,8 +87,7 @@ public class BGCURagdollController : BGCUCompElement
 
     public override void OnEnable()
     {
-        // Init runs again on every enable, so CacheComps adds the rigidbodies, colliders and
-        // joints to the lists again each time.
+        // Init runs again on every enable; CacheComps fills the lists anew each time.
         Init();
         if (UnitCollider)
         {
@@ -105,6 +104,9 @@ public class BGCURagdollController : BGCUCompElement
     public void CacheComps()
     {
         Rigidbody[] rigidbodys = gameObject.GetComponentsInChildren<Rigidbody>();
+        subRigidbodys.Clear();
+        subColliders.Clear();
+        subCharJoints.Clear();
 
         // Every rigidbody found in children is either destroyed along with its collider and joint,
         // or added to the lists for later toggling.

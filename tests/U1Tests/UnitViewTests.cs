@@ -289,12 +289,16 @@ public class UnitViewTests
         bool keptAtInit = body.isKinematic;
         bool hasRagdoll = (bool)Eval("Ragdoll(R, true)")[0];
         bool physicsOn = !body.isKinematic;
+        Vector3 p = body.transform.position;
+        LuaRun.Eval(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Explode(R, 5, {0}, {1}, {2})", p.x - 1, p.y, p.z));
+        float pushed = body.velocity.magnitude * body.mass;
         LuaRun.Eval("Ragdoll(R, false)");
         bool keptAgain = body.isKinematic;
         Stop();
         Assert.True(hasRagdoll);
         Assert.True(keptAtInit);
         Assert.True(physicsOn);
+        Assert.Equal(5f, pushed, 3);
         Assert.True(keptAgain);
     }
 

@@ -151,6 +151,10 @@ function Lerp(u, prop, from, to, time, type)
     u.cache.CMaterialCtrl:TriggerFloatPropertyLerpEvent(prop, from, to, time, type)
 end
 
+function Explode(u, force, x, y, z)
+    LuaUnitUtil.OnExplosion(u.id, force, { x = x, y = y, z = z }, 0, 0)
+end
+
 function Kill(u)
     LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
 end
