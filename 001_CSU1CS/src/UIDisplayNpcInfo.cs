@@ -120,7 +120,7 @@ public class UIDisplayNpcInfo : UIDisplayBase
 
     public void Release()
     {
-        ClearNpcInfo(true);
+        ClearNpcInfo();
     }
 
     private void SetGMNpcInfoPos(Vector3 vecScreenPos)

@@ -208,7 +208,29 @@ public class UITests : IDisposable
     [Fact]
     public void NpcInfoPanelShowsTheUnitsStats()
     {
+        NpcInfoPrefab();
+        BGCUCompCache cc = new GameObject("unit").AddComponent<BGCUCompCache>();
+        Call("NpcInfo", cc, 15000.0);
+        Text[] texts = UnityEngine.Object.FindObjectsOfType<Text>();
+        Assert.Equal("攻速： 1.5", texts.Single(t => t.name == "atk_speed").text);
+        Assert.Equal("BUFF： 2001; 2002; ", texts.Single(t => t.name == "buff_id").text);
+        Assert.Equal(new Vector2(187, -512), ((RectTransform)texts[0].transform.parent).anchoredPosition);
+    }
+
+    // The unit whose panel was taken over leaves the new owner's panel alone when it dies.
+    [Fact]
+    public void NpcInfoPanelStaysWithItsNewOwner()
+    {
+        NpcInfoPrefab();
+        Call("NpcInfoTakenOver", new GameObject("a").AddComponent<BGCUCompCache>(), new GameObject("b").AddComponent<BGCUCompCache>());
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<Text>(), t => t.text == "攻速： 2");
+    }
+
+    static void NpcInfoPrefab()
+    {
         GameObject prefab = Resources.Load<GameObject>("Prefab/UIPrefab/Comm/gm_npcinfo");
+        // The placeholder outlives a test, its children do not: a node left from an earlier test goes.
+        for (int i = prefab.transform.childCount - 1; i >= 0; i--) prefab.transform.GetChild(i).SetParent(null);
         GameObject node = new GameObject("node");
         node.AddComponent<RectTransform>();
         node.AddComponent<Image>();
@@ -217,11 +239,5 @@ public class UITests : IDisposable
         {
             new GameObject(n).AddComponent<Text>().transform.SetParent(node.transform);
         }
-        BGCUCompCache cc = new GameObject("unit").AddComponent<BGCUCompCache>();
-        Call("NpcInfo", cc, 15000.0);
-        Text[] texts = UnityEngine.Object.FindObjectsOfType<Text>();
-        Assert.Equal("攻速： 1.5", texts.Single(t => t.name == "atk_speed").text);
-        Assert.Equal("BUFF： 2001; 2002; ", texts.Single(t => t.name == "buff_id").text);
-        Assert.Equal(new Vector2(187, -512), ((RectTransform)texts[0].transform.parent).anchoredPosition);
     }
 }

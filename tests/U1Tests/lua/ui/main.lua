@@ -117,6 +117,16 @@ function NpcInfo(cc, atkSpd)
     out("npc info shown")
 end
 
+-- Unit 8 takes the red team's panel over from unit 7; then unit 7 dies.
+function NpcInfoTakenOver(ccA, ccB)
+    local a = BGUUIDisplayController.New(ccA)
+    local b = BGUUIDisplayController.New(ccB)
+    a:OnCreateNpcInfo(true, 2, 101, 7, 1000, 0, true, 100)
+    b:OnCreateNpcInfo(true, 2, 102, 8, 1000, 0, true, 100)
+    a:OnDead()
+    b:OnUpdateNpcInfo(900, 50, 10, 20, 20000, 3, 0, 5, 1, 2, 0, 1, {})
+end
+
 function CreateList(path)
     return LuaUtil.CreateUIObject(path, false)
 end
