@@ -533,8 +533,8 @@ public class BGCUDataController : BGCUCompElement
 		skillTurnDuration = _duration;
 
         CSPoint2D tPos = BattleLogicUtil.GetUnitCurPos(skillTargetNetID);
-        // A zero x or y position is taken as no valid position, and targetPos is left as it was.
-        if(tPos.x == 0 || tPos.y == 0)
+        // (0, 0), what GetUnitCurPos gives for a missing unit, leaves targetPos as it was.
+        if(tPos.x == 0 && tPos.y == 0)
         {
             return;
         }

@@ -237,6 +237,18 @@ public class UnitViewTests
         Assert.InRange(back, 0.4f, 0.6f);
     }
 
+    // A skill's slow-turn target on the map's x = 0 line is still aimed at.
+    [Fact]
+    public void SlowTurnTargetOnAnAxisIsAimedAt()
+    {
+        StartBattle();
+        LuaRun.Eval("S = AddUnit(11, 2, 0, 40, 901) SlowTurnTarget(A, S)");
+        Vector3 target = Go("A").GetComponent<BGCUCompCache>().CDataController.TargetPos;
+        Stop();
+        Assert.Equal(0f, target.x, 3);
+        Assert.Equal(40f, target.z, 3);
+    }
+
     // Each frame the joint is reset to its pose first, as the animation would; the turret adds its aim.
     [Fact]
     public void TurretJointTurnsTowardItsTarget()

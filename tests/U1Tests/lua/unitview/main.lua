@@ -155,6 +155,8 @@ function Explode(u, force, x, y, z)
     LuaUnitUtil.OnExplosion(u.id, force, { x = x, y = y, z = z }, 0, 0)
 end
 
+function SlowTurnTarget(u, target) LuaUnitUtil.OnUnitSetSkillSlowTurnTarget(u.id, target.netID, 1) end
+
 function Kill(u)
     LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
 end
