@@ -504,8 +504,7 @@ public static class LuaObjectUtil
         if (null == anime)
             return;
 
-        // The clip name is ignored: every playing clip on the component is stopped.
-        anime.Stop();
+        anime.Stop(anim);
 	}
 
 	public static void AnimationPause(int id)

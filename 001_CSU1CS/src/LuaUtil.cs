@@ -523,7 +523,7 @@ public class LuaUtil
         Animation anims = obj.GetComponent<Animation>();
         if (null != anims)
         {
-            anims.Stop();
+            anims.Stop(anim);
         }
     }
 

@@ -146,6 +146,19 @@ public class UnitViewTests
     }
 
     [Fact]
+    public void StoppingOneClipLeavesTheOtherPlaying()
+    {
+        StartBattle();
+        Animation anim = Go("A").GetComponent<Animation>();
+        LuaRun.Eval("Prio(A, 'u901_run01', -2)");
+        LuaRun.Frames(1);
+        LuaRun.Eval("StopClip(A, 'u901_attack01')");
+        bool runPlays = anim.IsPlaying("u901_run01");
+        Stop();
+        Assert.True(runPlays);
+    }
+
+    [Fact]
     public void ColourSlotsAverageAndATimedSlotResets()
     {
         StartBattle();

@@ -86,6 +86,12 @@ function Prio(u, anim, prio)
     LuaObjectUtil.AnimPrioCtrlPlayAnim(u.id, anim, prio, 1)
 end
 
+-- Stops one clip by name, through the game object and through the object id.
+function StopClip(u, anim)
+    LuaUtil.AnimationStop(u.go, anim)
+    LuaObjectUtil.AnimationStop(u.id, anim)
+end
+
 function Color(u, slot, r, g, b, a, resetTime)
     LuaObjectUtil.SetColorOfID(u.id, slot, { r = r, g = g, b = b, a = a }, resetTime)
 end
