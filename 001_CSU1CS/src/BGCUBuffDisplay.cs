@@ -542,8 +542,7 @@ public class BGCUBuffDisplay : BGCUCompElement
     {
         int tempId = buffID;
         int tempSkinId = 0;
-        // Looked up before the instance is found, so the end-animation check uses the buffID
-        // argument, not the stored one.
+        // A shown instance gives its own buff and skin ids below.
         CSCBuffCDesc buffCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempId);
         CSCBuffCDesc buffSkinCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempSkinId);
 
@@ -551,6 +550,8 @@ public class BGCUBuffDisplay : BGCUCompElement
 		{
 			tempId = buffEfxs[buffInstIdx].buffID;
             tempSkinId = buffEfxs[buffInstIdx].buffSkinID;
+            buffCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempId);
+            buffSkinCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempSkinId);
 
 			List<GameObject> grp = buffEfxs[buffInstIdx].efxs;
 			for (int i = 0; i < grp.Count; ++i)

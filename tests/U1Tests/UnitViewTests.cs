@@ -213,6 +213,26 @@ public class UnitViewTests
         Assert.False(removed);
     }
 
+    // Skin 9102 of buff 9101 shines the body (unit effect 99101); its removal ends the shine.
+    [Fact]
+    public void BuffSkinsBodyEffectEndsWithTheBuff()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        LuaRun.Eval("BuffAddSkin(A, 9101, 2, 9102)");
+        LuaRun.Frames(30);
+        renderer.GetPropertyBlock(block);
+        float shine = block.GetFloat(ShaderConst._ShineIntensity);
+        LuaRun.Eval("BuffRemove(A, 9101, 2)");
+        LuaRun.Frames(2);
+        renderer.GetPropertyBlock(block);
+        float after = block.GetFloat(ShaderConst._ShineIntensity);
+        Stop();
+        Assert.Equal(1f, shine);
+        Assert.Equal(0f, after);
+    }
+
     [Fact]
     public void DeathDisplayDissolvesTheBodyAfterItsDelay()
     {

@@ -113,6 +113,7 @@ function BuffAdd(u, buffID, inst)
 end
 
 function BuffRemove(u, buffID, inst) LuaUnitUtil.OnBuffRemove(u.id, buffID, inst, 1) end
+function BuffAddSkin(u, buffID, inst, skinID) LuaUnitUtil.OnBuffAdd(u.id, buffID, inst, 1, 0, 0, 0, skinID) end
 
 -- True while the buff's effect hangs on the unit (or one of its anchors).
 function BuffEfx(u)
