@@ -146,6 +146,19 @@ public class UnitViewTests
     }
 
     [Fact]
+    public void StoppingOneClipLeavesTheOtherPlaying()
+    {
+        StartBattle();
+        Animation anim = Go("A").GetComponent<Animation>();
+        LuaRun.Eval("Prio(A, 'u901_run01', -2)");
+        LuaRun.Frames(1);
+        LuaRun.Eval("StopClip(A, 'u901_attack01')");
+        bool runPlays = anim.IsPlaying("u901_run01");
+        Stop();
+        Assert.True(runPlays);
+    }
+
+    [Fact]
     public void ColourSlotsAverageAndATimedSlotResets()
     {
         StartBattle();
@@ -200,6 +213,26 @@ public class UnitViewTests
         Assert.False(removed);
     }
 
+    // Skin 9102 of buff 9101 shines the body (unit effect 99101); its removal ends the shine.
+    [Fact]
+    public void BuffSkinsBodyEffectEndsWithTheBuff()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        LuaRun.Eval("BuffAddSkin(A, 9101, 2, 9102)");
+        LuaRun.Frames(30);
+        renderer.GetPropertyBlock(block);
+        float shine = block.GetFloat(ShaderConst._ShineIntensity);
+        LuaRun.Eval("BuffRemove(A, 9101, 2)");
+        LuaRun.Frames(2);
+        renderer.GetPropertyBlock(block);
+        float after = block.GetFloat(ShaderConst._ShineIntensity);
+        Stop();
+        Assert.Equal(1f, shine);
+        Assert.Equal(0f, after);
+    }
+
     [Fact]
     public void DeathDisplayDissolvesTheBodyAfterItsDelay()
     {
@@ -220,6 +253,33 @@ public class UnitViewTests
         Assert.Equal(0f, beforeDelay);
         Assert.InRange(halfway, 0.3f, 0.7f);
         Assert.Equal(1f, end);
+    }
+
+    // Type 3 lerps 0 to 1 over 1 s, then back over another second.
+    [Fact]
+    public void PingPongLerpAlsoEasesBack()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        LuaRun.Eval("Lerp(A, " + ShaderConst._BurnSize + ", 0, 1, 1, 3)");
+        LuaRun.Frames(45);
+        renderer.GetPropertyBlock(block);
+        float back = block.GetFloat(ShaderConst._BurnSize);
+        Stop();
+        Assert.InRange(back, 0.4f, 0.6f);
+    }
+
+    // A skill's slow-turn target on the map's x = 0 line is still aimed at.
+    [Fact]
+    public void SlowTurnTargetOnAnAxisIsAimedAt()
+    {
+        StartBattle();
+        LuaRun.Eval("S = AddUnit(11, 2, 0, 40, 901) SlowTurnTarget(A, S)");
+        Vector3 target = Go("A").GetComponent<BGCUCompCache>().CDataController.TargetPos;
+        Stop();
+        Assert.Equal(0f, target.x, 3);
+        Assert.Equal(40f, target.z, 3);
     }
 
     // Each frame the joint is reset to its pose first, as the animation would; the turret adds its aim.
@@ -274,12 +334,16 @@ public class UnitViewTests
         bool keptAtInit = body.isKinematic;
         bool hasRagdoll = (bool)Eval("Ragdoll(R, true)")[0];
         bool physicsOn = !body.isKinematic;
+        Vector3 p = body.transform.position;
+        LuaRun.Eval(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Explode(R, 5, {0}, {1}, {2})", p.x - 1, p.y, p.z));
+        float pushed = body.velocity.magnitude * body.mass;
         LuaRun.Eval("Ragdoll(R, false)");
         bool keptAgain = body.isKinematic;
         Stop();
         Assert.True(hasRagdoll);
         Assert.True(keptAtInit);
         Assert.True(physicsOn);
+        Assert.Equal(5f, pushed, 3);
         Assert.True(keptAgain);
     }
 

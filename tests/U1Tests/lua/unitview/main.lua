@@ -7,6 +7,7 @@ import "LuaObjectUtil"
 import "LuaUnitUtil"
 import "BGObjectInstanceIDManager"
 import "BGCUCompCache"
+import "BGCUMaterialController"
 import "CSU1CS.CSGameObjMgr"
 import "CSU1CS.CSDataUtil"
 import "CSU1CS.CSBattleObj"
@@ -85,6 +86,12 @@ function Prio(u, anim, prio)
     LuaObjectUtil.AnimPrioCtrlPlayAnim(u.id, anim, prio, 1)
 end
 
+-- Stops one clip by name, through the game object and through the object id.
+function StopClip(u, anim)
+    LuaUtil.AnimationStop(u.go, anim)
+    LuaObjectUtil.AnimationStop(u.id, anim)
+end
+
 function Color(u, slot, r, g, b, a, resetTime)
     LuaObjectUtil.SetColorOfID(u.id, slot, { r = r, g = g, b = b, a = a }, resetTime)
 end
@@ -106,6 +113,7 @@ function BuffAdd(u, buffID, inst)
 end
 
 function BuffRemove(u, buffID, inst) LuaUnitUtil.OnBuffRemove(u.id, buffID, inst, 1) end
+function BuffAddSkin(u, buffID, inst, skinID) LuaUnitUtil.OnBuffAdd(u.id, buffID, inst, 1, 0, 0, 0, skinID) end
 
 -- True while the buff's effect hangs on the unit (or one of its anchors).
 function BuffEfx(u)
@@ -144,6 +152,17 @@ function Ragdoll(u, on)
     if on then LuaUnitUtil.OnRagdollOn(u.id) else LuaUnitUtil.OnRagdollOff(u.id) end
     return u.cache.CRagdollCtrl ~= nil
 end
+
+-- A float lerp on the body's material (type 3 plays forward, then back).
+function Lerp(u, prop, from, to, time, type)
+    u.cache.CMaterialCtrl:TriggerFloatPropertyLerpEvent(prop, from, to, time, type)
+end
+
+function Explode(u, force, x, y, z)
+    LuaUnitUtil.OnExplosion(u.id, force, { x = x, y = y, z = z }, 0, 0)
+end
+
+function SlowTurnTarget(u, target) LuaUnitUtil.OnUnitSetSkillSlowTurnTarget(u.id, target.netID, 1) end
 
 function Kill(u)
     LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
