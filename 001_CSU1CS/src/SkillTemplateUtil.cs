@@ -129,6 +129,7 @@ class SkillTemplateUtil
         if (skillstage != null)
         {
             bulletSpeed = skillstage.stage_param1;
+            isTracking = (skillstage.stage_type == 1);
             isEjection = (skillstage.stage_type == 4);
         }
         else

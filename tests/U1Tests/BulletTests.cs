@@ -161,7 +161,7 @@ public class BulletTests
         Assert.Equal(0, broken);
     }
 
-    // Skill class 1 shoots a straight bullet, class 6 a curve one (its root stays at the start),
+    // Skill class 1 shoots a flying bullet, class 6 a curve one (its root stays at the start),
     // class 33 with an ejection stage (type 4) an ejection bullet.
     [Fact]
     public void SkillClassAndStageChooseTheBulletType()
@@ -184,5 +184,21 @@ public class BulletTests
         Assert.Equal(10, curve, 3);
         Assert.True(noTrail);
         Assert.True(ejection);
+    }
+
+    // Stage 900202 is of type 1, whose hit lands where the target is by then: the bullet follows
+    // the target that moves away while it flies (z 20 to 26; the view follows its unit over some
+    // frames, so the end is near 26, far from where it was).
+    [Fact]
+    public void TypeOneStageBulletFollowsTheMovingTarget()
+    {
+        StartBattle();
+        LuaRun.Eval("Skill(9002, 63)");
+        LuaRun.Frames(20);
+        LuaRun.Eval("MoveTarget(30, 26)");
+        LuaRun.Frames(30);
+        double bullet = At("Bullet")[2];
+        Stop();
+        Assert.InRange(bullet, 23.0, 28.0);
     }
 }

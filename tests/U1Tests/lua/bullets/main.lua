@@ -124,6 +124,11 @@ function Break(instID)
     LuaObjectUtil.BreakSimpSkill(A.netID, instID)
 end
 
+-- The target's unit moves; its view follows it.
+function MoveTarget(x, y)
+    T.bu.Movement:StopAtPosition(CSPoint2D.New(x, y))
+end
+
 function HasEjection()
     return BGBulletObjMgr.GetInstance():GetEjectionBullet(A.netID) ~= nil
 end
