@@ -236,4 +236,14 @@ public class BattleTests
         Assert.Contains("attempt to index a nil value", (string)r[5]);
         Assert.Equal(false, r[6]);                      // AddUnit with the wrong argument count
     }
+
+    [Fact]
+    public void ABattleLoggedInCheckModeReportsAWrongResultAndItsFileHasTheLogsMD5()
+    {
+        string dir = AppContext.BaseDirectory.TrimEnd('/');
+        object[] r = Run("local r = checkLog('" + dir + "') return r.err, r.queued, r.md5, r.fileMD5");
+        Assert.Equal("check error at 3: expected [UpdateUnitsTargetLogic 7 999] got [UpdateUnitsTargetLogic 7 101]", r[0]);
+        Assert.Equal((double)System.IO.File.ReadAllLines(dir + "/check_1.log").Length, r[1]);   // each line is a record
+        Assert.Equal(r[2], r[3]);
+    }
 }

@@ -49,7 +49,7 @@ namespace CSU1CS
             if (!string.IsNullOrEmpty(logFileName))
             {
                 string path = Path.Combine(mLogDir, logFileName + "_" + battleIdx + ".log");
-                mWriter = new StreamWriter(path, false, Encoding.UTF8);
+                mWriter = new StreamWriter(path, false, new UTF8Encoding(false));
             }
         }
 
@@ -73,6 +73,7 @@ namespace CSU1CS
             if (!mEnable)
                 return;
             mMD5.AppendData(Encoding.UTF8.GetBytes(content + "\n"));
+            mChecker.CheckInfo(content);
             if (mWriter != null)
                 mWriter.WriteLine(content);
         }

@@ -629,3 +629,28 @@ function U1MainAppPause() end
 function U1MainAppResume() end
 function U1MainAppQuit() end
 function U1OnAndroidMessage(msg) end
+
+-- A battle logged to a file in check mode, with a wrong expected result for its 3rd line: the error is reported
+-- at that record, each line is queued, and the file's MD5 is the log's own.
+import "CSU1CS.CSLuaUtil"
+function checkLog(dir)
+    local mgr = newBattle(30, 42)
+    local log = mgr.csLog
+    CSU1CS.CSCLog.s_OpenCSLog = true
+    log:SetLogLevel(1)
+    log:SetConf(dir)
+    log.logFileName = "check"
+    log:SetCheckMode(1, 1)
+    log:AddCheckInfoResOne(3, "UpdateUnitsTargetLogic 7 999")
+    log:OpenLog(1)
+    addUnit(mgr, 7, 1, 0, 0, 101)
+    addUnit(mgr, 8, 2, 10, 0, 102)
+    tick(mgr, 0.1)
+    log:CloseLog()
+    CSU1CS.CSCLog.s_OpenCSLog = false
+    local r = { err = log:GetCheckError(), queued = log:GetCheckInfoListCount(), md5 = log:GetLogMD5(),
+                fileMD5 = CSU1CS.CSLuaUtil.GetFileMD5(dir .. "/check_1.log") }
+    Mgr.DestroyInst(30, 0)
+    out(string.format("%s; %d records queued; log md5 %s, file md5 %s", r.err, r.queued, r.md5, r.fileMD5))
+    return r
+end
