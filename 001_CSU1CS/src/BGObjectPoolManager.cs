@@ -50,7 +50,7 @@ public class AsyncPoolCreateObjectRequest : BaseAsyncPoolLoadAssetRequest {
         lifeTime = -1.0f;
     }
     public override bool Update() {
-        if (loadOpertation != null) {
+        if (loadOpertation != null && !isDone) {
             if (loadOpertation.IsDone()) {
                 asset = loadOpertation.GetAsset();
                 if (asset != null) {

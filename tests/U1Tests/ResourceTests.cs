@@ -42,6 +42,12 @@ public class ResourceTests
     }
 
     [Fact]
+    public void AsyncCreatePolledByItsOwnerMakesOneInstanceAndADestroyedLoaderGivesItsEffectBack()
+    {
+        Assert.Equal("1,false,1,false", Run(5, "ownCount..','..tostring(ownHandedOut)..','..loaderGoneCount..','..tostring(loaderGoneHandedOut)"));
+    }
+
+    [Fact]
     public void UnitLevelSkipsMaskedSuffixes()
     {
         Assert.Equal("unit_a_l,unit_a", Run(3, "unitS..','..unitMasked"));

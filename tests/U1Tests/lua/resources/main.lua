@@ -66,6 +66,9 @@ function U1Main()
     loader = LuaUtil.AsyncLoaderCreateEffectByQuality(1, "Prefab/FX/async_b", -1, 0)
     abm:EnableAsyncLoadTest(0)
     asyncStartFrame = frame
+    -- a request polled by its owner too, as a bullet does; a loader destroyed once it holds its effect
+    ownReq = LuaUtil.AsyncCreateEffectByQuality(1, "Prefab/FX/async_c", -1)
+    loaderD = LuaUtil.AsyncLoaderCreateEffectByQuality(1, "Prefab/FX/async_d", -1, 0)
 
     -- a bundle unloaded (each boot of the run that warmed up shaders holds a reference), then loaded
     -- again asynchronously with a Lua callback
@@ -111,6 +114,19 @@ function U1MainUpdate(dt, fps)
     if loaderChildFrame == nil and LuaUtil.GetSubGameObject(loader, "async_b") ~= nil then
         loaderChildFrame = frame
         print("loader holds its effect at frame " .. frame)
+    end
+    if ownReq ~= nil and not ownReq:Update() then
+        ownReq:GetObject()
+        ownReq = nil
+        ownCount, ownHandedOut = pool:GetItemCount("async_c"), pool:IsPooledInstReachLimit("async_c", 2)
+        print("owner-polled request: async_c instances " .. ownCount .. ", two handed out: " .. tostring(ownHandedOut))
+    end
+    if loaderD ~= nil and LuaUtil.GetSubGameObject(loaderD, "async_d") ~= nil then
+        LuaUtil.RecycleRes(loaderD)
+        loaderD = nil
+    elseif loaderD == nil and loaderGoneCount == nil then
+        loaderGoneCount, loaderGoneHandedOut = pool:GetItemCount("async_d"), pool:IsPooledInstReachLimit("async_d", 1)
+        print("loader destroyed: async_d instances " .. loaderGoneCount .. ", one handed out: " .. tostring(loaderGoneHandedOut))
     end
     if frame == 20 then
         LuaGMUtil.PrintBGPool()
