@@ -19,6 +19,7 @@ public class BGAssetBundleManager
     {
         public AssetBundleCreateRequest request;
         public List<DownloadingAsyncCallBack<AssetBundle>> callbacks = new List<DownloadingAsyncCallBack<AssetBundle>>();
+        public int refCount;
     }
 
     static BGAssetBundleManager s_instance;
@@ -229,8 +230,9 @@ public class BGAssetBundleManager
             if (loading != null)
             {
                 loadings.Remove(bundleName);
-                // The asynchronous request keeps its own reference.
+                // The asynchronous requests keep a reference each.
                 AddLoaded(bundleName, bundle, null);
+                loadedBundles[bundleName].refCount += loading.refCount - 1;
                 FinishLoading(bundleName, loading);
             }
         }
@@ -300,6 +302,7 @@ public class BGAssetBundleManager
             loading.request = AssetBundle.LoadFromFileAsync(GetBundleFile(bundleName));
             loadings.Add(bundleName, loading);
         }
+        ++loading.refCount;
         if (callback != null)
         {
             loading.callbacks.Add(callback);
@@ -365,6 +368,7 @@ public class BGAssetBundleManager
             {
                 // The depby names were recorded when the load was asked for.
                 AddLoaded(bundleName, bundle, null);
+                loadedBundles[bundleName].refCount += loading.refCount - 1;
             }
             FinishLoading(bundleName, loading);
         }

@@ -48,6 +48,12 @@ public class ResourceTests
     }
 
     [Fact]
+    public void TwoAsyncLoadsOfABundleInAFrameNeedTwoUnloads()
+    {
+        Assert.Equal("true,false", Run(3, "tostring(keptAfterOneUnload)..','..tostring(keptAfterTwoUnloads)"));
+    }
+
+    [Fact]
     public void UnitLevelSkipsMaskedSuffixes()
     {
         Assert.Equal("unit_a_l,unit_a", Run(3, "unitS..','..unitMasked"));

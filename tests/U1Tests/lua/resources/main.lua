@@ -20,6 +20,27 @@ local function effect(level, path, lifetime)
     return LuaUtil.CreateEffectByQuality(1, path, lifetime, 0)
 end
 
+-- Two asynchronous loads of one bundle in a frame; once both are in, unloads it once, then again.
+function twoBundleLoads()
+    while BGAssetBundleManager.IsAssetBundleLoaded("shader") do
+        abm:UnloadAssetBundle("shader", false)
+    end
+    local loads = 0
+    local function loaded(bundle)
+        loads = loads + 1
+        if loads == 2 then
+            abm:UnloadAssetBundle("shader", false)
+            keptAfterOneUnload = BGAssetBundleManager.IsAssetBundleLoaded("shader")
+            abm:UnloadAssetBundle("shader", false)
+            keptAfterTwoUnloads = BGAssetBundleManager.IsAssetBundleLoaded("shader")
+            print("two loads of shader in a frame: loaded after one unload " .. tostring(keptAfterOneUnload)
+                .. ", after two " .. tostring(keptAfterTwoUnloads))
+        end
+    end
+    abm:LoadAssetBundleAsync("shader", false, loaded)
+    abm:LoadAssetBundleAsync("shader", false, loaded)
+end
+
 function U1Main()
     pool = BGObjectPoolManager.Instance
     abm = BGAssetBundleManager.GetInstance()
@@ -81,6 +102,7 @@ function U1Main()
         print("bundle callback at frame " .. frame .. ": " .. tostring(bundle))
     end)
     abm:LoadAssetBundleAsync("no_such_bundle", false, function(bundle) missingBundle = bundle == nil end)
+    twoBundleLoads()
 
     -- the file cache: a downloaded file by its url, and an old one cleared
     FileCacheMgr.Init()
