@@ -20,6 +20,27 @@ local function effect(level, path, lifetime)
     return LuaUtil.CreateEffectByQuality(1, path, lifetime, 0)
 end
 
+-- Two asynchronous loads of one bundle in a frame; once both are in, unloads it once, then again.
+function twoBundleLoads()
+    while BGAssetBundleManager.IsAssetBundleLoaded("shader") do
+        abm:UnloadAssetBundle("shader", false)
+    end
+    local loads = 0
+    local function loaded(bundle)
+        loads = loads + 1
+        if loads == 2 then
+            abm:UnloadAssetBundle("shader", false)
+            keptAfterOneUnload = BGAssetBundleManager.IsAssetBundleLoaded("shader")
+            abm:UnloadAssetBundle("shader", false)
+            keptAfterTwoUnloads = BGAssetBundleManager.IsAssetBundleLoaded("shader")
+            print("two loads of shader in a frame: loaded after one unload " .. tostring(keptAfterOneUnload)
+                .. ", after two " .. tostring(keptAfterTwoUnloads))
+        end
+    end
+    abm:LoadAssetBundleAsync("shader", false, loaded)
+    abm:LoadAssetBundleAsync("shader", false, loaded)
+end
+
 function U1Main()
     pool = BGObjectPoolManager.Instance
     abm = BGAssetBundleManager.GetInstance()
@@ -66,6 +87,9 @@ function U1Main()
     loader = LuaUtil.AsyncLoaderCreateEffectByQuality(1, "Prefab/FX/async_b", -1, 0)
     abm:EnableAsyncLoadTest(0)
     asyncStartFrame = frame
+    -- a request polled by its owner too, as a bullet does; a loader destroyed once it holds its effect
+    ownReq = LuaUtil.AsyncCreateEffectByQuality(1, "Prefab/FX/async_c", -1)
+    loaderD = LuaUtil.AsyncLoaderCreateEffectByQuality(1, "Prefab/FX/async_d", -1, 0)
 
     -- a bundle unloaded (each boot of the run that warmed up shaders holds a reference), then loaded
     -- again asynchronously with a Lua callback
@@ -78,6 +102,7 @@ function U1Main()
         print("bundle callback at frame " .. frame .. ": " .. tostring(bundle))
     end)
     abm:LoadAssetBundleAsync("no_such_bundle", false, function(bundle) missingBundle = bundle == nil end)
+    twoBundleLoads()
 
     -- the file cache: a downloaded file by its url, and an old one cleared
     FileCacheMgr.Init()
@@ -111,6 +136,19 @@ function U1MainUpdate(dt, fps)
     if loaderChildFrame == nil and LuaUtil.GetSubGameObject(loader, "async_b") ~= nil then
         loaderChildFrame = frame
         print("loader holds its effect at frame " .. frame)
+    end
+    if ownReq ~= nil and not ownReq:Update() then
+        ownReq:GetObject()
+        ownReq = nil
+        ownCount, ownHandedOut = pool:GetItemCount("async_c"), pool:IsPooledInstReachLimit("async_c", 2)
+        print("owner-polled request: async_c instances " .. ownCount .. ", two handed out: " .. tostring(ownHandedOut))
+    end
+    if loaderD ~= nil and LuaUtil.GetSubGameObject(loaderD, "async_d") ~= nil then
+        LuaUtil.RecycleRes(loaderD)
+        loaderD = nil
+    elseif loaderD == nil and loaderGoneCount == nil then
+        loaderGoneCount, loaderGoneHandedOut = pool:GetItemCount("async_d"), pool:IsPooledInstReachLimit("async_d", 1)
+        print("loader destroyed: async_d instances " .. loaderGoneCount .. ", one handed out: " .. tostring(loaderGoneHandedOut))
     end
     if frame == 20 then
         LuaGMUtil.PrintBGPool()
