@@ -71,6 +71,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void TeleportAndCircleGoThroughTheUnitsSetters()
+    {
+        object[] r = Run("local r = teleportCircle() return r.tx, r.ty, r.cx, r.cy");
+        Assert.Equal(new[] { 30.0, -8.0, 10.0, -8.0 }, Array.ConvertAll(r, D));   // half a turn round (20, -8)
+    }
+
+    [Fact]
     public void CollisionsPushUnitsApart()
     {
         Assert.True(D(Run("return collide()")[0]) >= 0.99);  // radii 0.5 + 0.5, from 0.3 apart

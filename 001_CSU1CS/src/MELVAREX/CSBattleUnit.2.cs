@@ -785,14 +785,18 @@ namespace CSU1CS
         /// <param name="radius"></param>
         public void SetRoundWanderInfos(double centerX, double centerY, double radius)
         {
+            Movement.SetRoundWanderInfos(new CSPoint2D(centerX, centerY), radius);
         }
 
         public void SetCircleMoverInfos(double centerX, double centerY, double speed)
         {
+            Movement.SetCircleMoverInfos(new CSPoint2D(centerX, centerY), speed);
         }
 
         public void SetTeleportPos(double x, double y)
         {
+            teleportTargetPos.x = x;
+            teleportTargetPos.y = y;
         }
 
         //------------外部调用------------

@@ -300,6 +300,23 @@ function circle()
     return x, y
 end
 
+-- The unit's own setters: a teleport to (30, -8); then, set circling its own place at no speed,
+-- it is given the centre (20, -8) at 90 degrees a second: half a turn in 2 s.
+function teleportCircle()
+    local mgr = newBattle(25, 1)
+    local u = addUnit(mgr, 251, 1, 5, 0, 101)
+    u.Movement:TeleportToPos(30, -8)
+    mgr:UpdateUnits(0.1)
+    local r = { tx = u:GetCurPosX(), ty = u:GetCurPosY() }
+    u.Movement:MoveByCircle(CSPoint2D.New(30, -8), 0)
+    u:SetCircleMoverInfos(20, -8, 90)
+    mgr:UpdateUnits(2)
+    r.cx, r.cy = u:GetCurPosX(), u:GetCurPosY()
+    out(string.format("teleported to (%g, %g); 2 s round (20, -8) later at (%g, %g)", r.tx, r.ty, r.cx, r.cy))
+    Mgr.DestroyInst(25, 0)
+    return r
+end
+
 -- Two allied army units (unit filter 4) walking side by side 0.3 apart are pushed to their radii's sum.
 function collide()
     local mgr = newBattle(17, 1)
@@ -619,6 +636,7 @@ function U1Main()
     battle = runBattle()
     grid = runGrid(7)
     out("allies walking 0.3 apart are pushed to " .. collide())
+    teleportCircle()
     local w = wrongIds()
     out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
 end
