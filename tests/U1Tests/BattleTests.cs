@@ -173,6 +173,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void InvincibleTakesNoDamageImmortalKeepsOneHPAndReflectFollowsTheShieldFlag()
+    {
+        object[] r = Run("return guards(58).hp, guards(nil, 2).hp, guards().hpAttacker, guards(nil, nil, 1).hpAttacker");
+        Assert.Equal(new object[] { 100.0, 1.0, 1000.0, 950.0 }, r);   // no damage; 1 HP kept; reflect 50 with the flag only
+    }
+
+    [Fact]
     public void ACriticalHitDoublesTheDamage()
     {
         object[] r = Run("local r = damage(0, 0, 100000) return table.concat(r.hits, ',')");

@@ -263,7 +263,7 @@ namespace CSU1CS
     {
         public const int ENUM_ATTR_HP = 1;
         public const int ENUM_ATTR_MAXHP = 4;
-        public const int ENUM_ATTR_DEF_VALUE = 6;
+        public const int ENUM_ATTR_DEF_VALUE = 7;
         public const int ATTR_RACE_TYPE = 51;
         public const int ATTR_PLAYER_IDX = 83;
         public const int ATTR_ATTACK_SPEED = 12;
@@ -298,7 +298,9 @@ namespace CSU1CS
     {
         public const int ENUM_STATE_DEAD = 1;
         public const int ENUM_SS_INVINCIBLED = 1;
-        public const int ENUM_SS_IMMORTAL = 26;
+        // No line holds the immortal state's id: 2 is the one simple state the state table keeps
+        // (1..25) that no other battle line takes.
+        public const int ENUM_SS_IMMORTAL = 2;
         public const int ENUM_SS_DAMAGE_ABSORB = 9;
         public const int ENUM_SS_DISAPPEARED = 22;
         public const int ENUM_SS_DESTROYED_BY_SELF = 23;
@@ -530,7 +532,7 @@ namespace CSU1CS
 
     public static class SimpleState
     {
-        public const int INVINCIBLE = 2;
+        public const int INVINCIBLE = 1;
     }
 
     public static class BattleParameters

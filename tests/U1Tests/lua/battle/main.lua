@@ -404,6 +404,23 @@ function damage(shield, absorb, cri)
     return r
 end
 
+-- A hit of 100 on unit 262, which has 100 HP and reflects 50 (attr 90) while its shield flag
+-- (attr 7) is on; the unit made invincible by message 58, or immortal (simple state 2).
+function guards(msg, state, shieldFlag)
+    local mgr = newBattle(26, 1)
+    addUnit(mgr, 261, 1, 0, 0, 102)
+    local b = addUnit(mgr, 262, 2, 1.5, 0, 102)
+    local t = units[262].attrs
+    t[A.HP], t[A.ATK], t[90], t[A.SHIELD] = 100, 0, 50, shieldFlag or 0
+    if msg then b:SendMsg(msg, nil) end
+    if state then b.StateCtrl:SetSimpleState(state) end
+    for f = 1, 10 do tick(mgr, 0.1) end
+    local r = { hp = t[A.HP], hpAttacker = units[261].attrs[A.HP] }
+    out(string.format("guards msg %s state %s shield flag %s: hp %d, attacker's hp %d", msg, state, shieldFlag, r.hp, r.hpAttacker))
+    Mgr.DestroyInst(26, 0)
+    return r
+end
+
 -- Buffs from Lua: layers stack up to max_layer, the buff expires after its time and is removed.
 function buffs()
     local mgr = newBattle(7, 1)
@@ -637,6 +654,7 @@ function U1Main()
     grid = runGrid(7)
     out("allies walking 0.3 apart are pushed to " .. collide())
     teleportCircle()
+    guards(58); guards(nil, 2); guards(); guards(nil, nil, 1)
     local w = wrongIds()
     out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
 end
