@@ -218,6 +218,14 @@ public class BattleTests
     }
 
     [Fact]
+    public void InAGridBattleAnUnplacedTeamOneUnitWaitsUntilPlaced()
+    {
+        object[] r = Run("local g, n = gridHold(true), gridHold(false) return g.x, g.events, g.cast, n.x, n.cast");
+        Assert.Equal(new object[] { 0.0, 0.0, 1.6 }, r[..3]);   // placed at 1.5 s, it casts on the next tick
+        Assert.Equal(new object[] { 2.0, 0.7 }, r[3..]);        // the normal mode does not wait
+    }
+
+    [Fact]
     public void SameSeedSameBattleAndLog()
     {
         object[] r = Run("local a, b, c = runGrid(7, true), runGrid(7, true), runGrid(8, true) " +

@@ -142,6 +142,12 @@ namespace CSU1CS
 
 		internal void ManualUpdate(double deltaTime)
 		{
+			// In a grid battle, team 1 units that are not summons only think once their position
+			// state is 2.
+			if (BattleLogicUtil.CurIsGGGBattle() && shareddata.GetUnitPosStates(1) != 2 && !(owner as CSBattleUnit).IsSummonUnit() && (owner as CSBattleUnit).teamIdx == 1)
+			{
+				return;
+			}
 			// Units with these resIDs never tick their tree.
 			if(owner.resID == 10000 || owner.resID == 10001)
 			{

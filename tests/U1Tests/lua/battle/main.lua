@@ -84,6 +84,7 @@ function addUnit(mgr, netID, team, x, y, resID, unitFilter)
     a[A.SPEED] = ad.mspd; a[A.ASPD] = 100 * ad.bspd; a[A.VISION] = ad.vision_range; a[A.RANGE] = 2; a[A.CD_RATE] = 1
     a[A.SIZE] = sd.radius
     units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9], special = t[11] }
+    units[netID].posStates = t[14]
     return u
 end
 
@@ -230,6 +231,35 @@ function gridPair()
     local list = {}
     for f, n in pairs(hits) do list[#list + 1] = n end
     return table.concat(list, ",")
+end
+
+-- Team-1 unit 271 waits unplaced (position state 0) until Lua places it (state 2) at 1.5 s: where
+-- it stood and how many events it queued by then, and when it first cast. Grid mode holds it.
+function gridHold(grid)
+    LuaUtil.SetCurrentRaceIDAndGameType(27, grid and 1 or 0)
+    local mgr = newBattle(27, 1)
+    misc[10] = 3
+    local a, b = addUnit(mgr, 271, 1, 0, 2, 201), addUnit(mgr, 272, 2, 8, 2, 202)
+    for id, u in pairs({ [271] = a, [272] = b }) do
+        if grid then u.chessBoardIdx = 1 end
+        units[id].attrs[75] = 6
+        units[id].attrs[A.RANGE] = 6
+    end
+    units[271].posStates[1] = 0
+    local r = { events = 0 }
+    for f = 1, 30 do
+        if f == 16 then r.x, units[271].posStates[1] = a:GetCurPosX(), 2 end
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(271)) do
+            if f < 16 then r.events = r.events + 1 end
+            if e.id == EV.ATTACK and not r.cast then r.cast = f / 10 end
+        end
+    end
+    out(string.format("%s mode, team 1 unplaced for 1.5 s: at x=%.1f, %d events; first cast at t=%.1f", grid and "grid" or "normal",
+        r.x, r.events, r.cast))
+    Mgr.DestroyInst(27, 0)
+    LuaUtil.SetCurrentRaceIDAndGameType(0, 0)
+    return r
 end
 
 -- Registry: one manager per race id; units live after the born delay; fronts; removal; teardown.
@@ -655,6 +685,7 @@ function U1Main()
     out("allies walking 0.3 apart are pushed to " .. collide())
     teleportCircle()
     guards(58); guards(nil, 2); guards(); guards(nil, nil, 1)
+    gridHold(true); gridHold(false)
     local w = wrongIds()
     out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
 end
