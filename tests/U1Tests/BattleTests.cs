@@ -71,6 +71,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void TeleportAndCircleGoThroughTheUnitsSetters()
+    {
+        object[] r = Run("local r = teleportCircle() return r.tx, r.ty, r.cx, r.cy");
+        Assert.Equal(new[] { 30.0, -8.0, 10.0, -8.0 }, Array.ConvertAll(r, D));   // half a turn round (20, -8)
+    }
+
+    [Fact]
     public void CollisionsPushUnitsApart()
     {
         Assert.True(D(Run("return collide()")[0]) >= 0.99);  // radii 0.5 + 0.5, from 0.3 apart
@@ -166,6 +173,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void InvincibleTakesNoDamageImmortalKeepsOneHPAndReflectFollowsTheShieldFlag()
+    {
+        object[] r = Run("return guards(58).hp, guards(nil, 2).hp, guards().hpAttacker, guards(nil, nil, 1).hpAttacker");
+        Assert.Equal(new object[] { 100.0, 1.0, 1000.0, 950.0 }, r);   // no damage; 1 HP kept; reflect 50 with the flag only
+    }
+
+    [Fact]
     public void ACriticalHitDoublesTheDamage()
     {
         object[] r = Run("local r = damage(0, 0, 100000) return table.concat(r.hits, ',')");
@@ -201,6 +215,14 @@ public class BattleTests
     public void ASingleTargetBulletHitsOneOfTwoUnitsInItsPath()
     {
         Assert.Equal("1,1", Run("return gridPair()")[0]);
+    }
+
+    [Fact]
+    public void InAGridBattleAnUnplacedTeamOneUnitWaitsUntilPlaced()
+    {
+        object[] r = Run("local g, n = gridHold(true), gridHold(false) return g.x, g.events, g.cast, n.x, n.cast");
+        Assert.Equal(new object[] { 0.0, 0.0, 1.6 }, r[..3]);   // placed at 1.5 s, it casts on the next tick
+        Assert.Equal(new object[] { 2.0, 0.7 }, r[3..]);        // the normal mode does not wait
     }
 
     [Fact]

@@ -84,6 +84,7 @@ function addUnit(mgr, netID, team, x, y, resID, unitFilter)
     a[A.SPEED] = ad.mspd; a[A.ASPD] = 100 * ad.bspd; a[A.VISION] = ad.vision_range; a[A.RANGE] = 2; a[A.CD_RATE] = 1
     a[A.SIZE] = sd.radius
     units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9], special = t[11] }
+    units[netID].posStates = t[14]
     return u
 end
 
@@ -232,6 +233,35 @@ function gridPair()
     return table.concat(list, ",")
 end
 
+-- Team-1 unit 271 waits unplaced (position state 0) until Lua places it (state 2) at 1.5 s: where
+-- it stood and how many events it queued by then, and when it first cast. Grid mode holds it.
+function gridHold(grid)
+    LuaUtil.SetCurrentRaceIDAndGameType(27, grid and 1 or 0)
+    local mgr = newBattle(27, 1)
+    misc[10] = 3
+    local a, b = addUnit(mgr, 271, 1, 0, 2, 201), addUnit(mgr, 272, 2, 8, 2, 202)
+    for id, u in pairs({ [271] = a, [272] = b }) do
+        if grid then u.chessBoardIdx = 1 end
+        units[id].attrs[75] = 6
+        units[id].attrs[A.RANGE] = 6
+    end
+    units[271].posStates[1] = 0
+    local r = { events = 0 }
+    for f = 1, 30 do
+        if f == 16 then r.x, units[271].posStates[1] = a:GetCurPosX(), 2 end
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(271)) do
+            if f < 16 then r.events = r.events + 1 end
+            if e.id == EV.ATTACK and not r.cast then r.cast = f / 10 end
+        end
+    end
+    out(string.format("%s mode, team 1 unplaced for 1.5 s: at x=%.1f, %d events; first cast at t=%.1f", grid and "grid" or "normal",
+        r.x, r.events, r.cast))
+    Mgr.DestroyInst(27, 0)
+    LuaUtil.SetCurrentRaceIDAndGameType(0, 0)
+    return r
+end
+
 -- Registry: one manager per race id; units live after the born delay; fronts; removal; teardown.
 function registry()
     local r = {}
@@ -298,6 +328,23 @@ function circle()
     local x, y = u:GetCurPosX(), u:GetCurPosY()
     Mgr.DestroyInst(15, 0)
     return x, y
+end
+
+-- The unit's own setters: a teleport to (30, -8); then, set circling its own place at no speed,
+-- it is given the centre (20, -8) at 90 degrees a second: half a turn in 2 s.
+function teleportCircle()
+    local mgr = newBattle(25, 1)
+    local u = addUnit(mgr, 251, 1, 5, 0, 101)
+    u.Movement:TeleportToPos(30, -8)
+    mgr:UpdateUnits(0.1)
+    local r = { tx = u:GetCurPosX(), ty = u:GetCurPosY() }
+    u.Movement:MoveByCircle(CSPoint2D.New(30, -8), 0)
+    u:SetCircleMoverInfos(20, -8, 90)
+    mgr:UpdateUnits(2)
+    r.cx, r.cy = u:GetCurPosX(), u:GetCurPosY()
+    out(string.format("teleported to (%g, %g); 2 s round (20, -8) later at (%g, %g)", r.tx, r.ty, r.cx, r.cy))
+    Mgr.DestroyInst(25, 0)
+    return r
 end
 
 -- Two allied army units (unit filter 4) walking side by side 0.3 apart are pushed to their radii's sum.
@@ -384,6 +431,23 @@ function damage(shield, absorb, cri)
         end
     end
     Mgr.DestroyInst(6, 0)
+    return r
+end
+
+-- A hit of 100 on unit 262, which has 100 HP and reflects 50 (attr 90) while its shield flag
+-- (attr 7) is on; the unit made invincible by message 58, or immortal (simple state 2).
+function guards(msg, state, shieldFlag)
+    local mgr = newBattle(26, 1)
+    addUnit(mgr, 261, 1, 0, 0, 102)
+    local b = addUnit(mgr, 262, 2, 1.5, 0, 102)
+    local t = units[262].attrs
+    t[A.HP], t[A.ATK], t[90], t[A.SHIELD] = 100, 0, 50, shieldFlag or 0
+    if msg then b:SendMsg(msg, nil) end
+    if state then b.StateCtrl:SetSimpleState(state) end
+    for f = 1, 10 do tick(mgr, 0.1) end
+    local r = { hp = t[A.HP], hpAttacker = units[261].attrs[A.HP] }
+    out(string.format("guards msg %s state %s shield flag %s: hp %d, attacker's hp %d", msg, state, shieldFlag, r.hp, r.hpAttacker))
+    Mgr.DestroyInst(26, 0)
     return r
 end
 
@@ -619,6 +683,9 @@ function U1Main()
     battle = runBattle()
     grid = runGrid(7)
     out("allies walking 0.3 apart are pushed to " .. collide())
+    teleportCircle()
+    guards(58); guards(nil, 2); guards(); guards(nil, nil, 1)
+    gridHold(true); gridHold(false)
     local w = wrongIds()
     out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
 end
