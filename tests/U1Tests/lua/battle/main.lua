@@ -17,6 +17,7 @@ import "CSU1CS.CSAI"
 import "CSU1CS.CSCLog"
 import "CSU1CS.CSCInfoChecker"
 import "CSU1CS.CSCInfoCheckData"
+import "CSU1CS.CSLuaUtil"
 import "CSU1CS.CSBUCSummonCtrl"
 import "CSU1CS.CSSpellFieldMgr"
 import "CSU1CS.CSSpellfield"
@@ -686,6 +687,7 @@ function U1Main()
     teleportCircle()
     guards(58); guards(nil, 2); guards(); guards(nil, nil, 1)
     gridHold(true); gridHold(false)
+    checkLog(os.getenv("TMPDIR") or "/tmp")
     local w = wrongIds()
     out("unit 999: " .. tostring(w.unit and "none") .. "; a call on it: " .. w.err)
 end
@@ -699,7 +701,6 @@ function U1OnAndroidMessage(msg) end
 
 -- A battle logged to a file in check mode, with a wrong expected result for its 3rd line: the error is reported
 -- at that record, each line is queued, and the file's MD5 is the log's own.
-import "CSU1CS.CSLuaUtil"
 function checkLog(dir)
     local mgr = newBattle(30, 42)
     local log = mgr.csLog
