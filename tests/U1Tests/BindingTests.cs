@@ -54,9 +54,10 @@ public class BindingTests : IDisposable
     {
         Assert.Equal(new object[] { false, "no overload for method takes '2' arguments (expected 1)" }, Results("wrongCount"));
         Assert.Equal(new object[] { false, "bad argument #2 (number expected, got string)" }, Results("wrongType"));
-        // Frame 2 calls GObjGetScale with one argument outside any pcall.
+        // Frame 2 calls GObjGetScale with one argument outside any pcall: the frame loop goes on, the
+        // crash window stops the Lua updates.
         LuaRun.Frames(4);
-        Assert.Equal(5, LuaRun.Number("frames"));
+        Assert.Equal(2, LuaRun.Number("frames"));
     }
 
     [Fact]

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 public class U1MainTests
@@ -26,5 +28,20 @@ public class U1MainTests
         LuaRun.Stop();
         Assert.True(restarted);
         Assert.True(updateCalls >= 2);
+    }
+
+    [Fact]
+    public void ALuaErrorInTheUpdateLogsTheCrashWordAndStopsTheUpdates()
+    {
+        TextWriter stdout = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        LuaRun.Start("crash");
+        LuaRun.Frames(5);
+        Console.SetOut(stdout);
+        double updateCalls = LuaRun.Number("updateCalls");
+        LuaRun.Stop();
+        Assert.Contains("Lua critical error. crash-word-7", log.ToString());
+        Assert.Equal(3, updateCalls);
     }
 }

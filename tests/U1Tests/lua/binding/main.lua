@@ -94,7 +94,7 @@ end
 function U1MainUpdate(dt, fps)
     frames = frames + 1
     if frames == 2 then
-        LuaUtil.GObjGetScale(go)   -- raises a Lua error; the frames go on
+        LuaUtil.GObjGetScale(go)   -- raises a Lua error; the updates stop
     end
 end
 function U1MainUpdateThread(dt) end
