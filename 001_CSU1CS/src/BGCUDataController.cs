@@ -1718,23 +1718,14 @@ public class BGCUDataController : BGCUCompElement
 
     public CSPoint2D BUGetCurPos()
     {
+        // Already flipped for team 2 with mirroring on, by BattleLogicUtil (so is the direction).
         CSPoint2D result = BattleLogicUtil.GetUnitCurPos(netID);
-        // For team 2 with mirroring on, positions are mirrored on z and direction y is negated, so
-        // this side sees the field flipped.
-        if(BattleLogicUtil.mirrorEnable && BattleLogicUtil.myTeamIdx == 2)
-        {
-            result = BattleLogicUtil.MirrorZ(result);
-        }
         return result;
     }
 
     public CSPoint2D BUGetCurDir()
     {
         CSPoint2D result = BattleLogicUtil.GetUnitCurDir(netID);
-        if (BattleLogicUtil.mirrorEnable && BattleLogicUtil.myTeamIdx == 2)
-        {
-            result.y = -result.y;
-        }
         return result;
     }
 }//!BGCUDataController

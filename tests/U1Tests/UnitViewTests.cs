@@ -282,6 +282,20 @@ public class UnitViewTests
         Assert.Equal(40f, target.z, 3);
     }
 
+    // My team 2 with mirroring on: the view draws the unit as BattleLogicUtil gives it, flipped once.
+    [Fact]
+    public void MirroredUnitIsDrawnWhereAndFacingAsBattleLogicUtilSays()
+    {
+        StartBattle();
+        LuaRun.Eval("MirrorTo(A, 12, 70)");
+        LuaRun.Frames(30);
+        object[] seen = Eval("Mirrored(A)");
+        Stop();
+        Assert.Equal(System.Convert.ToDouble(seen[3]), System.Convert.ToDouble(seen[0]), 2);
+        Assert.Equal(System.Convert.ToDouble(seen[4]), System.Convert.ToDouble(seen[1]), 2);
+        Assert.Equal(System.Convert.ToDouble(seen[5]), System.Convert.ToDouble(seen[2]), 1);
+    }
+
     // Each frame the joint is reset to its pose first, as the animation would; the turret adds its aim.
     [Fact]
     public void TurretJointTurnsTowardItsTarget()

@@ -14,11 +14,13 @@ import "CSU1CS.CSBattleObj"
 import "CSU1CS.CSBattleUnit"
 import "CSU1CS.CSMovement"
 import "CSPoint2D"
+import "BattleLogicUtil"
 
 -- The game's battle-end cleanup: the battle, the objects, bullets and skills of the views go.
 function Teardown()
     CSU1CS.CSGameObjMgr.OnGameRestart()
     BGObjectInstanceIDManager.GetInstance():OnGameRestart()
+    BattleLogicUtil.myTeamIdx = 1
 end
 
 -- A fresh battle and its units (what the game's Lua does when a battle starts).
@@ -164,6 +166,21 @@ end
 
 function SlowTurnTarget(u, target) LuaUnitUtil.OnUnitSetSkillSlowTurnTarget(u.id, target.netID, 1) end
 
+-- My team is 2 with mirroring on: the unit stands at (x, y) facing (0.6, 0.8) in the battle.
+function MirrorTo(u, x, y)
+    BattleLogicUtil.myTeamIdx = 2
+    MoveTo(u, x, y)
+    u.bu.Movement.curDir = CSPoint2D.New(0.6, 0.8)
+end
+
+-- Where and which way the view draws the unit, then where and which way BattleLogicUtil says.
+function Mirrored(u)
+    local x, _, z = Pos(u)
+    local p = BattleLogicUtil.GetUnitCurPos(u.netID)
+    local d = BattleLogicUtil.GetUnitCurDir(u.netID)
+    return x, z, Yaw(u.go), p.x, p.y, (math.deg(math.atan(d.x, d.y)) + 360) % 360
+end
+
 function Kill(u)
     LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
 end
@@ -198,6 +215,10 @@ local function Scenario()
     DronesAttack(D, 1, T, 0.5)
     wait(20)
     print("drone hit effect at", HitAt())
+    MirrorTo(A, 12, 70)
+    wait(30)
+    print("team 2 mirrored: drawn x, z, yaw; battle util x, y, yaw", Mirrored(A))
+    BattleLogicUtil.myTeamIdx = 1
     R = AddUnit(10, 1, 10, 30, 904)
     print("ragdoll part on", Ragdoll(R, true))
     Kill(A)
