@@ -512,6 +512,7 @@ public class SkillTemplate
                 if (skillstage != null)
                 {
                     bulletSpeed = skillstage.stage_param1;
+                    IsTrack = (skillstage.stage_type == 1);
                 }
                 else
                 {

@@ -201,4 +201,21 @@ public class BulletTests
         Stop();
         Assert.InRange(bullet, 23.0, 28.0);
     }
+
+    // Skill 9005 (class 10, multi-shot) fires one bullet from each of its two type-1 stages, 0.1 s
+    // apart; each follows the target that moves away while they fly (z 20 to 26).
+    [Fact]
+    public void MultiShotBulletsOfTypeOneStagesFollowTheMovingTarget()
+    {
+        StartBattle();
+        LuaRun.Eval("MultiShot(9005, 64)");
+        LuaRun.Frames(10);
+        LuaRun.Eval("MoveTarget(30, 26)");
+        LuaRun.Frames(30);
+        double first = At("Bullet")[2];
+        double second = At("Bullet2")[2];
+        Stop();
+        Assert.InRange(first, 23.0, 28.0);
+        Assert.InRange(second, 23.0, 28.0);
+    }
 }

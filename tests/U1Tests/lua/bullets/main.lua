@@ -120,6 +120,16 @@ function Skill(skillID, instID)
     LuaObjectUtil.StartSimpSkill(A.id, skillID, T.id, instID, 0, 30, 20)
 end
 
+-- A multi-shot skill (class 10) of A on T: each of its two stages fires a bullet; both bullet
+-- effects are grabbed to watch them.
+function MultiShot(skillID, instID)
+    Bullet = LuaUtil.CreateEffectByQuality(1, "FX/bullet" .. skillID, -1, 0)
+    Bullet2 = LuaUtil.CreateEffectByQuality(1, "FX/bullet" .. skillID, -1, 0)
+    LuaUtil.RecycleRes(Bullet)
+    LuaUtil.RecycleRes(Bullet2)
+    LuaObjectUtil.StartSimpSkill(A.id, skillID, T.id, instID, 0, 30, 20)
+end
+
 function Break(instID)
     LuaObjectUtil.BreakSimpSkill(A.netID, instID)
 end
@@ -171,6 +181,14 @@ local function Scenario()
     Skill(9002, 57)
     Break(57)
     Watch("broken skill", 20, "FX/bullet9002")
+    MultiShot(9005, 59)
+    wait(10)
+    MoveTarget(30, 26)
+    wait(30)
+    print("multi-shot bullet 1 ends at", At(Bullet))
+    print("multi-shot bullet 2 ends at", At(Bullet2))
+    MoveTarget(30, 20)
+    wait(10)
     Skill(9004, 58)
     wait(4)
     print("ejection skill fires an ejection bullet", HasEjection())
