@@ -449,8 +449,10 @@ public class BGObjectPoolManager : MonoBehaviour
         if (entry == null) {
             // Pooled objects under it (a loader's effect) go back to their pools, not with it.
             GameObject go = obj as GameObject;
-            for (int i = go == null ? -1 : go.transform.childCount - 1; i >= 0; --i) {
-                Destroy(go.transform.GetChild(i).gameObject, -1f);
+            if (go != null) {
+                for (int i = go.transform.childCount - 1; i >= 0; --i) {
+                    Destroy(go.transform.GetChild(i).gameObject);
+                }
             }
             BGObjectInstanceIDManager.GetInstance().RemoveObject(obj);
             UnityEngine.Object.Destroy(obj);

@@ -84,8 +84,7 @@ function addUnit(mgr, netID, team, x, y, resID, unitFilter)
     a[A.TEAM] = team; a[A.PLAYER] = team; a[A.HP] = ad.hp; a[A.MAXHP] = ad.hp; a[A.ATK] = ad.atk; a[A.DEF] = ad.def
     a[A.SPEED] = ad.mspd; a[A.ASPD] = 100 * ad.bspd; a[A.VISION] = ad.vision_range; a[A.RANGE] = 2; a[A.CD_RATE] = 1
     a[A.SIZE] = sd.radius
-    units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9], special = t[11] }
-    units[netID].posStates = t[14]
+    units[netID] = { unit = u, attrs = a, events = t[10], buffs = t[6], mult = t[9], special = t[11], posStates = t[14] }
     return u
 end
 
