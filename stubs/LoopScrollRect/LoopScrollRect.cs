@@ -354,8 +354,37 @@ namespace UnityEngine.UI
                 position.x = content.anchoredPosition.x;
             if (!vertical)
                 position.y = content.anchoredPosition.y;
+            if (movementType == MovementType.Clamped)
+            {
+                Vector2 offset = CalculateOffset(position - content.anchoredPosition);
+                if (offset != Vector2.zero)
+                {
+                    position += offset;
+                    m_Velocity = Vector2.zero;
+                }
+            }
             if (position != content.anchoredPosition)
                 content.anchoredPosition = position;
+        }
+
+        /// <summary>
+        /// How far the content, once moved by delta, must move back so that no room shows before the first cell
+        /// or after the last; an end counts only while its cell is held.
+        /// </summary>
+        private Vector2 CalculateOffset(Vector2 delta)
+        {
+            Bounds viewBounds, contentBounds;
+            GetBounds(out viewBounds, out contentBounds);
+            float viewMin = GetDimension(viewBounds.min) - GetDimension(delta);
+            float viewMax = GetDimension(viewBounds.max) - GetDimension(delta);
+            bool startAtMax = directionSign < 0;
+            float roomBefore = startAtMax ? viewMax - GetDimension(contentBounds.max) : GetDimension(contentBounds.min) - viewMin;
+            float roomAfter = startAtMax ? GetDimension(contentBounds.min) - viewMin : viewMax - GetDimension(contentBounds.max);
+            if (roomBefore > 0 && !HasItem(itemTypeStart - 1))
+                return GetVector(startAtMax ? roomBefore : -roomBefore);
+            if (roomAfter > 0 && !HasItem(itemTypeEnd))
+                return GetVector(startAtMax ? -roomAfter : roomAfter);
+            return Vector2.zero;
         }
 
         /// <summary>
@@ -386,10 +415,18 @@ namespace UnityEngine.UI
             if (content == null)
                 return;
             float deltaTime = Time.unscaledDeltaTime;
-            if (!m_Dragging && m_Velocity != Vector2.zero && deltaTime > 0f)
+            Vector2 offset = m_Dragging ? Vector2.zero : CalculateOffset(Vector2.zero);
+            if (!m_Dragging && (m_Velocity != Vector2.zero || offset != Vector2.zero) && deltaTime > 0f)
             {
                 Vector2 position = content.anchoredPosition;
-                if (inertia)
+                if (movementType == MovementType.Elastic && offset != Vector2.zero)
+                {
+                    // Past an end: drawn back to it in about elasticity seconds.
+                    Vector3 speed = m_Velocity;
+                    position = Vector3.SmoothDamp(position, position + offset, ref speed, elasticity, Mathf.Infinity, deltaTime);
+                    m_Velocity = speed;
+                }
+                else if (inertia)
                 {
                     m_Velocity *= Mathf.Pow(decelerationRate, deltaTime);
                     if (Mathf.Abs(m_Velocity.x) < 1) m_Velocity.x = 0;

@@ -99,32 +99,69 @@ public class UITests : IDisposable
         return Enumerable.Range(0, scroll.content.childCount).Select(i => scroll.content.GetChild(i).GetComponent<Cell>().row).ToArray();
     }
 
-    [Fact]
-    public void LoopListFillsItsViewAndRecyclesRows()
+    // A list of 7 rows 60 high in a view 250 high, as its prefab would hold it; the end rests at content y 170.
+    static LoopVerticalScrollRect List(string path, LoopScrollRect.MovementType movementType)
     {
-        GameObject item = Resources.Load<GameObject>("UI/list_item");
+        GameObject item = Resources.Load<GameObject>(path + "_item");
         item.AddComponent<RectTransform>();
         item.AddComponent<Cell>();
-        item.AddComponent<LayoutElement>().preferredHeight = 100;
-        GameObject list = Resources.Load<GameObject>("UI/list");
-        list.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 300);
+        item.AddComponent<LayoutElement>().preferredHeight = 60;
+        GameObject list = Resources.Load<GameObject>(path);
+        list.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 250);
         RectTransform content = new GameObject("content").AddComponent<RectTransform>();
         content.SetParent(list.transform);
+        content.anchorMin = new Vector2(0, 1);
+        content.anchorMax = new Vector2(1, 1);
+        content.pivot = new Vector2(0.5f, 1);
+        content.gameObject.AddComponent<VerticalLayoutGroup>();
         LoopVerticalScrollRect scroll = list.AddComponent<LoopVerticalScrollRect>();
         scroll.content = content;
         scroll.prefabSource.prefab = item;
+        scroll.movementType = movementType;
 
-        GameObject go = (GameObject)Call("CreateList", "UI/list")[0];
+        GameObject go = (GameObject)Call("CreateList", path)[0];
         scroll = go.GetComponent<LoopVerticalScrollRect>();
-        scroll.totalCount = 20;
+        scroll.totalCount = 7;
         scroll.RefillCells();
         LuaRun.Frames(1);
-        Assert.Equal(new[] { 0, 1, 2, 3 }, Rows(scroll));
+        return scroll;
+    }
+
+    // The world y of a corner: 0 the bottom left, 1 the top left.
+    static float Edge(Transform rect, int corner)
+    {
+        Vector3[] corners = new Vector3[4];
+        ((RectTransform)rect).GetWorldCorners(corners);
+        return corners[corner].y;
+    }
+
+    [Fact]
+    public void LoopListFillsItsViewAndRecyclesRows()
+    {
+        LoopVerticalScrollRect scroll = List("UI/list", LoopScrollRect.MovementType.Elastic);
+        Assert.Equal(new[] { 0, 1, 2, 3, 4 }, Rows(scroll));
         scroll.velocity = new Vector2(0, 3000);
         LuaRun.Frames(3);
         int[] rows = Rows(scroll);
         Assert.True(rows[0] > 0, string.Join(",", rows));
         Assert.Equal(Enumerable.Range(rows[0], rows.Length), rows);
+        LuaRun.Frames(60);
+        Assert.Equal(6, Rows(scroll).Last());
+        Assert.Equal(Edge(scroll.transform, 0), Edge(scroll.content.GetChild(scroll.content.childCount - 1), 0), 2);
+    }
+
+    [Fact]
+    public void AClampedLoopListStopsAtEitherEnd()
+    {
+        LoopVerticalScrollRect scroll = List("UI/list_clamped", LoopScrollRect.MovementType.Clamped);
+        scroll.velocity = new Vector2(0, 2500);
+        LuaRun.Frames(60);
+        Assert.Equal(6, Rows(scroll).Last());
+        Assert.Equal(Edge(scroll.transform, 0), Edge(scroll.content.GetChild(scroll.content.childCount - 1), 0), 2);
+        scroll.velocity = new Vector2(0, -2500);
+        LuaRun.Frames(60);
+        Assert.Equal(0, Rows(scroll)[0]);
+        Assert.Equal(Edge(scroll.transform, 1), Edge(scroll.content.GetChild(0), 1), 2);
     }
 
     [Fact]
