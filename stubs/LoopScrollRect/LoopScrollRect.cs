@@ -375,8 +375,8 @@ namespace UnityEngine.UI
         {
             Bounds viewBounds, contentBounds;
             GetBounds(out viewBounds, out contentBounds);
-            float viewMin = GetDimension(viewBounds.min) - GetDimension(delta);
-            float viewMax = GetDimension(viewBounds.max) - GetDimension(delta);
+            float viewMin = GetDimension(viewBounds.min - (Vector3)delta);
+            float viewMax = GetDimension(viewBounds.max - (Vector3)delta);
             bool startAtMax = directionSign < 0;
             float roomBefore = startAtMax ? viewMax - GetDimension(contentBounds.max) : GetDimension(contentBounds.min) - viewMin;
             float roomAfter = startAtMax ? GetDimension(contentBounds.min) - viewMin : viewMax - GetDimension(contentBounds.max);

@@ -99,7 +99,7 @@ public class UITests : IDisposable
         return Enumerable.Range(0, scroll.content.childCount).Select(i => scroll.content.GetChild(i).GetComponent<Cell>().row).ToArray();
     }
 
-    // A list of 7 rows 60 high in a view 250 high, as its prefab would hold it; the end rests at content y 170.
+    // A list of 7 rows 60 high in a view 250 high, as its prefab would hold it; its end lies 170 (7 x 60 - 250) past its start.
     static LoopVerticalScrollRect List(string path, LoopScrollRect.MovementType movementType)
     {
         GameObject item = Resources.Load<GameObject>(path + "_item");
