@@ -140,6 +140,6 @@ public class AR01CombineController : MonoBehaviour {
         _Intensity_from = 1.28f;
         _Intensity_to = 0;
         Run();
-        GameObject.Destroy(gameObject);
+        GameObject.Destroy(gameObject, Mathf.Max(0f, mDelayTime) + mDurationTime);
     }
 }
