@@ -59,6 +59,9 @@ public class AnimatorPeromanceTest : MonoBehaviour
             }
         }
         name = go.name;
+        bones = 0;
+        verts = 0;
+        tris = 0;
         if (go.GetComponentInChildren<SkinnedMeshRenderer>() != null)
         {
             bones = go.GetComponentInChildren<SkinnedMeshRenderer>().bones.Length;
