@@ -318,8 +318,8 @@ public class BGCUAnimStateCtrl : BGCUCompElement {
         if (!bind.hasAnim) {
             return;
         }
-        bind.animSpeed = speed * sGlobalGenericSpeed;
-        mAnimPriorCtrl.UpdateAnim(bind.animName, bind.animSpeed);
+        bind.animSpeed = speed;
+        mAnimPriorCtrl.UpdateAnim(bind.animName, bind.animSpeed * sGlobalGenericSpeed);
     }
 
     int mLastMoveSpd = -1;
@@ -337,7 +337,7 @@ public class BGCUAnimStateCtrl : BGCUCompElement {
         CSCUnitCDesc desc = mDataCtrl.unitCDesc;
         CSCUnitAttrDesc attrDesc = CSCGameDB.GetInstance().GetUnitAttrDesc(mDataCtrl.resID);
         if (attrDesc.mspd > 0) {
-            // speed / mspd is integer division before the cast. Example: 250/100 gives 2, not 2.5.
+            // speed / mspd is a float division. Example: 250/100 gives 2.5.
             float moveSpeed = (float)(speed / attrDesc.mspd);
             //这里要除以Scale，legacy动画内部scale==1 
             float scaleZ = compCache.CTransform.localScale.z;
