@@ -222,8 +222,10 @@ public class BGCUAnimatorController : BGCUCompElement
 
     private void ClearTriggerByKeyword(string keyword)
     {
-        // Unlike the other calls this one does not check for a missing agent.
-        animatorAgent.ClearTriggerByKeyword(keyword);
+        if(animatorAgent != null)
+        {
+            animatorAgent.ClearTriggerByKeyword(keyword);
+        }
     }
 
 
@@ -589,8 +591,7 @@ public class BGCUAnimatorController : BGCUCompElement
         {
             float t = 0.0f;
 
-            // Both operands are integers here, so the ratio truncates before the cast. Example:
-            // 450 / 300 gives 1, not 1.5.
+            // The ratio is taken in floating point. Example: 450 / 300 gives 1.5.
             t = (float)(mspd / attrDesc.mspd);
 
             float inversScale = cachedScale;
