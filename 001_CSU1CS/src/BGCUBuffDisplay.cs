@@ -134,6 +134,7 @@ public class BGCUBuffDisplay : BGCUCompElement
 
         addBuff.Clear();
         asyncLoadEfxs.Clear();
+        buffEfxsToBeShow.Clear();
 
 
     }
@@ -544,7 +545,7 @@ public class BGCUBuffDisplay : BGCUCompElement
         int tempSkinId = 0;
         // A shown instance gives its own buff and skin ids below.
         CSCBuffCDesc buffCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempId);
-        CSCBuffCDesc buffSkinCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempSkinId);
+        CSCBuffCDesc buffSkinCDesc = null;
 
         if (buffEfxs.ContainsKey(buffInstIdx))
 		{
@@ -584,6 +585,20 @@ public class BGCUBuffDisplay : BGCUCompElement
 			}
 			buffEfxs.Remove(buffInstIdx);
 		}
+        else
+        {
+            // An instance still loading or delayed gives its skin id from its pending entry.
+            BuffEfxInfo loading = asyncLoadEfxs.Find(e => e.buffInstIdx == buffInstIdx);
+            ShowEfxOne delayed = buffEfxsToBeShow.Find(e => e.buffInstIdx == buffInstIdx);
+            if (loading != null)
+                tempSkinId = loading.buffSkinID;
+            else if (delayed != null)
+                tempSkinId = delayed.buffSkinID;
+        }
+        buffSkinCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempSkinId);
+        asyncLoadEfxs.RemoveAll(e => e.buffInstIdx == buffInstIdx);
+        buffEfxsToBeShow.RemoveAll(e => e.buffInstIdx == buffInstIdx);
+        addBuff.RemoveAll(e => e.buffInstIdx == buffInstIdx);
 
         if (buffSkinCDesc != null)
         {
