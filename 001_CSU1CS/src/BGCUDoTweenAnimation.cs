@@ -293,6 +293,7 @@ public class BGCUDoTweenAnimation : WELLANOMonoBehaviour
 
         // The scale is reset to one in case an earlier animation left it changed.
         target.localScale = Vector3.one;
+        target.localPosition = startPos;
         CanvasGroup tagCanvasGroup = target.GetComponent<CanvasGroup>();
         Sequence mySequence = DOTween.Sequence();
         // Join makes the fade-in run alongside the move over startTime.
