@@ -163,6 +163,7 @@ public class BGCUInvisibilityEfxRenderer : BGCUCompElement
     {
         // Clearing the born timer makes the fade start on the next OnUpdate.
         mBornTimer = 0;
+        mWillDisableMat = false;
         EnableMaterial();
 
         if (mSkinRender) mSkinRender.shadowCastingMode = ShadowCastingMode.Off;
@@ -174,6 +175,7 @@ public class BGCUInvisibilityEfxRenderer : BGCUCompElement
     [NoToLua]
     public void EnterAntiInvisible()
     {
+        mWillDisableMat = false;
         EnableMaterial();
         mTargetAlpha = mSettings.boostAlpha;
         mTargetRimLightInten = mSettings.boostRim;
@@ -194,7 +196,7 @@ public class BGCUInvisibilityEfxRenderer : BGCUCompElement
         // The material is removed once alpha and rim light both come within 0.05 of their targets;
         // see OnUpdate.
         mWillDisableMat = true;
-        mTargetAlpha = mSettings.boostAlpha;
+        mTargetAlpha = 1f;
         mTargetRimLightInten = 0f;
 
         if (mSkinRender) mSkinRender.shadowCastingMode = ShadowCastingMode.On;
