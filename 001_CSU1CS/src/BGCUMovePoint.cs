@@ -943,7 +943,7 @@ public class BGCUMovement : BGCUCompElement
     public void SetRotation(Quaternion rotation)
     {
         realRotation = rotation;
-        tmpRotate = transform.localEulerAngles;
+        tmpRotate = rotation.eulerAngles;
         targetRotate2D = tmpRotate.y;
         if (isInCamera)
         {
