@@ -31,6 +31,9 @@ public class BGCUMovementController : BGCUCompElement
 
     Vector3 lastPos = Vector3.zero;
     Vector3 frameMovement = Vector3.zero;
+    // The unit's rotation when frameMovement was measured; the thread update reads this, not the
+    // transform.
+    Quaternion frameRotation = Quaternion.identity;
     // Use this for initialization
 
     public BGCUMovementController(BGCUCompCache compCache) : base(compCache)
@@ -91,6 +94,7 @@ public class BGCUMovementController : BGCUCompElement
             // Stored in the unit's local space, so z is forward movement and x is sideways
             // movement, which rotation types 2 and 5 rely on.
             frameMovement = trans.InverseTransformDirection(curPos - lastPos);
+            frameRotation = trans.rotation;
             lastPos = curPos;
         }
     }
@@ -266,7 +270,7 @@ public class BGCUMovementController : BGCUCompElement
         {
             if (translation.magnitude > 0.00001)
             {
-                Quaternion rotation = Quaternion.LookRotation(translation);
+                Quaternion rotation = Quaternion.LookRotation(frameRotation * translation);
                 turnAngle = rotation.eulerAngles.y - curRotation.eulerAngles.y;
                 destRotation = Quaternion.AngleAxis(turnAngle, Vector3.up);
                 destRotation = destRotation * curRotation;
