@@ -105,9 +105,9 @@ public class BGCUSpeColorCtrl : BGCUCompElement
 					}
 					else
 					{
-						// A higher slot already owns the material this frame, so only this slot is
-						// cleared. Reverting here would undo the higher slot's glow.
-						if (isRefreshed)
+						// Another slot still uses the material, so only this slot is
+						// cleared. Reverting here would undo that slot's glow.
+						if (isRefreshed || IsOtherRimLightUsing(i))
 						{
 							//如果还有其他效果则清空自己的内部参数和效果
 							ResetRimLightEvent(i);
@@ -143,6 +143,7 @@ public class BGCUSpeColorCtrl : BGCUCompElement
 		if (priority > 3) priority = 3;
 		rimLightEvent[priority].rimLightDataID = rimEffectID;
 		rimLightEvent[priority].rimLightInfo = rimInfo;
+		rimLightEvent[priority].isLoop = false;
 
 		// A duration of zero or less falls back to the time of the range curve's last key. The
 		// curve must have at least one key, or indexing throws.
@@ -298,9 +299,24 @@ public class BGCUSpeColorCtrl : BGCUCompElement
 		rimInfo.isLoop = false;
 
 		//还原
-		RevertUnitColor();
+		if (!IsOtherRimLightUsing(index))
+		{
+			RevertUnitColor();
+		}
 
 		return true;
+	}
+
+	private bool IsOtherRimLightUsing(int index)
+	{
+		for (int i = 0; i < rimLightEvent.Length; i++)
+		{
+			if (i != index && rimLightEvent[i].isUsing)
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
 
