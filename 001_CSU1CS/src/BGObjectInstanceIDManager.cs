@@ -115,11 +115,14 @@ public class BGObjectInstanceIDManager {
         return ret;
     }
     public void ClearObjs() {
-        // Unlike RemoveObject, this neither calls CustomOnDestroy nor clears CompCacheList.
+        // Unlike RemoveObject, this does not call CustomOnDestroy.
         foreach (KeyValuePair<int, BGCUCompCache> kvPair in CompCacheDict) {
             kvPair.Value.ClearAll();
         }
 
+        lock (CompCacheList) {
+            CompCacheList.Clear();
+        }
         CompCacheDict.Clear();
         GObjDict.Clear();
         NetID2ObjID.Clear();
