@@ -121,11 +121,12 @@ public class BGParticleController : BaseEffectController {
 			subParticles[i].particle.transform.rotation = subParticles[i].anchorPointTransform.rotation;
 			Vector3 targetLossyScale = subParticles[i].anchorPointTransform.lossyScale;
 			Vector3 targetLocalScale = subParticles[i].anchorPointTransform.localScale;
-			Vector3 particleLossyScale = subParticles[i].particle.transform.lossyScale;
-			// Divides out the particle's current world scale so its world scale ends up near the
+			Transform particleParent = subParticles[i].particle.transform.parent;
+			Vector3 particleLossyScale = particleParent != null ? particleParent.lossyScale : Vector3.one;
+			// Divides out the particle parent's world scale so its world scale ends up near the
 			// anchor's lossy scale times its local scale. Example: anchor lossy 2, local 1,
-			// particle lossy 4 gives 2 * (1 / 4) = 0.5 as the new local scale. A zero component in
-			// the particle's scale gives infinity here.
+			// parent lossy 4 gives 2 * (1 / 4) = 0.5 as the new local scale. A zero component in
+			// the parent's scale gives infinity here.
 			targetLossyScale.x *= (targetLocalScale.x / particleLossyScale.x);
 			targetLossyScale.y *= (targetLocalScale.y / particleLossyScale.y);
 			targetLossyScale.z *= (targetLocalScale.z / particleLossyScale.z);
