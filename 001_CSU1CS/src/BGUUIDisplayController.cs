@@ -45,6 +45,7 @@ public class BGUUIDisplayController : BGCUCompElement
     private int mNetID;
     private int mNetIDggg;
     private bool isRedTeamggg;
+    private bool mHasGGGParams;
 
     private float updateTimer;
     public bool mIsFogVisible = true;
@@ -219,7 +220,7 @@ public class BGUUIDisplayController : BGCUCompElement
         {
             // The GGG bar exists only while the unit is in camera; it is created on entering view
             // and destroyed on leaving, using parameters saved by OnCreateHealthBarGGG.
-            if (mObjHealthBarggg == null)
+            if (mObjHealthBarggg == null && mHasGGGParams)
             {
                 mObjHealthBarggg = UIDisplayHealthBarBaseGGG.CreateInstance();
                 mObjHealthBarggg.Create(Vector3.zero, isRedTeamggg, mNetIDggg, mneedNotEnergy, misSummonUnit);
@@ -253,6 +254,7 @@ public class BGUUIDisplayController : BGCUCompElement
         // Reset to true so a reused controller does not run the enemy fog check before a new bar
         // is created.
         mIsMyTeam = true;
+        mHasGGGParams = false;
         if (mObjHealthBar != null)
         {
             mObjHealthBar.Release();
@@ -296,6 +298,7 @@ public class BGUUIDisplayController : BGCUCompElement
         {
             isRedTeamggg = isRedTeam;
             mNetIDggg = unitNetId;
+            mHasGGGParams = true;
             mBaseSoliderHight = baseSoldierHight;
             misSummonUnit = isSummonUnit;
             mneedNotEnergy = needNotEnergy;
