@@ -61,7 +61,7 @@ public class BaseEffectController : WELLANOMonoBehaviour
 			}
 			else
 			{
-				m_AttackSpd = s_globalPlaySpeed;
+				m_AttackSpd = 1.0f;
 			}
 		}
 		
@@ -276,10 +276,10 @@ public class BaseEffectController : WELLANOMonoBehaviour
 				}
 				else	// continous particle emit
 				{
-					// Continuous: particles are emitted for the whole duration, so the longer of
-					// duration and lifetime counts. Example: delay 0.2, duration 2, lifetime 1
-					// gives 2.2.
-					particleTime = (part.startDelay + Mathf.Max(part.duration, part.startLifetime));
+					// Continuous: particles are emitted for the whole duration, and the last one
+					// lives one more lifetime. Example: delay 0.2, duration 2, lifetime 1
+					// gives 3.2.
+					particleTime = (part.startDelay + part.duration + part.startLifetime);
 				}
 
 				if(particleTime > maxEfxTime) maxEfxTime = particleTime;
@@ -300,7 +300,7 @@ public class BaseEffectController : WELLANOMonoBehaviour
 				}
 				else	// continous particle emit
 				{
-					particleTime = (simpPart.startDelay + Mathf.Max(simpPart.duration, simpPart.startLifetime));
+					particleTime = (simpPart.startDelay + simpPart.duration + simpPart.startLifetime);
 				}
 
 				if(particleTime > maxEfxTime) maxEfxTime = particleTime;
