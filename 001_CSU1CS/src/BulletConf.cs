@@ -34,6 +34,11 @@ public class BulletConf
 		this.bulletEffectLevel = conf.bulletEffectLevel;
 		this.hitEffectLevel = conf.hitEffectLevel;
 		this.hitEfxFollowAnchor = conf.hitEfxFollowAnchor;
+		this.uniqID = conf.uniqID;
+		this.skillInstID = conf.skillInstID;
+		this.skillID = conf.skillID;
+		this.mBulletType = conf.mBulletType;
+		this.mSkillStageMethod = conf.mSkillStageMethod;
 	}
 
 
