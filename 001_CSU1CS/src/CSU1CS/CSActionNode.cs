@@ -14,6 +14,7 @@ namespace CSU1CS
         public CSActionNode(CSCAIBehaviorTreeDesc nodeDesc, int nodeID) : base(nodeID)
         {
             this.nodeDesc = nodeDesc;
+            mID = nodeID;
             mFunc = AITemplates.acts[nodeDesc.node_id - 1];
         }
 
@@ -29,7 +30,7 @@ namespace CSU1CS
             }
             else
             {
-                // mID is never assigned here, so it keeps its default of 0.
+                // mID holds the node id given to the constructor.
                 agent.activeActionNodeID = mID;
             }
             return mState;

@@ -9,6 +9,7 @@ namespace MELVAREX
         public CSActionNode(CSCAIBehaviorTreeDesc nodeDesc, int nodeID) : base(nodeID)
         {
             this.nodeDesc = nodeDesc;
+            this.mID = nodeID;
             // node_id is 1-based, so 0 or any value past the table's end will throw.
             this.mFunc = AITemplates.acts[nodeDesc.node_id - 1];
         }
