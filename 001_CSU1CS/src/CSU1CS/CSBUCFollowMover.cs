@@ -21,11 +21,7 @@ namespace CSU1CS
                 int frontBuildingId = owner.mgr.teamFrontBuildings[camp - 1];
                 CSBattleUnit frontBuilding = owner.mgr.GetUnitByID(frontBuildingId);
                 CSPoint2D basePos = CSDataUtil.s_enemyBasePos[camp - 1];
-                if (frontBuilding == null)
-                {
-                    return;
-                }
-                if (frontUnit == null || CSPoint2D.DistanceSqr(basePos, frontBuilding.GetCurPos()) < CSPoint2D.DistanceSqr(basePos, frontUnit.GetCurPos()))
+                if (frontBuilding != null && (frontUnit == null || CSPoint2D.DistanceSqr(basePos, frontBuilding.GetCurPos()) < CSPoint2D.DistanceSqr(basePos, frontUnit.GetCurPos())))
                 {
                     frontUnit = frontBuilding;
                 }

@@ -35,11 +35,7 @@ namespace CSU1CS
                 int frontBuildingId = self.mgr.teamFrontBuildings[camp - 1];
                 CSBattleUnit frontBuilding = self.mgr.GetUnitByID(frontBuildingId);
                 CSPoint2D basePos = CSDataUtil.s_enemyBasePos[camp - 1];
-                if (frontBuilding == null)
-                {
-                    return;
-                }
-                if (frontUnit == null || CSPoint2D.DistanceSqr(basePos, frontBuilding.GetCurPos()) < CSPoint2D.DistanceSqr(basePos, frontUnit.GetCurPos()))
+                if (frontBuilding != null && (frontUnit == null || CSPoint2D.DistanceSqr(basePos, frontBuilding.GetCurPos()) < CSPoint2D.DistanceSqr(basePos, frontUnit.GetCurPos())))
                 {
                     frontUnit = frontBuilding;
                 }
