@@ -617,13 +617,21 @@ namespace CSU1CS
             return false;
         }
         /// <summary>
-        /// Sets the target directly without BeSelect or a MSG_TargetChg message. A netID that does
-        /// not resolve leaves curTarget null.
+        /// Sets the target directly without a MSG_TargetChg message, moving the selection from the
+        /// old target to the new one. A netID that does not resolve leaves curTarget null.
         /// </summary>
         public new void LockTarget(int targetNetID, double time)
         {
             targetlockTimer = time;
+            if (curTarget != null)
+            {
+                curTarget.DisSelect(owner.resID);
+            }
             curTarget = owner.mgr.GetUnitByID(targetNetID);
+            if (curTarget != null)
+            {
+                curTarget.BeSelect(owner.resID);
+            }
         }
 
         public bool IsTargetInRange()
