@@ -16,9 +16,9 @@ namespace CSU1CS
             CSPoint2D dirCenter = owner.GetCurPos() + owner.GetCurDir() * (owner.LuaData.GetUnitAttr(37) * owner.wanderDirFactor);
             CSPoint2D newDir = GetRandPtOnRound(dirCenter, owner.LuaData.GetUnitAttr(37), owner.csRamdom, (int)owner.LuaData.GetUnitAttr(52));
 
-            // The heading is only re-rolled when more than 100 units are present; otherwise the
+            // The heading is only re-rolled when at most 100 units are present; otherwise the
             // previous direction is kept.
-            if (owner.mgr.GetUnitCount() > MAX_UNITS_ON_GROUND) {
+            if (owner.mgr.GetUnitCount() <= MAX_UNITS_ON_GROUND) {
                 owner.GetMovement().curDir = newDir - pos;
                 owner.GetMovement().curDir.Normalize();
             }
