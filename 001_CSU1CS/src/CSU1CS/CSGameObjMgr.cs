@@ -869,8 +869,7 @@ namespace CSU1CS
             if(teamFrontUnits[teamIdx] == unitID)
             {
                 // Such units count as front only if they are no further from the enemy base than
-                // the front building plus DistanceSave; squared distances are subtracted against
-                // DistanceSave squared, not a squared difference.
+                // the front building plus DistanceSave.
                 if(unit.moveToTeamFrontIncludeBuilding)
                 {
                     CSBattleUnit front = GetUnitByID(teamFrontBuildings[teamIdx]);
@@ -882,7 +881,7 @@ namespace CSU1CS
 
                     double frontMainBuilding = CSPoint2D.DistanceSqr(front.GetCurPos(), CSDataUtil.s_enemyBasePos[teamIdx]);
                     double unitPoint = CSPoint2D.DistanceSqr(unit.GetCurPos(), CSDataUtil.s_enemyBasePos[teamIdx]);
-                    if(unitPoint - frontMainBuilding > unit.LuaData.GetUnitAttr(CSStaticInfoKey.DistanceSave) * unit.LuaData.GetUnitAttr(CSStaticInfoKey.DistanceSave))
+                    if(Math.Sqrt(unitPoint) - Math.Sqrt(frontMainBuilding) > unit.LuaData.GetUnitAttr(CSStaticInfoKey.DistanceSave))
                     {
                         return false;
                     }   
