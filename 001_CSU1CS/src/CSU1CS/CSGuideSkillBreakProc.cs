@@ -126,7 +126,7 @@ namespace CSU1CS
             //Test MultCrue 重新寻找的间隔不为0
             if (skillInst.mCureReselectTick > 0.0 && skillInst.mCureReselectTimer > skillInst.mCureReselectTick)
             {
-                skillInst.mCureReselectTick = 0.0;
+                skillInst.mCureReselectTimer = 0.0;
                 CSPoint2D baseTargetPos = new CSPoint2D();
                 CSPoint2D dir = new CSPoint2D();
                 CSBattleUnit t = CSSkillTargetProc.GetBaseTargetAndPoint(skillInst.mSkillSDesc.target_filter, skillInst.mSkillSDesc.target_filter_and,

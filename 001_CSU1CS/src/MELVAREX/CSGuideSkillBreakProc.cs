@@ -85,9 +85,7 @@ namespace MELVAREX
                 return false;
             if (skillInst.mCureReselectTick > 0.0 && skillInst.mCureReselectTimer > skillInst.mCureReselectTick)
             {
-                // The tick is zeroed before reselecting, so the reselect check runs only once
-                // until the tick is set again.
-                skillInst.mCureReselectTick = 0.0;
+                skillInst.mCureReselectTimer = 0.0;
                 CSPoint2D outputPos = new CSPoint2D();
                 CSPoint2D outputDir = new CSPoint2D();
                 CSBattleUnit baseTargetAndPoint = CSSkillTargetProc.GetBaseTargetAndPoint(skillInst.mSkillSDesc.target_filter, skillInst.mSkillSDesc.target_filter_and, skillInst.mSkillSDesc.target_filter2, skillInst.mSkillSDesc.targeting_method, skillInst.attacker, skillInst.mSkillSDesc.targeting_method_param1, skillInst.mSkillSDesc.targeting_method_param2, skillInst.mSkillSDesc.targeting_method_param3, skillInst.mSkillSDesc.targeting_method_param4, skillInst.mSkillSDesc.id, ref outputPos, ref outputDir);
