@@ -228,6 +228,7 @@ namespace CSU1CS
                 this.curDir = followPatrolMover.curDir;
 
                 UpdateCollide(delta);
+				SetGridBlock();
             }
             else if (movingState == CSCommonConst.CS_MOVE_STATE_RUNNING)
             {
