@@ -10,12 +10,13 @@ namespace CSU1CS
         {
             //sync node id to client
             base.UpdateImpl(agent);
+            mState = CSEBTStatus.BT_FAILURE;
             foreach (var children in mChildren)
             {
-                // Every child runs. The child results are never stored, so the node returns
-                // whatever mState held before.
+                // Every child runs. The node succeeds if any child succeeds; with no children it
+                // fails.
                 CSEBTStatus r = children.UpdateImpl(agent);
-                if (mState == CSEBTStatus.BT_SUCCESS)
+                if (r == CSEBTStatus.BT_SUCCESS)
                 {
                     mState = CSEBTStatus.BT_SUCCESS;
                 }

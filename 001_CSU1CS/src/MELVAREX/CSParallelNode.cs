@@ -11,12 +11,13 @@ namespace MELVAREX
         public override CSEBTStatus UpdateImpl(CSBTAgent agent)
         {
             base.UpdateImpl(agent);
-            // Every child runs. Child results are ignored and mState is returned as it already
-            // was.
+            // Every child runs. The node succeeds if any child succeeds; with no children it
+            // fails.
+            mState = CSEBTStatus.BT_FAILURE;
             foreach (var child in mChildren)
             {
                 var childResult = child.UpdateImpl(agent);
-                if (mState == CSEBTStatus.BT_SUCCESS)
+                if (childResult == CSEBTStatus.BT_SUCCESS)
                 {
                     mState = CSEBTStatus.BT_SUCCESS;
                 }
