@@ -47,9 +47,12 @@ namespace CSU1CS {
 		}
 
 		public override void ApplyByBuff(CSBUCBuffInst buffInst, CSBattleUnit target, CSCBuffEffectDesc effectDesc) {
-			// The buff owner acts as the caster. The attribute reads below happen before the null
-			// check.
+			// The buff owner acts as the caster. Nothing is summoned when the owner is not a
+			// battle unit.
 			CSBattleUnit caster = buffInst.GetOwner() as CSBattleUnit;
+			if (caster == null) {
+				return;
+			}
 
 			if (effectDesc.param6 > 0 && caster.LuaData.GetUnitAttr(70) != 0) {
 				return;

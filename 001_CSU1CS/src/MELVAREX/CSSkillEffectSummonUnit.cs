@@ -9,9 +9,9 @@ namespace MELVAREX
         public override void ApplyByBuff(CSBUCBuffInst buffInst, CSBattleUnit target, CSCBuffEffectDesc effectDesc)
         {
             CSBattleUnit owner = buffInst.GetOwner() as CSBattleUnit;
-            // When param6 is positive, the summon happens only while the owner's attribute 70 is
-            // zero.
-            if ((effectDesc.param6 <= 0) || (owner.LuaData.GetUnitAttr(70) == 0.0))
+            // Only a battle unit owner summons. When param6 is positive, the summon happens only
+            // while the owner's attribute 70 is zero.
+            if (owner != null && ((effectDesc.param6 <= 0) || (owner.LuaData.GetUnitAttr(70) == 0.0)))
             {
                 int param = effectDesc.param1;
                 int key = 0;
