@@ -226,7 +226,7 @@ namespace CSU1CS
             CSBUCSkillInst skillInst = null;
 
             // Reuses the first empty or inactive slot. When every slot is active, skillInst is
-            // left pointing at the last slot and nothing is started in it.
+            // left null and nothing is started.
             for (int i = 0; i < MAX_INST; ++i)
             {
                 skillInst = this.mInsts[i];
@@ -242,6 +242,7 @@ namespace CSU1CS
                     skillInst.Begin(skillID, instIdx, this.owner as CSBattleUnit, targetID, targetPos, false);
                     break;
                 }
+                skillInst = null;
             }
 
             if (skillInst == null)
@@ -595,8 +596,8 @@ namespace CSU1CS
                         if (CanCastThisSkill(this.skillsCDs[i].skillSDesc, target, false))
                         {
                             this.BeginSkill(this.skillsCDs[i].skillID, target, targetPos);
-                            this.NoticeTriggerSkill((int)ePassiveSkillTriggerEvent.PSTE_ATTACK);
                             this.skillsCDs[i].cd = this.skillsCDs[i].skillSDesc.cooldown * owner.LuaData.GetUnitAttr((int)eClientUnitAttrIDX.CSU_ATTR_Skill_cooldown);
+                            this.NoticeTriggerSkill((int)ePassiveSkillTriggerEvent.PSTE_ATTACK);
                             this.skillsCDs[i].triggerCounter += 1;
                             return true;
                         }

@@ -641,9 +641,8 @@ namespace CSU1CS
                 }
 
                 this.BeginSkill(this.skillsCDs[i].skillID, target, basePos);
-                // This nested notice runs before this entry's cooldown is set below.
-                this.NoticeTriggerSkill((int)CHECK_POINT.LOGIC_CHECK_AI_CASTSKILL);
                 this.skillsCDs[i].cd = this.skillsCDs[i].skillSDesc.cooldown * this.owner.LuaData.GetUnitAttr(EUnitAttr.UNIT_ATTR_COOLDOWN_RATE);
+                this.NoticeTriggerSkill((int)CHECK_POINT.LOGIC_CHECK_AI_CASTSKILL);
                 this.skillsCDs[i].triggerCounter++;
                 return true;
             }
