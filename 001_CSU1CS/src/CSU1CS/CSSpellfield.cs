@@ -34,8 +34,8 @@ namespace CSU1CS
             isActive = true;
             this.owner = owner;
             // These assignments use the owner's team and player; the teamIdx and dir arguments are
-            // not used, and only the local teamIdx is written.
-            teamIdx = (int)owner.AttrContainer.GetVal(52);
+            // not used.
+            TeamIdx = (int)owner.AttrContainer.GetVal(52);
             playerIdx = (int)owner.AttrContainer.GetVal(83);
 
             BuffCtrl = AddComp<CSBuffCtrl>();
