@@ -167,7 +167,9 @@ public class EjectionBulletInst : BulletInst {
         if (leftTime <= 0.0f) {
             int netID = 0;
             BGCUCompCache atkerCompCache = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy(conf.atkerInstID);
-            netID = atkerCompCache.CDataController.netID;
+            if (atkerCompCache != null && atkerCompCache.CDataController != null) {
+                netID = atkerCompCache.CDataController.netID;
+            }
             CSBattleUnit targetUnit = BattleLogicUtil.GetEjectionUnit(netID, conf.skillInstID);
             // A new target is taken only when its net id differs from the last one, so the same
             // unit is never hit twice in a row.
