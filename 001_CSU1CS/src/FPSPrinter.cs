@@ -353,9 +353,17 @@ class FPSPrinter
 
         {
 
-            // GameObject.Find returns null when the path is missing, so GetComponent would throw
-            // here and the null check below would not be reached.
-            mFpsText = GameObject.Find("/u1_uiroot/ui_dbginfo/txt_fps").GetComponent<UnityEngine.UI.Text>();
+            // GameObject.Find returns null when the path is missing, so GetComponent is only
+            // called when the object was found.
+            GameObject fpsObj = GameObject.Find("/u1_uiroot/ui_dbginfo/txt_fps");
+
+            if (fpsObj != null)
+
+            {
+
+                mFpsText = fpsObj.GetComponent<UnityEngine.UI.Text>();
+
+            }
 
         }
 
