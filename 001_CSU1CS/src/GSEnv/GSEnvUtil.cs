@@ -64,8 +64,8 @@ namespace GSEnv
         }
 
         /// <summary>
-        /// Transforms all eight corners and refits an axis-aligned box. As above, the size is
-        /// doubled, so the result is twice the tight fit.
+        /// Transforms all eight corners and refits an axis-aligned box. The result is the tight
+        /// fit around the transformed corners.
         /// </summary>
         public static Bounds GetTranslatedBounds(Bounds bounds, Matrix4x4 translateMatrix)
         {
@@ -83,7 +83,7 @@ namespace GSEnv
                     max[i] = Mathf.Max(p[i], max[i]);
                 }
             }
-            return new Bounds((max + min) * 0.5f, (max - min) * 2.0f);
+            return new Bounds((max + min) * 0.5f, max - min);
         }
 
         /// <summary>
