@@ -12,14 +12,15 @@ namespace GSEnv
 
         /// <summary>
         /// Each call moves the light lerpSpeed of the remaining distance. From intensity 0 toward 1
-        /// at 0.5, that gives 0.5, 0.75, 0.875. The blend is done once intensity and colour are
-        /// both within 0.01.
+        /// at 0.5, that gives 0.5, 0.75, 0.875. The blend is done once intensity, colour and the
+        /// indirect lightmap intensity are all within 0.01.
         /// </summary>
         public bool DoLerp(Light mainLight, float lerpSpeed)
         {
             Color dstClr = Color.Lerp(mainLight.color, this.lightColor, lerpSpeed);
             float dstItsty = Mathf.Lerp(mainLight.intensity, this.intensity, lerpSpeed);
-            // Indirect lightmap intensity is blended as well but plays no part in the done test.
+            // Indirect lightmap intensity is blended as well and is part of the done test, against
+            // its target clamped to 0..1 as the global manager does.
             float indirectLightmapIntensity = Mathf.Lerp(GSShaderGlobalMgr.GetIndirectLightmapIntensity(), this.indirectLightmapIntensity, lerpSpeed);
 
             mainLight.color = dstClr;
@@ -27,7 +28,8 @@ namespace GSEnv
             GSShaderGlobalMgr.SetIndirectLightmapIntensity(indirectLightmapIntensity);
 
             if (Mathf.Abs(mainLight.intensity - this.intensity) < 0.01f &&
-                Vector4.Distance(mainLight.color, this.lightColor) < 0.01f)
+                Vector4.Distance(mainLight.color, this.lightColor) < 0.01f &&
+                Mathf.Abs(GSShaderGlobalMgr.GetIndirectLightmapIntensity() - Mathf.Clamp01(this.indirectLightmapIntensity)) < 0.01f)
             {
                 return true;
             }

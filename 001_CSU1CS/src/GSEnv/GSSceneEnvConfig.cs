@@ -242,10 +242,11 @@ namespace GSEnv
             mainLight.intensity = lerpIntensity;
             GSShaderGlobalMgr.SetIndirectLightmapIntensity(lerpLightMapIntensity);
 
-            // Completion ignores the lightmap intensity. The blend can report done while that
-            // value is still moving, and after that it is no longer driven.
+            // Completion also waits for the lightmap intensity, compared against its target
+            // clamped to 0..1 as the global manager does.
             if (Mathf.Abs(mainLight.intensity - this.mainLightIntensity) < 0.01f &&
-                Vector4.Distance(mainLight.color, this.mainLightColor) < 0.01f)
+                Vector4.Distance(mainLight.color, this.mainLightColor) < 0.01f &&
+                Mathf.Abs(GSShaderGlobalMgr.GetIndirectLightmapIntensity() - Mathf.Clamp01(this.indirectLightmapIntensity)) < 0.01f)
             {
                 return true;
             }
@@ -525,7 +526,7 @@ namespace GSEnv
                     {
                         // The strict greater-than keeps the first match found on a tie. Scanning
                         // from the end, that is the highest index.
-                        if (regionEnvInfo[env].priority > maxPriority && regionEnvInfo[env].IsInVolume(position))
+                        if (regionEnvInfo[env].isActive && regionEnvInfo[env].priority > maxPriority && regionEnvInfo[env].IsInVolume(position))
                         {
                             firstPrior = env;
                             maxPriority = regionEnvInfo[env].priority;
