@@ -348,16 +348,16 @@ namespace GSEnv
             m_ShadowMapBounds.extents = boundsExtent;
             m_ShadowMapBounds.center = viewBounds.center;
             shadowMapBounds = m_ShadowMapBounds;
-            // This moves the camera back along light-space z by half the z extent, so geometry
-            // behind the view box can still cast into it. With an extent z of 120, the camera sits
-            // at center.z minus 60.
-            showMapCameraPos = viewBoundsCenter + new Vector3(0f, 0f, -boundsExtent.z * 0.5f);
+            // This moves the camera back along light-space z by the full z extent, so the whole
+            // depth of the bounds lies in front of it. With an extent z of 120, the camera sits
+            // at center.z minus 120.
+            showMapCameraPos = viewBoundsCenter + new Vector3(0f, 0f, -boundsExtent.z);
 
-            float farClip = boundsExtent.z;
-            // The orthographic half-size is half the extent, so the map covers only the middle
-            // half of the bounds on x and y. With an extent x of 40, the map spans from -20 to 20.
-            float orthoHSize = m_ShadowMapBounds.extents.x / 2f;
-            float orthoVSize = m_ShadowMapBounds.extents.y / 2f;
+            float farClip = boundsExtent.z * 2f;
+            // The orthographic half-size equals the extent, so the map covers the whole bounds on
+            // x and y. With an extent x of 40, the map spans from -40 to 40.
+            float orthoHSize = m_ShadowMapBounds.extents.x;
+            float orthoVSize = m_ShadowMapBounds.extents.y;
             Vector3 renderCameraWorldPos = mainLight.transform.localToWorldMatrix *
                                         new Vector4(showMapCameraPos.x, showMapCameraPos.y, showMapCameraPos.z, 1);
 
@@ -523,7 +523,7 @@ namespace GSEnv
                         GSEnvUtil.ProfileEnd();
                         continue;
                     }
-                    mesh = meshFilter.mesh;
+                    mesh = meshFilter.sharedMesh;
                     if (mesh == null) {
                         GSEnvUtil.ProfileEnd();
                         continue;
@@ -650,9 +650,12 @@ namespace GSEnv
                 return;
             }
 
-            depthShader = BGObjectPoolManager.Instance.LoadAsset<Shader>("Assets/GSShaders/GSEnv/Hidden/GSRenderDepth.shader");
-            shadowMat = new Material(depthShader);
-            shadowMat.enableInstancing = true;
+            if (shadowMat == null)
+            {
+                depthShader = BGObjectPoolManager.Instance.LoadAsset<Shader>("Assets/GSShaders/GSEnv/Hidden/GSRenderDepth.shader");
+                shadowMat = new Material(depthShader);
+                shadowMat.enableInstancing = true;
+            }
             if (blurMat == null)
             {
                 Shader shader = BGObjectPoolManager.Instance.LoadAsset<Shader>("Assets/GSShaders/GSEnv/Hidden/GSBlur.shader");
