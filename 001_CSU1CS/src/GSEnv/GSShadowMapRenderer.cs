@@ -48,13 +48,14 @@ namespace GSEnv
             //转换Item　列表
             foreach (Renderer r in renderers)
             {
-                // Renderers without a MeshFilter are skipped. A SkinnedMeshRenderer normally has
-                // none, so the skinned branch below is reached only when one is present.
+                // Renderers without a MeshFilter are skipped, except a SkinnedMeshRenderer, which
+                // supplies its own shared mesh.
                 MeshFilter mf = r.GetComponent<MeshFilter>();
-                if (mf != null)
+                SkinnedMeshRenderer smr = r as SkinnedMeshRenderer;
+                if (mf != null || smr != null)
                 {
                     EnvRenderableItem item = new EnvRenderableItem();
-                    item.mesh = mf.sharedMesh;
+                    item.mesh = mf != null ? mf.sharedMesh : smr.sharedMesh;
                     item.materials = r.sharedMaterials;
                     // Stored as a bit mask, for example layer 9 gives 512, so the collector can
                     // test it against a culling mask.
