@@ -320,6 +320,7 @@ namespace GSGhostShadow
         {
             initOver = false;
             playOverIfNotLoop = false;
+            pointer = 0;
 
             // 没指定残影材质则报错
             if (!sourceGhostMat)

@@ -76,6 +76,7 @@ namespace GSGhostShadow
             initOver = false;
             weaponDirty = true;
             playOverIfNotLoop = false;
+            pointer = 0;
             // 没指定残影材质则报错
             if (!sourceGhostMat)
             {
