@@ -170,7 +170,7 @@ public class LuaARUtil
     public static GameObject[] RaycastObjs(Vector2 scenePos)
     {
         PointerEventData pointerData = new PointerEventData(EventSystem.current);
-        pointerData.position = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+        pointerData.position = scenePos;
         List<RaycastResult> results = new List<RaycastResult>();
         // Hits from all event-system raycasters, in the order RaycastAll sorts them. The array is
         // empty when nothing is hit.
