@@ -592,11 +592,10 @@ public static class LuaObjectUtil
 	public static void AnimPrioCtrlPlayAnim(int id, string animName, int priority, double animSpeed)
 	{
         BGCUCompCache cmp = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy(id);
-        if (null == cmp)
+        if (null == cmp || cmp.CAnimPriorCtrl == null)
             return;
 
-        // Unlike AnimPrioCtrlStopAnim there is no null check, so a cache without a priority
-        // controller throws here.
+        // As in AnimPrioCtrlStopAnim, a cache without a priority controller is ignored.
         cmp.CAnimPriorCtrl.PlayAnim(animName, priority, (float)animSpeed);
 	}
 
@@ -612,7 +611,7 @@ public static class LuaObjectUtil
     public static void AnimPrioCtrlUpdateAnim(int id, string animName, double animSpeed)
     {
         BGCUCompCache cmp = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy(id);
-        if (null == cmp)
+        if (null == cmp || cmp.CAnimPriorCtrl == null)
             return;
 
         cmp.CAnimPriorCtrl.UpdateAnim(animName, (float)animSpeed);
@@ -834,11 +833,10 @@ public static class LuaObjectUtil
             return;
 
         BGCUCompCache targetCache = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy(targetID);
-        if (targetCache != null)
+        if (targetCache != null && targetCache.CDataController != null)
         {
             BGCUDataController dataCtrl = targetCache.CDataController;
-            // This assumes every target with a cache also has a data controller; a target without
-            // one throws here.
+            // A target without a data controller keeps the effect settings given by the caller.
             CSCUnitCDesc uCSCUnitCDesc = dataCtrl.unitCDesc;
 
             // 用于给死去的带尸体单位播放击中特效
