@@ -620,8 +620,11 @@ public static class LuaUnitUtil
         BGCUCompCache compCache = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy(netid);
         if (compCache != null)
         {
-            // Unlike the other health bar calls, CUIDisplay is not checked before use here.
-            compCache.CUIDisplay.SetHpBarLayer(iconpath, show);
+            // As with the other health bar calls, CUIDisplay is checked before use here.
+            if (compCache.CUIDisplay != null)
+            {
+                compCache.CUIDisplay.SetHpBarLayer(iconpath, show);
+            }
         }
     }
 
