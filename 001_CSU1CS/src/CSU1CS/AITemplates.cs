@@ -1066,7 +1066,12 @@ namespace CSU1CS
                 {
                     // The move state is cleared before the new move is issued.
                     unit.StateCtrl.RemoveSimpleState((int)eUnitState.state_move);
-                    CSPoint2D posTarget = unit.GetCurTarget().GetCurPos();
+                    CSBattleUnit target = unit.GetCurTarget();
+                    if (target == null)
+                    {
+                        return true;
+                    }
+                    CSPoint2D posTarget = target.GetCurPos();
                     if (posTarget.x != 0 && posTarget.y != 0)
                     {
                         unit.GetMovement().MoveToPos(posTarget);
@@ -1221,14 +1226,18 @@ namespace CSU1CS
                 {
                     int unitCamp = (int)unit.AttrContainer.GetVal((int)eAttrType.attr_52);    //出生方
                     // With param1==0, side modulo 2 is used directly as a 0-based index into
-                    // unitBornPoses. This differs from the camp-1 indexing in MoveBackward.
+                    // unitBornPoses. Otherwise the 1-based side is indexed camp-1, as in MoveBackward.
                     if (nodeDesc.param1 == 0) unitCamp %= 2;
+                    else unitCamp -= 1;
                     double x = nodeDesc.param2; //向右移动
                     double y = nodeDesc.param3; //向左移动
                     CSCTestConf testConf = CSCGameDB.GetInstance().GetTestConf();
                     // param2 and param3 are offsets added to the born position on x and y.
-                    CSPoint2D targetPos = new CSPoint2D(testConf.unitBornPoses[unitCamp].x + x, testConf.unitBornPoses[unitCamp].y + y);
-                    unit.GetMovement().MoveToPosCanStop(targetPos);
+                    if ((unitCamp >= 0) && (unitCamp < testConf.unitBornPoses.Length))
+                    {
+                        CSPoint2D targetPos = new CSPoint2D(testConf.unitBornPoses[unitCamp].x + x, testConf.unitBornPoses[unitCamp].y + y);
+                        unit.GetMovement().MoveToPosCanStop(targetPos);
+                    }
                 }
             }
             return true;
@@ -1257,7 +1266,7 @@ namespace CSU1CS
             {
                 return false;
             }
-            return unit.mgr.HasUnitsInBattleByResID(nodeDesc.param1);
+            return !unit.mgr.HasUnitsInBattleByResID(nodeDesc.param1);
         }
 #endregion
         /// <summary>

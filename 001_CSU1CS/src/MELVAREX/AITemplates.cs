@@ -383,7 +383,7 @@ namespace MELVAREX
             // Perpendicular of the facing vector, used to tell which side the target lies on so
             // the angle can cover 0 to 360.
             CSPoint2D vec2 = new CSPoint2D(unitDir.y, -1 * unitDir.x);
-            if (vec2.x * unitToTargetDir.x + vec2.y * vec2.y < 0)
+            if (vec2.x * unitToTargetDir.x + vec2.y * unitToTargetDir.y < 0)
             {
                 deg = 360 - deg;
             }
@@ -686,7 +686,7 @@ namespace MELVAREX
 
         public static bool HasSetTargetMovePos(CSBattleUnit unit, CSCAIBehaviorTreeDesc nodeDesc)
         {
-            CSPoint2D pos = unit.GetCurTarget().GetCurPos();
+            CSPoint2D pos = unit.GetMovement().TargetMovePos;
             // A position of exactly (0,0) is treated as "no position set".
             if (pos.x == 0 && pos.y == 0)
             {
@@ -1160,7 +1160,12 @@ namespace MELVAREX
                 
                 // Fear is cleared before moving so this ordered move is not overridden.
                 unit.StateCtrl.RemoveSimpleState((int)CSCoBaNData.State.Fearness, false);
-                CSPoint2D pos = unit.GetCurTarget().GetCurPos();
+                CSBattleUnit target = unit.GetCurTarget();
+                if (target == null)
+                {
+                    return true;
+                }
+                CSPoint2D pos = target.GetCurPos();
                 // Both coordinates must be non-zero. A point on either axis is ignored.
                 if (pos.x != 0 && pos.y != 0)
                 {
@@ -1306,16 +1311,23 @@ namespace MELVAREX
                 int camp = (int)unit.AttrContainer.GetVal((int)CSBattleUnit.AttrType.Budget);
                 if (nodeDesc.param1 == 0)
                 {
-                    // param1 == 0 uses camp modulo 2 as a 0-based index. Otherwise the raw camp
-                    // value indexes the spawn table directly, with no bounds check.
+                    // param1 == 0 uses camp modulo 2 as a 0-based index. Otherwise the 1-based camp
+                    // value is shifted to a 0-based index and checked against the spawn table.
                     camp = camp % 2;
+                }
+                else
+                {
+                    camp = camp - 1;
                 }
                 double offsetX = nodeDesc.param2;
                 double offsetY = nodeDesc.param3;
                 CSCTestConf testConf = CSCGameDB.GetInstance().GetTestConf();
                 // The target is a spawn point shifted by (param2, param3).
-                CSPoint2D targetPos = new CSPoint2D(testConf.unitBornPoses[camp].x + offsetX, testConf.unitBornPoses[camp].y + offsetY);
-                unit.GetMovement().MoveToPosCanStop(targetPos);
+                if (camp >= 0 && camp < testConf.unitBornPoses.Length)
+                {
+                    CSPoint2D targetPos = new CSPoint2D(testConf.unitBornPoses[camp].x + offsetX, testConf.unitBornPoses[camp].y + offsetY);
+                    unit.GetMovement().MoveToPosCanStop(targetPos);
+                }
             }
             return true;
         }
@@ -1348,8 +1360,8 @@ namespace MELVAREX
                 return false;
             }
             
-            // Returns the result of HasUnitsInBattleByResID for resource id param1 unchanged.
-            return unit.mgr.HasUnitsInBattleByResID(nodeDesc.param1);
+            // Returns the negated result of HasUnitsInBattleByResID for resource id param1.
+            return !unit.mgr.HasUnitsInBattleByResID(nodeDesc.param1);
         }
 
         #endregion
