@@ -209,7 +209,8 @@ namespace CSU1CS {
 			}
 
 			//target变了
-			int curtargetid = (caster as CSBattleUnit).GetCurtargetID();
+			CSBattleUnit casterUnit = caster as CSBattleUnit;
+			int curtargetid = casterUnit != null ? casterUnit.GetCurtargetID() : oldtargetid;
 			if ( curtargetid != oldtargetid)
 			{
 				oldtargetid = curtargetid;
@@ -471,12 +472,12 @@ namespace CSU1CS {
 			
 		public CSBattleObj GetRootCasterTarget()
 		{
-			return RootCaster;
+			return RootCasterTarget;
 		}
 
 		public int GetRootCasterTargetID() 
 		{
-			return RootCaster.netID;
+			return RootCasterTarget.netID;
 		}
 	
 		public CSCBuffSDesc GetBuffSDesc()
