@@ -26,9 +26,9 @@ namespace CSU1CS
 			FixFuncs [6] = TargetAttr2;
 			FixFuncs [7] = SelfAttrToAttr;
 			FixFuncs [8] = SpellFieldTimeNectMyWave;
-			// Slot 9 is assigned twice, so TargetBuffLayer replaces SpecialStateData in it.
+			// Slot 9 holds SpecialStateData and slot 10 holds TargetBuffLayer.
 			FixFuncs [9] = SpecialStateData;
-			FixFuncs [9] = TargetBuffLayer;
+			FixFuncs [10] = TargetBuffLayer;
 			FixFuncs [11] = TargetCasterDistance;
 		}
         // 目标和目标点之间的距离，两者距离乘以修复系数
