@@ -171,7 +171,7 @@ namespace CSU1CS
             }
             // For each column, rows spread outward from the current row: offsets 0, -1, +1, -2, +2
             // and so on, wrapping modulo the row count.
-            for (int i = beginIdx; i != endIdx; i += addIdx)
+            for (int i = beginIdx; i != endIdx + addIdx; i += addIdx)
             {
                 for (int j = 0; j < gggMapCfg.GRID_ROW_NUM; j++)
                 {
