@@ -647,14 +647,13 @@ namespace CSU1CS
 				if (this.nextTarget != null)
 				{
 					CSBUCSkillInst.DelayedStage delayedStage = new CSBUCSkillInst.DelayedStage();
-					delayedStage.stage = stage;
+					delayedStage.stage = cSCSkillStageDesc;
 					delayedStage.time = time;
 					delayedStage.target = this.nextTarget;
 					this.mDelayedStages.Add(delayedStage);
 					this.target = this.nextTarget;
 					this.nextTarget = null;
 					this.mRecordStagePoint.Add(delayedStage);
-					this.TriggerStage(cSCSkillStageDesc);
 				}
 				cSPoint2D = unitByID.GetCurPos();
 			}
