@@ -777,8 +777,7 @@ skillSDesc.targeting_method_param3, skillSDesc.targeting_method_param4, skillID,
             CSBattleUnit curTarget = mgr.GetUnitByID(targetID);
             if (curTarget != null)
             {
-                double hp = curTarget.LuaData.GetUnitAttr(1);
-                curTarget.LuaData.SetUnitAttr(1, hp - 10);
+                SkillInstPool.BeginSkill(skillID, curTarget, new CSPoint2D(targetPosX, targetPosY));
             }
         }
 

@@ -865,8 +865,7 @@ namespace CSU1CS
             CSBattleUnit targetUnit = mgr.GetUnitByID(targetID);
             if (targetUnit != null)
             {
-                double oldSpeed = targetUnit.LuaData.GetUnitAttr(1);
-                targetUnit.LuaData.SetUnitAttr(1, oldSpeed - 10);
+                this.SkillInstPool.BeginSkill(skillID, targetUnit, new CSPoint2D(targetPosX, targetPosY));
             }
         }
 
