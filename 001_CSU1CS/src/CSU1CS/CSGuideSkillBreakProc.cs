@@ -117,7 +117,7 @@ namespace CSU1CS
             double mp = skillInst.attacker.AttrContainer.GetVal(2);
             // Healing stops once attribute 1 reaches attribute 4. Passing CheckFuncGuide is also
             // required, which re-runs the range and MP tests.
-            if (mp < 0.1 || targetAttr.GetVal(1) >= targetAttr.GetVal(4)
+            if ((skillInst.mSkillSDesc.mp_cost > 1.0E-05 && mp < 0.1) || targetAttr.GetVal(1) >= targetAttr.GetVal(4)
                 || distSqr > range * range || !CheckFuncGuide(skillInst, targetObj))
             {
                 return false;

@@ -81,7 +81,7 @@ namespace MELVAREX
             if (skillInst.attacker.skillRangeType == 2)
                 num2 += skillInst.attacker.AttrContainer.GetVal(39);
             double val = skillInst.attacker.AttrContainer.GetVal(2);
-            if (val < 0.1 || attrContainer.GetVal(1) >= attrContainer.GetVal(4) || num1 > num2 * num2 || !CheckFuncGuide(skillInst, targetObj))
+            if (((double)skillInst.mSkillSDesc.mp_cost > 1E-05 && val < 0.1) || attrContainer.GetVal(1) >= attrContainer.GetVal(4) || num1 > num2 * num2 || !CheckFuncGuide(skillInst, targetObj))
                 return false;
             if (skillInst.mCureReselectTick > 0.0 && skillInst.mCureReselectTimer > skillInst.mCureReselectTick)
             {
