@@ -25,7 +25,7 @@ namespace CSU1CS
         }
 
         /// <summary>
-        /// Removal sends ATTR_68 as 0 and assumes the owner is still a battle unit.
+        /// Removal takes param1 back from ATTR_68 and assumes the owner is still a battle unit.
         /// </summary>
         public override void RemoveByBuff(CSBUCBuffInst buffInst, CSCBuffEffectDesc effectDesc)
         {
@@ -33,7 +33,7 @@ namespace CSU1CS
             pOwner.StateCtrl.RemoveSimpleState(STATE_TYPE.ST_HPABSORB);
 
             pOwner.SendMsg(UNIT_EVENT_NOTICE.UEN_ATTR_CHG,
-                CSBUCMsgParamAttrAdd.Alloc((int)UNIT_ATTR.ATTR_68, 0, 0));
+                CSBUCMsgParamAttrAdd.Alloc((int)UNIT_ATTR.ATTR_68, -effectDesc.param1, 0));
         }
     }
 }

@@ -635,9 +635,9 @@ namespace MELVAREX
         {
             CSBattleUnit ownerUnit = buffInst.Owner as CSBattleUnit;
             ownerUnit.StateCtrl.RemoveSimpleState(CSUnitSimpleStateIndex.CS_STATE_HP_ABSORB_EFFECT_INDEX);
-            // Removal resets the absorb percentage to 0 rather than subtracting, so overlapping
-            // absorb buffs do not stack on removal.
-            ownerUnit.SendMsg(CSBUCEventWithMessageIndex.CSEWMI_ADD_ATTR_PAIR, CSBUCMsgParamAttrAdd.Alloc((int)CSBATTLEUNIT_PROPERTY.CSBUP_HP_ABSORB_PERCENT_VALUE, 0, 0));
+            // Removal subtracts the percentage this buff added, so overlapping absorb buffs
+            // each take back only their own share.
+            ownerUnit.SendMsg(CSBUCEventWithMessageIndex.CSEWMI_ADD_ATTR_PAIR, CSBUCMsgParamAttrAdd.Alloc((int)CSBATTLEUNIT_PROPERTY.CSBUP_HP_ABSORB_PERCENT_VALUE, -effectDesc.param1, 0));
         }
     }
 
