@@ -110,9 +110,8 @@ namespace MELVAREX
                     CSPoint2D casterGrid = CSLuaUtil.CalcGridPosByWorldPos(caster.GetCurPos(), caster.playerIdx);
                     CSCGGGPathFinder gggPathFinder = caster.mgr.gggPathFinder;
                     gggPathFinder.CalacEmptyGrid(chessBoardIdx, (int) casterGrid.x, (int) casterGrid.y, out firstGrid, out bornGrid);
-                    // Converts using the caster's chessBoardIdx, while the grid lookup above uses
-                    // playerIdx.
-                    targetPos = CSLuaUtil.CalcWorldPosByGridPos(bornGrid, caster.chessBoardIdx);
+                    // Converts using the caster's playerIdx, matching the grid lookup above.
+                    targetPos = CSLuaUtil.CalcWorldPosByGridPos(bornGrid, caster.playerIdx);
                     gggPathFinder.OnSetSummonBorn(chessBoardIdx, (int) bornGrid.x, (int) bornGrid.y);
                 }
                 caster.SummonCtrl.SummonBattleUnit(summonId, targetPos, stageDesc.effect_param2, stageDesc.effect_param3, attrKey, val, p, new CSPoint2D(0.0, 0.0), skillAppendId, 0, 0.0, 0.0, stageDesc.effect_param7 > 0, stageDesc.effect_param8, caster.GetTeamIdx());
