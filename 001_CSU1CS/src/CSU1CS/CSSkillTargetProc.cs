@@ -105,9 +105,9 @@ namespace CSU1CS
                 {
                     teamFilter = 3;
                 }
-                else
+                else if (0 == (teamFilter & casterTeam))
                 {
-                    teamFilter += casterTeam % 2 + 1;
+                    teamFilter += casterTeam;
                 }
             }
             // Bit 256 overrides any team bits set above and forces mask 3.
@@ -491,8 +491,7 @@ namespace CSU1CS
                         getUnitCount = mgr.cellpartition.GetUnitInCircle(aimPos.x, aimPos.y, rangeParam1,
                                            ref resultId, filterTeam, filterUnit, filterAnd);
                         // Entries here skip the selectability test. The buff check is made on
-                        // firstTarget rather than on each unit, so either every found unit passes
-                        // it or none does.
+                        // each unit, and a targetCount of 0 keeps every unit found.
                         for (int id = 0; id < getUnitCount; id++)
                         {
                             CSBattleUnit unit = mgr.GetUnitByID(resultId[id]);
@@ -504,10 +503,10 @@ namespace CSU1CS
                             {
                                 continue;
                             }
-                            if (!firstTarget.BuffCtrl.HasBuff((int)rangeParam4))
+                            if (!unit.BuffCtrl.HasBuff((int)rangeParam4))
                             {
                                 retTargets[retTargetCount++] = unit;
-                                if (retTargetCount >= targetCount)
+                                if (targetCount > 0 && retTargetCount >= targetCount)
                                 {
                                     return retTargets;
                                 }
@@ -542,7 +541,7 @@ namespace CSU1CS
                             if (unit.BuffCtrl.HasBuff((int)rangeParam1))
                             {
                                 retTargets[retTargetCount++] = unit;
-                                if (retTargetCount >= targetCount)
+                                if (targetCount > 0 && retTargetCount >= targetCount)
                                 {
                                     return retTargets;
                                 }

@@ -101,9 +101,12 @@ namespace CSU1CS
                 }
                 else
                 {
-                    // The same mapping as the enemy branch, so for a non-spectator caster the ally
-                    // bit adds the other team's value as well.
-                    teamFilter += (casterTeam % 2 + 1);      //自己和队友队伍
+                    // For a non-spectator caster the ally bit adds the caster's own team, unless
+                    // it is already set.
+                    if ((teamFilter & casterTeam) == 0)
+                    {
+                        teamFilter += casterTeam;      //自己和队友队伍
+                    }
                 }
             }
 
@@ -461,13 +464,12 @@ namespace CSU1CS
                         for (int i = 0; i < tmpCount; ++i)
                         {
                             CSBattleUnit u = mgr.GetUnitByID(findRetTargets[i]);
-                            // The buff check is made on firstTarget, not on u, so one result
-                            // applies to every candidate. The loop stops once targetCount is
-                            // reached, so a targetCount of 0 returns after the first hit.
-                            if (((findRetTargets[i]) != caster.netID) && (u != null) && (firstTarget.BuffCtrl.HasBuff((int)rangeParam4) == false))
+                            // The buff check is made on each candidate u. The loop stops once
+                            // targetCount is reached, and a targetCount of 0 keeps every hit.
+                            if (((findRetTargets[i]) != caster.netID) && (u != null) && (u.BuffCtrl.HasBuff((int)rangeParam4) == false))
                             {
                                 targetUnits[retTargetCount++] = u;
-                                if (retTargetCount >= targetCount)
+                                if (targetCount > 0 && retTargetCount >= targetCount)
                                 {
                                     return targetUnits;
                                 }
@@ -489,7 +491,7 @@ namespace CSU1CS
                             if (((findRetTargets[i]) != caster.netID) && (u != null) && (u.BuffCtrl.HasBuff((int)rangeParam1)))
                             {
                                 targetUnits[retTargetCount++] = u;
-                                if (retTargetCount >= targetCount)
+                                if (targetCount > 0 && retTargetCount >= targetCount)
                                 {
                                     return targetUnits;
                                 }
@@ -545,11 +547,11 @@ namespace CSU1CS
                         // buffer.
                         refManualPos = pos + dir * rangeParam3;
                         var retCount1 = mgr.cellpartition.GetUnitInCircle(refManualPos.x, refManualPos.y, rangeParam1, ref findRetTargets, newTargetFilter, newTargetFilter2, filterAnd, true);
+                        int finalCount1 = 0;
+                        CSBattleUnit[] r1 = FilterTargetByCount(findRetTargets, targetCount, caster, out finalCount1, retCount1, isBuff);
                         var retCount2 = mgr.cellpartition.GetUnitInCircle(refManualPos.x, refManualPos.y, rangeParam2, ref findRetTargets, newTargetFilter, newTargetFilter2, filterAnd, true);
 
-                        int finalCount1 = 0;
                         int finalCount2 = 0;
-                        CSBattleUnit[] r1 = FilterTargetByCount(findRetTargets, targetCount, caster, out finalCount1, retCount1, isBuff);
                         CSBattleUnit[] r2 = FilterTargetByCount(findRetTargets, targetCount, caster, out finalCount2, retCount2, isBuff);
 
                         for (int i = 0; i < finalCount1; ++i)
