@@ -52,6 +52,11 @@ public class ParticleScaleController : WELLANOMonoBehaviour
             paticleSystem = GetComponent<ParticleSystem>();
         }
         
+        if (paticleSystem == null)
+        {
+            return;
+        }
+        
         // Sets inited before the values are captured; LateUpdate multiplies by scale only while
         // inited is true.
         InitializeIfNeeded();
@@ -84,6 +89,10 @@ public class ParticleScaleController : WELLANOMonoBehaviour
     private void OnDisable()
     {
         inited = false;
+        if (paticleSystem == null)
+        {
+            return;
+        }
         paticleSystem.startSize = originScale;
         paticleSystem.startSpeed = originSpeed;
     }
