@@ -41,7 +41,7 @@ public class ShowTextStepByStep : MonoBehaviour
         timer += Time.deltaTime;
         // Ceiling shows the first character as soon as any time passes, e.g. 10 characters over 2
         // seconds shows 1 at 0.05s and 3 at 0.5s.
-        int curLen = (int)System.Math.Ceiling((timer / timeCilp));
+        int curLen = timeCilp > 0 ? (int)System.Math.Ceiling((timer / timeCilp)) : content.Length;
         if (curLen >= content.Length)
         {
             text.text = content;
