@@ -189,13 +189,13 @@ class SkillTemplateUtil
             targetPos.y = 0;
         }
 
-        // skillstage is dereferenced here, so if no stage matched this throws; the bullet and hit
-        // effects come from the skill description, not from the arguments.
+        // If no stage matched, the bullet flies at the default speed with stage type and method 0;
+        // the bullet and hit effects come from the skill description, not from the arguments.
         BulletConf conf = new BulletConf(startPos, targetPos,
             param.skillCDesc.hitEfx1, param.skillCDesc.bulletEfx,
             param.casterObjID, param.targetObjID, bulletSpeed,
             bulletEffectLevel, hitEffectLevel, uniqID, param.skillInst.skillInstID,
-            skillstage.stage_type, skillstage.targeting_method,
+            skillstage != null ? skillstage.stage_type : 0, skillstage != null ? skillstage.targeting_method : 0,
             (param.skillCDesc.hit_efx1_follow_anchor > 0));
         conf.skillID = param.skillCDesc.id;
         conf.uniqID = uniqID; // 真子弹的唯一ID需要设置
