@@ -7,14 +7,18 @@ public class UIAnimationCurveAlpha : WELLANOMonoBehaviour
 	public double endAlpha;
 	public AnimationCurve animCurve;
 	public bool isWorking=true;
+	private float elapsedTime;
 
 	public void Update ()
 	{
+		if (!isWorking) {
+			return;
+		}
+		elapsedTime += Time.deltaTime;
 		CanvasGroup canvasGroup = GetComponent<CanvasGroup> ();
 		if (canvasGroup != null) {
-			// Sampled at Time.time, seconds since the game started, not since this component
-			// began.
-			canvasGroup.alpha = animCurve.Evaluate (Time.time);
+			// Sampled at the seconds this component has been working.
+			canvasGroup.alpha = animCurve.Evaluate (elapsedTime);
 		}
 	}
 }
