@@ -102,22 +102,22 @@ public class UIButtonAnimate : WELLANOMonoBehaviour ,IPointerDownHandler ,IPoint
     // Update is called once per frame
     void Update()
     {
-        // Held and inside snaps to mScale with z 1. Sliding off while held falls through to the
-        // release path below.
+        // Held and inside snaps to mScale times the source scale with z 1. Sliding off while held
+        // falls through to the release path below.
         if (isPointerIn && isPointerDown)
         {
-            mTransform.localScale = new Vector3(mScale, mScale, 1f);
+            mTransform.localScale = new Vector3(mScale * mSourceScale, mScale * mSourceScale, 1f);
             return;
 
         }
         if (mPointUpTimer < mDuration)
         {
 
-            // Subtracting the negative speed grows the scale back toward 1 for up to mDuration
-            // after release.
-            if (mTransform.localScale.x < 1f)
+            // Subtracting the negative speed grows the scale back toward the source scale for up
+            // to mDuration after release.
+            if (mTransform.localScale.x < mSourceScale)
             {
-                float ascale = mTransform.localScale.x - mScaleSpeed * Time.deltaTime;
+                float ascale = mTransform.localScale.x - mScaleSpeed * mSourceScale * Time.deltaTime;
                 mTransform.localScale = new Vector3(ascale, ascale, 1f);
                 mPointUpTimer += Time.deltaTime;
                 return;
