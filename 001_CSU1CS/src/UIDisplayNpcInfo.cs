@@ -50,8 +50,8 @@ public class UIDisplayNpcInfo : UIDisplayBase
     public void Create(Camera renderCamera, bool bShow, float height, int resId, int netId, float maxHp, float maxHd, bool isRed, float maxMP)
     {
         mUICamera = renderCamera;
-        mHaveNPCInfo = true;
         ShowNpcInfo(bShow, height, resId, netId, maxHp, maxHd, isRed, maxMP);
+        mHaveNPCInfo = bShow;
     }
 
     public void UpdateNpcInfo(float curHp, float curMp, float atk, float atkMax, float atkSpd, float atkDis, float mEnhance, float def, float defPer, float mdef,
