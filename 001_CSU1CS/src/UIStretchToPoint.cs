@@ -62,7 +62,7 @@ public class UIStretchToPoint : MonoBehaviour {
         // direction, negative when the target lies clockwise of up.
         if (cross.z > 0) {
             corneAngle = -corneAngle;
-        } else if (cross.z == 0) {
+        } else if (cross.z == 0 && corneAngle < 90f) {
             corneAngle = 0;
         }
 
