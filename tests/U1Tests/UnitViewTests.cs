@@ -145,6 +145,27 @@ public class UnitViewTests
         Assert.True(runAfter);
     }
 
+    // Move speed 6 against the unit's base 3 runs the clip at 2; at double logic speed at 4, not 8.
+    [Fact]
+    public void RunClipTakesTheLogicSpeedOnce()
+    {
+        StartBattle();
+        LuaRun.Eval("A.attrs[36] = 6");
+        LuaRun.Frames(1);
+        LuaRun.Eval("Run(A)");
+        LuaRun.Frames(1);
+        float normal = Go("A").GetComponent<Animation>()["u901_run01"].speed;
+        LuaRun.Eval("LogicSpeed(2) B = AddUnit(12, 1, 10, 40, 901) B.attrs[36] = 6");
+        LuaRun.Frames(1);
+        LuaRun.Eval("Run(B)");
+        LuaRun.Frames(1);
+        float fast = Go("B").GetComponent<Animation>()["u901_run01"].speed;
+        LuaRun.Eval("LogicSpeed(1)");
+        Stop();
+        Assert.Equal(2f, normal, 3);
+        Assert.Equal(4f, fast, 3);
+    }
+
     [Fact]
     public void StoppingOneClipLeavesTheOtherPlaying()
     {

@@ -88,6 +88,10 @@ function Prio(u, anim, prio)
     LuaObjectUtil.AnimPrioCtrlPlayAnim(u.id, anim, prio, 1)
 end
 
+-- The run state (event 2 sets it) at the battle's logic speed scale.
+function Run(u) LuaObjectUtil.AnimStateCtrlTrigger(u.id, 2, 0) end
+function LogicSpeed(scale) LuaUtil.SetLogicSpeedScale(scale) end
+
 -- Stops one clip by name, through the game object and through the object id.
 function StopClip(u, anim)
     LuaUtil.AnimationStop(u.go, anim)
