@@ -145,6 +145,17 @@ public class UnitViewTests
         Assert.True(runAfter);
     }
 
+    // A unit driven by an Animator has no priority clips: playing or updating one does nothing.
+    [Fact]
+    public void PriorityClipCallsOnAnAnimatorUnitAreIgnored()
+    {
+        StartBattle();
+        System.Exception error = Record.Exception(() => LuaRun.Eval(
+            "Prio(T, 'u902_run01', 0) LuaObjectUtil.AnimPrioCtrlUpdateAnim(T.id, 'u902_run01', 2)"));
+        Stop();
+        Assert.Null(error);
+    }
+
     // Move speed 6 against the unit's base 3 runs the clip at 2; at double logic speed at 4, not 8.
     [Fact]
     public void RunClipTakesTheLogicSpeedOnce()
