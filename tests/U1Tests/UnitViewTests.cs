@@ -113,6 +113,22 @@ public class UnitViewTests
         Assert.Equal(25.0, yaw, 1);
     }
 
+    // The next smooth turn starts from the body's turned yaw (25), not from where it faced before.
+    [Fact]
+    public void SmoothTurnAfterAMinTurnStartsFromTheTurnedBody()
+    {
+        StartBattle();
+        LuaRun.Frames(20);
+        double x = 10 + 10 * System.Math.Sin(70 * System.Math.PI / 180);
+        double z = 20 + 10 * System.Math.Cos(70 * System.Math.PI / 180);
+        LuaRun.Eval(string.Format(System.Globalization.CultureInfo.InvariantCulture, "MinTurn(A, {0}, {1}, 45)", x, z));
+        LuaRun.Eval("TurnTo(A, 40)");
+        LuaRun.Frames(1);
+        double yaw = System.Convert.ToDouble(Eval("Yaw(A.go)")[0]);
+        Stop();
+        Assert.InRange(yaw, 25.5, 40.5);
+    }
+
     [Fact]
     public void AttackTriggersTheClipOrTheAnimatorTrigger()
     {

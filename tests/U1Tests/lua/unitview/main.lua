@@ -75,6 +75,9 @@ function MinTurn(u, x, z, sight)
     return Yaw(u.go)
 end
 
+-- Turns the body smoothly toward a yaw, as a mover does when the battle direction changes.
+function TurnTo(u, yaw) LuaObjectUtil.SetRotate2DSmooth(u.id, yaw) end
+
 function Attack(u, anim)
     LuaObjectUtil.AnimStateCtrlTriggerASTAttack(u.id, anim)
 end
