@@ -113,6 +113,21 @@ public class UnitViewTests
         Assert.Equal(25.0, yaw, 1);
     }
 
+    // Born facing east (yaw 90) and moving east, the unit goes straight: it turns to neither side.
+    [Fact]
+    public void UnitMovingTheWayItFacesHasNoTurnDirection()
+    {
+        StartBattle();
+        LuaRun.Frames(20);
+        LuaRun.Eval("TurretBorn(A, 40, 20) MoveTo(A, 14, 20)");
+        LuaRun.Frames(5);
+        double yaw = System.Convert.ToDouble(Eval("Yaw(A.go)")[0]);
+        float direction = Go("A").GetComponent<BGCUCompCache>().CDataController.direction;
+        Stop();
+        Assert.Equal(90.0, yaw, 1);
+        Assert.Equal(0f, direction, 2);
+    }
+
     // The next smooth turn starts from the body's turned yaw (25), not from where it faced before.
     [Fact]
     public void SmoothTurnAfterAMinTurnStartsFromTheTurnedBody()
