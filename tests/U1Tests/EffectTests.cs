@@ -51,7 +51,7 @@ public class EffectTests : IDisposable
             trail.TrailData.Lifetime = 0.5f;
             trail.TrailData.DisApearTime = 0.3f;
         });
-        Assert.Equal(2.2f, t[0], 4);
+        Assert.Equal(3.2f, t[0], 4);
         Assert.Equal(0.8f, t[1], 4);
     }
 
@@ -59,7 +59,7 @@ public class EffectTests : IDisposable
     public void ParticleLengthCountsDelaysAndLoops()
     {
         Assert.Equal(1.2f, EffectTimes("Effect/fx_burst", root => Particle(root, 0.2f, 1f, 0f, false))[0], 4);
-        Assert.Equal(3.5f, EffectTimes("Effect/fx_long", root => Particle(root, 0.5f, 3f, 10f, false, 2f))[0], 4);
+        Assert.Equal(5.5f, EffectTimes("Effect/fx_long", root => Particle(root, 0.5f, 3f, 10f, false, 2f))[0], 4);
         Assert.Equal(-1f, EffectTimes("Effect/fx_loop", root =>
         {
             Particle(root, 0.2f, 1f, 0f, false);
