@@ -90,6 +90,29 @@ public class EffectTests : IDisposable
         Assert.Equal(6f, ps.startSpeed, 4);
     }
 
+    // A group controller on a root with no particle system of its own scales its children and
+    // throws nothing, on enable, each frame or on disable.
+    [Fact]
+    public void ParticleGroupOnPlainRootScalesItsChildren()
+    {
+        string errors = "";
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) errors += text + ";"; };
+        Application.logMessageReceived += onLog;
+        GameObject prefab = Resources.Load<GameObject>("Effect/fx_group_plain");
+        prefab.AddComponent<ParticleGroupScaleController>().scale = 2f;
+        ParticleSystem child = Particle(prefab.transform, 0f, 1f, 10f, false);
+        child.startSize = 0.5f;
+        child.gameObject.AddComponent<ParticleScaleController>();
+
+        GameObject fx = (GameObject)Call("CreateEffect", "Effect/fx_group_plain")[0];
+        LuaRun.Frames(2);
+        float size = fx.transform.GetChild(0).GetComponent<ParticleSystem>().startSize;
+        fx.SetActive(false);
+        Application.logMessageReceived -= onLog;
+        Assert.Equal(1f, size, 4);
+        Assert.Equal("", errors);
+    }
+
     [Fact]
     public void TransparencyAndPlanarShadow()
     {
