@@ -296,6 +296,20 @@ public class UnitViewTests
         Assert.Equal(0f, after);
     }
 
+    // A buff removed before its delayed effect (0.2 s) appears leaves no effect on the unit.
+    [Fact]
+    public void BuffRemovedBeforeItsDelayedEffectLeavesNone()
+    {
+        StartBattle();
+        LuaRun.Eval("BuffAdd(A, 9101, 4)");
+        LuaRun.Frames(3);
+        LuaRun.Eval("BuffRemove(A, 9101, 4)");
+        LuaRun.Frames(10);
+        bool shown = (bool)Eval("BuffEfx(A)")[0];
+        Stop();
+        Assert.False(shown);
+    }
+
     [Fact]
     public void DeathDisplayDissolvesTheBodyAfterItsDelay()
     {
