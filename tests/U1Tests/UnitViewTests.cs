@@ -310,6 +310,23 @@ public class UnitViewTests
         Assert.False(shown);
     }
 
+    // A unit going invisible again while it still fades back to normal keeps the invisible look.
+    [Fact]
+    public void UnitInvisibleAgainWhileTurningNormalStaysInvisible()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        LuaRun.Eval("Invisibility(A, 2)");
+        LuaRun.Frames(30);
+        LuaRun.Eval("Invisibility(A, 3)");
+        LuaRun.Frames(1);
+        LuaRun.Eval("Invisibility(A, 2)");
+        LuaRun.Frames(30);
+        string look = renderer.sharedMaterial.name;
+        Stop();
+        Assert.Equal("mat_invisible", look);
+    }
+
     [Fact]
     public void DeathDisplayDissolvesTheBodyAfterItsDelay()
     {

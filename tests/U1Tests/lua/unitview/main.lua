@@ -124,6 +124,12 @@ end
 function BuffRemove(u, buffID, inst) LuaUnitUtil.OnBuffRemove(u.id, buffID, inst, 1) end
 function BuffAddSkin(u, buffID, inst, skinID) LuaUnitUtil.OnBuffAdd(u.id, buffID, inst, 1, 0, 0, 0, skinID) end
 
+-- The battle's invisibility state for the view (2 invisible, 1 revealed, 3 normal).
+function Invisibility(u, state)
+    if u.cache.CInvisibilityEfxRenderer == nil then LuaObjectUtil.InvisiblityRendererInit(u.id) end
+    LuaUnitUtil.OnInvisibilityChange(u.id, state)
+end
+
 -- True while the buff's effect hangs on the unit (or one of its anchors).
 function BuffEfx(u)
     local go = BuffGo
