@@ -214,6 +214,39 @@ public class EffectTests : IDisposable
         Assert.Equal(new[] { 3.125f }, LightAt(sun, 40f, 1));
     }
 
+    [Fact]
+    public void InactiveVolumeIsPassedOver()
+    {
+        Light sun = new GameObject("sun").AddComponent<Light>();
+        sun.type = LightType.Directional;
+        sun.color = Color.white;
+        sun.intensity = 1f;
+        // Both boxes hold x 0; the higher priority one is switched off.
+        GSSceneRegionEnvInfo off = Region(3, 3f, 0f);
+        off.isActive = false;
+        SceneConfig(off, Region(1, 5f, 0f));
+        Assert.Equal(new[] { 3f }, LightAt(sun, 0f, 1));
+    }
+
+    [Fact]
+    public void VolumeEasesLightmapIntensityToItsTargetWhenTheLightAlreadyMatches()
+    {
+        Light sun = new GameObject("sun").AddComponent<Light>();
+        sun.type = LightType.Directional;
+        sun.color = Color.white;
+        sun.intensity = 2f;
+        GSShaderGlobalMgr.SetIndirectLightmapIntensity(1f);
+        // Light and fog already match the volume; only the lightmap intensity differs.
+        GSSceneRegionEnvInfo r = Region(1, 2f, 0f);
+        r.mainLightSetting.indirectLightmapIntensity = 0.5f;
+        r.fogSetting.fogColor = RenderSettings.fogColor;
+        r.fogSetting.fogStartDistance = RenderSettings.fogStartDistance;
+        r.fogSetting.fogEndDistance = RenderSettings.fogEndDistance;
+        SceneConfig(r);
+        LightAt(sun, 0f, 10);
+        Assert.InRange(GSShaderGlobalMgr.GetIndirectLightmapIntensity(), 0.49f, 0.51f);
+    }
+
     // A ghost trail for a moving object; the combined ghost mesh holds ghostCount copies of it.
     static int GhostCopies(float interval, float maxLive)
     {
@@ -244,5 +277,36 @@ public class EffectTests : IDisposable
     {
         Assert.Equal(12, GhostCopies(0.25f, 3f));
         Assert.Equal(20, GhostCopies(0.1f, 3f));
+    }
+
+    [Fact]
+    public void GhostTrailInitAgainWithFewerCopiesStartsFromTheFirst()
+    {
+        GameObject unit = new GameObject("hero");
+        SkinnedMeshRenderer smr = new GameObject("mesh").AddComponent<SkinnedMeshRenderer>();
+        smr.transform.SetParent(unit.transform);
+        Mesh mesh = new Mesh();
+        mesh.vertices = new[] { Vector3.zero, Vector3.right, Vector3.up };
+        mesh.normals = new[] { Vector3.back, Vector3.back, Vector3.back };
+        mesh.triangles = new[] { 0, 1, 2 };
+        smr.sharedMesh = mesh;
+        GameObject ghost = new GameObject("ghost");
+        MeshFilter mf = ghost.AddComponent<MeshFilter>();
+        ghost.AddComponent<MeshRenderer>();
+        AnimationCurve one = new AnimationCurve(new Keyframe(0, 1));
+        GSGhostShadowRenderer r = unit.AddComponent<GSGhostShadowRenderer>();
+        // 20 copies, one spawned every 0.1 s: after 50 frames the next spawn is past copy 11.
+        r.SetBaseData(true, true, 10f, smr, unit.transform, ghost.transform, 0.1f, 3f, 0.5f, 0.15f,
+            new Material(Shader.Find("U1/Ghost")), one, one, 0.1f, 5f, one, 0.1f, one, 0.1f, one, 0.1f);
+        r.Init();
+        LuaRun.Frames(50);
+        // Again with 12 copies; the next spawn fills the first copy with the baked triangle.
+        r.SetBaseData(true, true, 10f, smr, unit.transform, ghost.transform, 0.25f, 3f, 0.5f, 0.15f,
+            new Material(Shader.Find("U1/Ghost")), one, one, 0.1f, 5f, one, 0.1f, one, 0.1f, one, 0.1f);
+        r.Init();
+        LuaRun.Frames(10);
+        Vector3[] verts = mf.sharedMesh.vertices;
+        Assert.Equal(36, verts.Length);
+        Assert.Equal(Vector3.right, verts[1]);
     }
 }
