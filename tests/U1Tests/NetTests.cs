@@ -182,6 +182,14 @@ public class NetTests : IDisposable
         Assert.Equal("timeout", result);
     }
 
+    [Fact]
+    public void ConnectsWithATimeoutOfSeveralMinutes()
+    {
+        api.StartConnect(Host, ((IPEndPoint)listener.LocalEndpoint).Port, 300);
+        RunUntil(() => result != "");
+        Assert.Equal("ok", result);
+    }
+
     // Voice, AR and video through lua/net/main.lua, run by U1Main; objects Lua cannot make are handed in.
     static void StartLua()
     {
