@@ -31,6 +31,17 @@ public class U1MainTests
     }
 
     [Fact]
+    public void ARestartRunsWhenTheBootSceneHasNoFpsLabel()
+    {
+        LuaRun.Start("restart");
+        UnityEngine.Object.DestroyImmediate(UnityEngine.GameObject.Find("/u1_uiroot/ui_dbginfo"));
+        LuaRun.Frames(6);
+        bool restarted = (bool)LuaRun.Eval("return restarted")[0];
+        LuaRun.Stop();
+        Assert.True(restarted);
+    }
+
+    [Fact]
     public void ALuaErrorInTheUpdateLogsTheCrashWordAndStopsTheUpdates()
     {
         TextWriter stdout = Console.Out;
