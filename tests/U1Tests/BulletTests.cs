@@ -102,6 +102,19 @@ public class BulletTests
         Assert.Equal(new double[] { 30, 6.2, 20 }, at, (a, b) => Math.Abs(a - b) < 1e-3);
     }
 
+    // The caster's view goes back to its pool, and the unused unit views are freed, while its
+    // ejection bullet flies: the bullet still lands and plays its hit effect where its target stands.
+    [Fact]
+    public void EjectionBulletLandsAfterItsCastersViewIsGone()
+    {
+        StartBattle();
+        LuaRun.Eval("Ejection() Hit = Grab('FX/hitA') LuaUtil.RecycleRes(A.go) LuaUtil.ReleaseUnusedSpecifyTypeObjects(1, true)");
+        LuaRun.Frames(16);
+        double[] hit = At("Hit");
+        Stop();
+        Assert.Equal(new double[] { 30, 6.2, 20 }, hit, (a, b) => Math.Abs(a - b) < 1e-3);
+    }
+
     [Fact]
     public void DelayedBulletAppearsAfterItsDelay()
     {
