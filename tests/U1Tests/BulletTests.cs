@@ -199,6 +199,29 @@ public class BulletTests
         Assert.True(ejection);
     }
 
+    // A curve skill whose stages give no bullet speed still fires its bullet (at the default speed).
+    [Fact]
+    public void CurveSkillWithoutABulletSpeedStillFires()
+    {
+        StartBattle();
+        CSCSkillStageDesc stage = CSCGameDB.GetInstance().GetSkillStageDesc(900301);
+        int speed = stage.stage_param1;
+        double curve;
+        try
+        {
+            stage.stage_param1 = 0;
+            LuaRun.Eval("Skill(9003, 65)");
+            LuaRun.Frames(10);
+            curve = At("Bullet")[0];
+        }
+        finally
+        {
+            stage.stage_param1 = speed;
+        }
+        Stop();
+        Assert.Equal(10, curve, 2);
+    }
+
     // Stage 900202 is of type 1, whose hit lands where the target is by then: the bullet follows
     // the target that moves away while it flies (z 20 to 26; the view follows its unit over some
     // frames, so the end is near 26, far from where it was).
