@@ -62,6 +62,24 @@ public class UITests : IDisposable
         Assert.Equal(new[] { "button down", "button up", "button scale 0.900", "button scale 0.942", "button scale 0.983", "button scale 1.025", "button scale 1.000" }, Log().Skip(1));
     }
 
+    // A button drawn at twice its size shrinks to 0.9 of that size and grows back to it.
+    [Fact]
+    public void ScaledButtonShrinksFromItsOwnSizeAndRecovers()
+    {
+        GameObject go = new GameObject("btn_big");
+        go.transform.localScale = new Vector3(2f, 2f, 1f);
+        UIButtonAnimate btn = go.AddComponent<UIButtonAnimate>();
+        LuaRun.Frames(1);
+        Call("ButtonPress", btn, go);
+        Send(go, ExecuteEvents.pointerEnterHandler);
+        Send(go, ExecuteEvents.pointerDownHandler);
+        LuaRun.Frames(1);
+        Assert.Equal(1.8f, go.transform.localScale.x, 4);
+        Send(go, ExecuteEvents.pointerUpHandler);
+        LuaRun.Frames(6);
+        Assert.Equal(new[] { "button down", "button up", "button scale 1.800", "button scale 1.883", "button scale 1.967", "button scale 2.050", "button scale 2.000" }, Log().Skip(1));
+    }
+
     [Fact]
     public void CurveScalesAndReportsItsEnd()
     {
