@@ -92,6 +92,22 @@ public class UITests : IDisposable
         Assert.Equal(new[] { "curve scale 0.000", "curve scale 1.333", "curve scale 1.667", "curve end 0.10", "curve scale 2.000" }, Log().Skip(1));
     }
 
+    // A fade shown two seconds into the game plays its curve from the start, and stops when told.
+    [Fact]
+    public void AlphaCurveFadesFromWhenItStartsAndStops()
+    {
+        LuaRun.Frames(60);
+        GameObject go = new GameObject("tips");
+        CanvasGroup group = go.AddComponent<CanvasGroup>();
+        UIAnimationCurveAlpha fade = go.AddComponent<UIAnimationCurveAlpha>();
+        fade.animCurve = AnimationCurve.Linear(0f, 0f, 0.5f, 1f);
+        LuaRun.Frames(3);
+        Assert.Equal(0.2f, group.alpha, 3);
+        fade.isWorking = false;
+        LuaRun.Frames(3);
+        Assert.Equal(0.2f, group.alpha, 3);
+    }
+
     [Fact]
     public void TweenRunsToItsEndAndCallsLua()
     {
