@@ -268,4 +268,10 @@ public class BattleTests
         Assert.Equal((double)System.IO.File.ReadAllLines(dir + "/check_1.log").Length, r[1]);   // each line is a record
         Assert.Equal(r[2], r[3]);
     }
+
+    [Fact]
+    public void ASkillTriggeredByItsOwnCastEventCastsOnce()
+    {
+        Assert.Equal(1.0, Run("return chainTrigger()")[0]);   // not again and again until the stack overflows
+    }
 }

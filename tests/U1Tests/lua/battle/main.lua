@@ -721,3 +721,19 @@ function checkLog(dir)
     out(string.format("%s; %d records queued; log md5 %s, file md5 %s", r.err, r.queued, r.md5, r.fileMD5))
     return r
 end
+
+-- Skill 1014 fires on trigger event 4, which each cast it makes raises again: the casts of one
+-- event 4 (its 5 s cooldown is set before the cast's own event).
+function chainTrigger()
+    local mgr = newBattle(31, 1)
+    local u = addUnit(mgr, 311, 1, 0, 0, 114)
+    addUnit(mgr, 312, 2, 1.5, 0, 102)
+    mgr:UnitReselectTarget(311)
+    u.SkillInstPool:NoticeTriggerSkill(4)
+    local casts = 0
+    for _, e in ipairs(popEvents(311)) do
+        if e.id == EV.ATTACK and e[2] == 1014 then casts = casts + 1 end
+    end
+    Mgr.DestroyInst(31, 0)
+    return casts
+end
