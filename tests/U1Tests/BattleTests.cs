@@ -274,4 +274,12 @@ public class BattleTests
     {
         Assert.Equal(1.0, Run("return chainTrigger()")[0]);   // not again and again until the stack overflows
     }
+
+    [Fact]
+    public void ASummonBuffOnASpellFieldSummonsNothing()
+    {
+        object[] r = Run("local r = fieldSummon() return r.field, r.active[10], r.count");
+        Assert.NotNull(r[0]);
+        Assert.Equal(new object[] { true, 2.0 }, r[1..]);     // its buff's summon needs a unit owner
+    }
 }

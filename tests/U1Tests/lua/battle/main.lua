@@ -737,3 +737,28 @@ function chainTrigger()
     Mgr.DestroyInst(31, 0)
     return casts
 end
+
+-- Skill 1015 casts a 1 s spell field whose buff 2004 summons (effect 11, with HP) for its owner,
+-- here the field, not a battle unit: the field lives its second and the unit count stays.
+function fieldSummon()
+    local mgr = newBattle(32, 1)
+    local u = addUnit(mgr, 321, 1, 0, 0, 115)
+    addUnit(mgr, 322, 2, 1.5, 0, 102)
+    units[322].attrs[A.ATK] = 0
+    local r = { active = {} }
+    for f = 1, 30 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(321)) do
+            if e.id == 212 and not r.field then
+                r.field = e[4]
+                LuaSafePinTB.Pin(1, { 0 }); LuaSafePinTB.Pin(10, { 0 }); LuaSafePinTB.Pin(6, { 0 })
+                u.SummonCtrl:SpellFieldPinTableFromLua(r.field, 900)
+            end
+        end
+        local sf = r.field and mgr.SpellFieldMgr:GetSpellField(r.field)
+        r.active[f] = sf ~= nil and sf.isActive
+    end
+    r.count = mgr:GetUnitCount()
+    Mgr.DestroyInst(32, 0)
+    return r
+end
