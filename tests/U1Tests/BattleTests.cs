@@ -282,4 +282,10 @@ public class BattleTests
         Assert.NotNull(r[0]);
         Assert.Equal(new object[] { true, 2.0 }, r[1..]);     // its buff's summon needs a unit owner
     }
+
+    [Fact]
+    public void AHealThatCostsNoManaIsNotBrokenForLackOfMana()
+    {
+        Assert.Equal(200.0, Run("return manaFreeHeal()")[0]);   // 100 + the stage's 100
+    }
 }

@@ -762,3 +762,17 @@ function fieldSummon()
     Mgr.DestroyInst(32, 0)
     return r
 end
+
+-- Skill 1016 is a heal (skill type 2) that costs no mana, cast by a healer without mana on an ally
+-- at 100 HP: its stage heals 100 after 0.3 s unless the channel broke first. The ally's HP at 1 s.
+function manaFreeHeal()
+    local mgr = newBattle(33, 1)
+    local u = addUnit(mgr, 331, 1, 0, 0, 116)
+    addUnit(mgr, 332, 1, 1, 0, 101)
+    units[332].attrs[A.HP] = 100
+    u.SkillInstPool:BeginSkillLua(1016, 332, 1, 0)
+    for f = 1, 10 do mgr:UpdateUnitsSkill(0.1) end
+    local hp = units[332].attrs[A.HP]
+    Mgr.DestroyInst(33, 0)
+    return hp
+end
