@@ -8,6 +8,12 @@ using Xunit;
 /// </summary>
 public class BattleTests
 {
+    [Fact]
+    public void ABouncingStageHitsOncePerBounceThenStops()
+    {
+        Assert.Equal("412,413,412", Run("return bounces()")[0]);   // the cast's hit, then its 2 bounces
+    }
+
     // The native path finder's map entry; the game's map loader fills it from Lua's side.
     [DllImport("ulua")]
     static extern int CreateMap(int mapMemIndex, int width, int height, byte[] blocks);

@@ -111,6 +111,51 @@ function tick(mgr, dt)
     mgr:UpdateSpellField(dt)
 end
 
+import "CSCSkillStageDesc"
+import "CSCAIBehaviorTreeDesc"
+
+-- Runs fn with some fields of a config row changed, and puts them back after.
+function withRow(row, fields, fn)
+    local keep = {}
+    for k, v in pairs(fields) do keep[k] = row[k]; row[k] = v end
+    local ok, r = pcall(fn)
+    for k, v in pairs(keep) do row[k] = v end
+    assert(ok, r)
+    return r
+end
+
+-- Reads the hits of unit netID's casts (the victims' ids, in order) over some ticks.
+function hitsBy(mgr, netID, ids, frames)
+    local hit = {}
+    for f = 1, frames do
+        tick(mgr, 0.1)
+        for _, id in ipairs(ids) do
+            for _, e in ipairs(popEvents(id)) do
+                if e.id == EV.BE_HIT and e[2] == netID then hit[#hit + 1] = e[3] end
+            end
+        end
+    end
+    return hit
+end
+
+-- Skill 9004's stage (type 4) set to bounce twice within 5 of the unit it hits: one cast at one of
+-- two enemies (hero units, filter 512, which the bounce's search takes) hits three times.
+function bounces()
+    local row = CSCGameDB.GetInstance():GetSkillStageDesc(900401)
+    return withRow(row, { stage_param2 = 2, stage_param3 = 5 }, function()
+        local mgr = newBattle(41, 1)
+        local u = addUnit(mgr, 411, 1, 0, 0, 202)
+        addUnit(mgr, 412, 2, 1.5, 0, 102, 520)
+        addUnit(mgr, 413, 2, 1.5, 1, 102, 520)
+        for id = 412, 413 do units[id].attrs[A.ATK] = 0 end
+        u.SkillInstPool:BeginSkillLua(9004, 412, 1.5, 0)
+        local hit = hitsBy(mgr, 411, { 411, 412, 413 }, 50)
+        Mgr.DestroyInst(41, 0)
+        return table.concat(hit, ",")
+    end)
+end
+
+
 -- Two opposing units walk at each other, fight, one dies and Lua removes it.
 function runBattle()
     local r = { hits = {}, casts7 = {}, buffAdded = -1, buffGone = -1, dead = -1 }
