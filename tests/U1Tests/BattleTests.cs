@@ -14,6 +14,12 @@ public class BattleTests
         Assert.Equal("412,413,412", Run("return bounces()")[0]);   // the cast's hit, then its 2 bounces
     }
 
+    [Fact]
+    public void AStageWithTheAllyFilterHitsTheCastersTeam()
+    {
+        Assert.Equal("421,422", Run("return allyStage()")[0]);     // the caster and its ally, not the enemy
+    }
+
     // The native path finder's map entry; the game's map loader fills it from Lua's side.
     [DllImport("ulua")]
     static extern int CreateMap(int mapMemIndex, int width, int height, byte[] blocks);

@@ -155,6 +155,24 @@ function bounces()
     end)
 end
 
+-- Skill 1007's stage set to hit every unit of the ally filter (2048) within 5 of its target, cast
+-- at the enemy 423: the ids of the units it hits, sorted.
+function allyStage()
+    local row = CSCGameDB.GetInstance():GetSkillStageDesc(100701)
+    return withRow(row, { range_type = 1, range_param1 = 5, target_filter = 2048 + 8 + 4, target_count = 0 }, function()
+        local mgr = newBattle(42, 1)
+        local u = addUnit(mgr, 421, 1, 0, 0, 202)
+        addUnit(mgr, 422, 1, 0, 1, 202)
+        addUnit(mgr, 423, 2, 1.5, 0, 102)
+        units[423].attrs[A.ATK] = 0
+        u.SkillInstPool:BeginSkillLua(1007, 423, 1.5, 0)
+        local hit = hitsBy(mgr, 421, { 421, 422, 423 }, 10)
+        Mgr.DestroyInst(42, 0)
+        table.sort(hit)
+        return table.concat(hit, ",")
+    end)
+end
+
 
 -- Two opposing units walk at each other, fight, one dies and Lua removes it.
 function runBattle()
