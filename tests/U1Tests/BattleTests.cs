@@ -20,6 +20,12 @@ public class BattleTests
         Assert.Equal("421,422", Run("return allyStage()")[0]);     // the caster and its ally, not the enemy
     }
 
+    [Fact]
+    public void ABuffCastByASpellFieldRunsItsTime()
+    {
+        Assert.Equal(new object[] { true, true, false }, Run("local r = fieldCaster() return r.had, r.still, r.after"));
+    }
+
     // The native path finder's map entry; the game's map loader fills it from Lua's side.
     [DllImport("ulua")]
     static extern int CreateMap(int mapMemIndex, int width, int height, byte[] blocks);

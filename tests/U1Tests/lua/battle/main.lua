@@ -173,6 +173,36 @@ function allyStage()
     end)
 end
 
+-- A special state whose caster is the spell field of unit 103's skill: its buff (state 1901,
+-- buff 2001) on the enemy, right away, 0.5 s later and once its 1 s ran out.
+function fieldCaster()
+    aiCalls, aiAnswer = {}, true
+    local mgr = newBattle(43, 1)
+    local u = addUnit(mgr, 431, 1, 0, 0, 103)
+    local e = addUnit(mgr, 432, 2, 1.5, 0, 102)
+    units[432].attrs[A.ATK] = 0
+    local sf
+    for f = 1, 30 do
+        tick(mgr, 0.1)
+        for _, ev in ipairs(popEvents(431)) do
+            if ev.id == 212 then
+                LuaSafePinTB.Pin(1, { 0 }); LuaSafePinTB.Pin(10, { 0 }); LuaSafePinTB.Pin(6, { 0 })
+                u.SummonCtrl:SpellFieldPinTableFromLua(ev[4], 900)
+                sf = mgr.SpellFieldMgr:GetSpellField(ev[4])
+            end
+        end
+        if sf then break end
+    end
+    e.StateCtrl:TriggerSpecialState(1901, 1, sf, 1, 7)
+    local r = { had = e.BuffCtrl:HasBuff(2001) }
+    for f = 1, 5 do tick(mgr, 0.1) end
+    r.still = e.BuffCtrl:HasBuff(2001)
+    for f = 1, 10 do tick(mgr, 0.1) end
+    r.after = e.BuffCtrl:HasBuff(2001)
+    Mgr.DestroyInst(43, 0)
+    return r
+end
+
 
 -- Two opposing units walk at each other, fight, one dies and Lua removes it.
 function runBattle()
