@@ -26,6 +26,20 @@ public class BattleTests
         Assert.Equal(new object[] { true, true, false }, Run("local r = fieldCaster() return r.had, r.still, r.after"));
     }
 
+    [Fact]
+    public void AIMoveActionsGoOnWithoutATargetAndForTheSecondSide()
+    {
+        object[] r = Run("local a, b = aiNode(1, 3, 27), aiNode(2, 3, 32, 1) return a.call, b.call, b.x");
+        Assert.Equal(new object[] { "441:512", "441:512" }, r[..2]);   // move to the target (none), to the born place
+        Assert.True(D(r[2]) > 2);                       // side 2 walks to its own born place, (20, 0)
+    }
+
+    [Fact]
+    public void NoSuchUnitInBattleHoldsOnlyWhileNoUnitHasTheResID()
+    {
+        Assert.Equal(new object[] { "441:512", null }, Run("return aiNode(1, 2, 61, 999).call, aiNode(1, 2, 61, 108).call"));
+    }
+
     // The native path finder's map entry; the game's map loader fills it from Lua's side.
     [DllImport("ulua")]
     static extern int CreateMap(int mapMemIndex, int width, int height, byte[] blocks);

@@ -203,6 +203,20 @@ function fieldCaster()
     return r
 end
 
+-- Unit 108's tree (510) with its first node (511) made the given one: the tree's next node asks
+-- Lua (node 512) only if that one succeeds; and where the unit is 1 s later.
+function aiNode(team, type, nodeID, param1)
+    local row = CSCGameDB.GetInstance():GetAIBehaviorTreeDesc(511)
+    return withRow(row, { type = type, node_id = nodeID, param1 = param1 or 0 }, function()
+        aiCalls, aiAnswer = {}, true
+        local mgr = newBattle(44, 1)
+        local u = addUnit(mgr, 441, team, 0, 0, 108)
+        for f = 1, 10 do tick(mgr, 0.1) end
+        local r = { call = aiCalls[1], x = u:GetCurPosX() }
+        Mgr.DestroyInst(44, 0)
+        return r
+    end)
+end
 
 -- Two opposing units walk at each other, fight, one dies and Lua removes it.
 function runBattle()
