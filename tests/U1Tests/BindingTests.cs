@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 4: scripts import the game's types (LuaBinder) and use them through the wrappers
+/// Scripts import the game's types (LuaBinder) and use them through the wrappers
 /// (tests/U1Tests/lua/binding/main.lua records what each use gave in the table results).
 /// </summary>
 public class BindingTests : IDisposable

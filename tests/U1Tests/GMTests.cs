@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 12: GM tools, testlib, quality settings, debug drawing, screen capture and platform helpers,
+/// GM tools, testlib, quality settings, debug drawing, screen capture and platform helpers,
 /// in the game booted over tests/U1Tests/lua/gm/main.lua (its U1Main() runs the GM panel's calls).
 /// </summary>
 public class GMTests : IDisposable

@@ -10,7 +10,7 @@ using UnityEngine.XR.iOS;
 using Xunit;
 
 /// <summary>
-/// Issue 11: GSNetAPI against a plain peer on the loopback address (the game's server is not
+/// GSNetAPI against a plain peer on the loopback address (the game's server is not
 /// rebuilt); voice, AR and video from tests/U1Tests/lua/net/main.lua.
 /// </summary>
 public class NetTests : IDisposable

@@ -1,4 +1,4 @@
--- Binding (issue 4): scripts import the game's types and use them through the wrappers.
+-- Binding: scripts import the game's types and use them through the wrappers.
 -- Run: dotnet run --project start -- 60 tests/U1Tests/lua/binding
 results = {}
 local function show(k, ...)
