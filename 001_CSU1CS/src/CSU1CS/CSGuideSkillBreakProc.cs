@@ -115,9 +115,9 @@ namespace CSU1CS
 
             //Test MP
             double mp = skillInst.attacker.AttrContainer.GetVal(2);
-            // Healing stops once attribute 1 reaches attribute 4. Passing CheckFuncGuide is also
+            // Healing stops once the target's HP reaches its max HP. Passing CheckFuncGuide is also
             // required, which re-runs the range and MP tests.
-            if ((skillInst.mSkillSDesc.mp_cost > 1.0E-05 && mp < 0.1) || targetAttr.GetVal(1) >= targetAttr.GetVal(4)
+            if ((skillInst.mSkillSDesc.mp_cost > 1.0E-05 && mp < 0.1) || targetAttr.GetVal(UNIT_ATTR.CURHP) >= targetAttr.GetVal(UNIT_ATTR.MAXHP)
                 || distSqr > range * range || !CheckFuncGuide(skillInst, targetObj))
             {
                 return false;
