@@ -11,7 +11,7 @@ namespace CSU1CS
         public override void UpdateTargetPos()
         {
             CSBattleUnit self = owner;
-            int camp = (int)(self.LuaData.GetUnitAttr(52));
+            int camp = (int)(self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM));
             // Attribute 52 is a 1-based camp index into the per-camp arrays.
             int frontUnitId = owner.mgr.teamFrontFightUnits[camp - 1];
             CSBattleUnit frontUnit = self.mgr.GetUnitByID(frontUnitId);
@@ -30,7 +30,7 @@ namespace CSU1CS
             if (frontUnit != null && frontUnit != owner)
             {
 
-                double selfAttackDistance = self.LuaData.GetUnitAttr(53);	//自己攻击距离
+                double selfAttackDistance = self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_ATKRANGE);	//自己攻击距离
                 CSPoint2D enemyBasePos = CSDataUtil.s_enemyBasePos[camp - 1];
                 CSPoint2D frontUnitInfo = frontUnit.GetCurPos();
                 CSPoint2D dir = frontUnit.GetCurPos() - enemyBasePos;
@@ -47,7 +47,7 @@ namespace CSU1CS
                         CSPoint2D myPos = my.GetCurPos();
                         if (Math.Abs(targetPos.x - myPos.x) < self.followSaveDis)
                         {
-                            if (self.LuaData.GetUnitAttr(52) == 1)
+                            if (self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM) == 1)
                             {
                                 targetPos.x = myPos.x - self.followSaveDis;
                             }
@@ -63,8 +63,8 @@ namespace CSU1CS
             {
                 // With no front unit, each unit retreats to a fixed point chosen by its netID, so
                 // its choice is stable from tick to tick.
-                int index = owner.netID % CSDataUtil.s_retreatRandomPos[(int)(self.LuaData.GetUnitAttr(52)) - 1].Count;
-                targetPos = CSDataUtil.s_retreatRandomPos[(int)(self.LuaData.GetUnitAttr(52)) - 1][index];
+                int index = owner.netID % CSDataUtil.s_retreatRandomPos[(int)(self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM)) - 1].Count;
+                targetPos = CSDataUtil.s_retreatRandomPos[(int)(self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM)) - 1][index];
             }
             owner.mgr.csLog.LogBtlDetail("CSBUCFollowMover UpdateTargetPos {0} {1} {2}", frontUnitId, this.targetPos.x, this.targetPos.y);
         }

@@ -26,7 +26,7 @@ namespace CSU1CS
 
             currentTime = 0;
 
-            int camp = (int)(self.LuaData.GetUnitAttr(52));
+            int camp = (int)(self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM));
             int frontUnitId = owner.mgr.teamFrontFightUnits[camp - 1];
             CSBattleUnit frontUnit = owner.mgr.GetUnitByID(frontUnitId);
 
@@ -43,7 +43,7 @@ namespace CSU1CS
             if (frontUnit != null && frontUnit != owner)
             {
                 
-                double selfAttackDistance = self.LuaData.GetUnitAttr(53);	//自己攻击距离
+                double selfAttackDistance = self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_ATKRANGE);	//自己攻击距离
                 CSPoint2D enemyBasePos = CSDataUtil.s_enemyBasePos[camp - 1];
                 CSPoint2D frontUnitInfo = frontUnit.GetCurPos();
                 //保持横向距离，跟随时不能和最近单位在一个横向线上
@@ -55,7 +55,7 @@ namespace CSU1CS
                         CSPoint2D myPos = my.GetCurPos();
                         if (Math.Abs(frontUnitInfo.x - myPos.x) < self.followSaveDis)
                         {
-                            if (self.LuaData.GetUnitAttr(52) == 1)
+                            if (self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM) == 1)
                             {
                                 frontUnitInfo.x = myPos.x - self.followSaveDis;
                             }

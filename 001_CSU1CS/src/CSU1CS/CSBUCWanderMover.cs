@@ -13,8 +13,8 @@ namespace CSU1CS
         protected const double MAX_UNITS_ON_GROUND = 100;
 
         public override void Update(double delta) {
-            CSPoint2D dirCenter = owner.GetCurPos() + owner.GetCurDir() * (owner.LuaData.GetUnitAttr(37) * owner.wanderDirFactor);
-            CSPoint2D newDir = GetRandPtOnRound(dirCenter, owner.LuaData.GetUnitAttr(37), owner.csRamdom, (int)owner.LuaData.GetUnitAttr(52));
+            CSPoint2D dirCenter = owner.GetCurPos() + owner.GetCurDir() * (owner.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_RADIUS) * owner.wanderDirFactor);
+            CSPoint2D newDir = GetRandPtOnRound(dirCenter, owner.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_RADIUS), owner.csRamdom, (int)owner.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM));
 
             // The heading is only re-rolled when at most 100 units are present; otherwise the
             // previous direction is kept.
@@ -25,7 +25,7 @@ namespace CSU1CS
             pos = pos + owner.GetMovement().curDir * owner.speed * delta;
             // The 0.5 rounds the block size to the nearest integer; for example, radius 1 gives
             // 2/1.414 + 0.5, which becomes 1.
-            owner.GetMovement().blockSize = (int)(owner.LuaData.GetUnitAttr(37) * 2 / CSMovement.SQR2 + 0.5);
+            owner.GetMovement().blockSize = (int)(owner.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_RADIUS) * 2 / CSMovement.SQR2 + 0.5);
             
         }
 
