@@ -41,19 +41,19 @@ namespace CSU1CS
                 {
                     // camp % 2 selects the other camp's front unit (camp 1 gives 1, camp 2 gives
                     // 0), so targetPos is pushed sideways to keep x apart from it.
-                    CSBattleUnit my = owner.mgr.GetUnitByID(owner.mgr.teamFrontFightUnits[camp % 2]);
-                    if (my != null)
+                    CSBattleUnit otherFrontUnit = owner.mgr.GetUnitByID(owner.mgr.teamFrontFightUnits[camp % 2]);
+                    if (otherFrontUnit != null)
                     {
-                        CSPoint2D myPos = my.GetCurPos();
-                        if (Math.Abs(targetPos.x - myPos.x) < self.followSaveDis)
+                        CSPoint2D otherFrontPos = otherFrontUnit.GetCurPos();
+                        if (Math.Abs(targetPos.x - otherFrontPos.x) < self.followSaveDis)
                         {
                             if (self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM) == 1)
                             {
-                                targetPos.x = myPos.x - self.followSaveDis;
+                                targetPos.x = otherFrontPos.x - self.followSaveDis;
                             }
                             else
                             {
-                                targetPos.x = myPos.x + self.followSaveDis;
+                                targetPos.x = otherFrontPos.x + self.followSaveDis;
                             }
                         }
                     }

@@ -49,19 +49,19 @@ namespace CSU1CS
                 //保持横向距离，跟随时不能和最近单位在一个横向线上
                 if (self.followSaveDis > 0)
                 {
-                    CSBattleUnit my = owner.mgr.GetUnitByID(owner.mgr.teamFrontFightUnits[camp % 2]);
-                    if (my != null)
+                    CSBattleUnit otherFrontUnit = owner.mgr.GetUnitByID(owner.mgr.teamFrontFightUnits[camp % 2]);
+                    if (otherFrontUnit != null)
                     {
-                        CSPoint2D myPos = my.GetCurPos();
-                        if (Math.Abs(frontUnitInfo.x - myPos.x) < self.followSaveDis)
+                        CSPoint2D otherFrontPos = otherFrontUnit.GetCurPos();
+                        if (Math.Abs(frontUnitInfo.x - otherFrontPos.x) < self.followSaveDis)
                         {
                             if (self.LuaData.GetUnitAttr(UNIT_ATTR_LUA.UNIT_ATTR_TEAM) == 1)
                             {
-                                frontUnitInfo.x = myPos.x - self.followSaveDis;
+                                frontUnitInfo.x = otherFrontPos.x - self.followSaveDis;
                             }
                             else
                             {
-                                frontUnitInfo.x = myPos.x + self.followSaveDis;
+                                frontUnitInfo.x = otherFrontPos.x + self.followSaveDis;
                             }
                         }
                     }
