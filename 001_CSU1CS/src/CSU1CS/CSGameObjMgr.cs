@@ -879,9 +879,9 @@ namespace CSU1CS
                         return false;
                     }
 
-                    double frontMainBuilding = CSPoint2D.DistanceSqr(front.GetCurPos(), CSDataUtil.s_enemyBasePos[teamIdx]);
-                    double unitPoint = CSPoint2D.DistanceSqr(unit.GetCurPos(), CSDataUtil.s_enemyBasePos[teamIdx]);
-                    if(Math.Sqrt(unitPoint) - Math.Sqrt(frontMainBuilding) > unit.LuaData.GetUnitAttr(CSStaticInfoKey.DistanceSave))
+                    double frontDistSqr = CSPoint2D.DistanceSqr(front.GetCurPos(), CSDataUtil.s_enemyBasePos[teamIdx]);
+                    double unitDistSqr = CSPoint2D.DistanceSqr(unit.GetCurPos(), CSDataUtil.s_enemyBasePos[teamIdx]);
+                    if(Math.Sqrt(unitDistSqr) - Math.Sqrt(frontDistSqr) > unit.LuaData.GetUnitAttr(CSStaticInfoKey.DistanceSave))
                     {
                         return false;
                     }   
