@@ -69,10 +69,10 @@ namespace CSU1CS {
 				lifeParam2 = 0;
 			} else if (effectDesc.param5 < 0) {
 				lifeMode = -effectDesc.param5;
-				double val = caster.AttrContainer.GetVal(lifeMode);
-				double max = caster.AttrContainer.GetValMax(lifeMode);
+				double curVal = caster.AttrContainer.GetVal(lifeMode);
+				double maxVal = caster.AttrContainer.GetValMax(lifeMode);
 				lifeParam1 = caster.AttrContainer.GetVal(lifeMode);
-				lifeParam2 = val / max;
+				lifeParam2 = curVal / maxVal;
 			}
 
 			if (caster != null) {
