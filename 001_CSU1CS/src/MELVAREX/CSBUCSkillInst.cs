@@ -599,11 +599,11 @@ namespace CSU1CS
 				{
 					// Each bounce leg's delay is the distance from the previous bounce point
 					// divided by stage_param1.
-					double num2 = CSPoint2D.Distance(this.lastPoint, this.mTargetPos);
+					double legDistance = CSPoint2D.Distance(this.lastPoint, this.mTargetPos);
 					this.lastPoint = this.mTargetPos;
-					time = num2 / (double)stage.stage_param1;
+					time = legDistance / (double)stage.stage_param1;
 				}
-				CSCSkillStageDesc cSCSkillStageDesc = new CSCSkillStageDesc
+				CSCSkillStageDesc bounceStage = new CSCSkillStageDesc
 				{
 					id = stage.id,
 					target_filter = stage.target_filter,
@@ -642,12 +642,12 @@ namespace CSU1CS
 					target_filter2 = stage.target_filter2,
 					effect_type = stage.effect_type
 				};
-				cSCSkillStageDesc.stage_param2 -= 1;
-				this.nextTarget = CSSkillTargetProc.GetBaseTargetAndPoint(cSCSkillStageDesc.target_filter, cSCSkillStageDesc.target_filter_and, cSCSkillStageDesc.target_filter2, cSCSkillStageDesc.targeting_method, unitByID, cSCSkillStageDesc.stage_param3, 0, 0, 0, cSCSkillStageDesc.id, ref this.tmppos, ref this.tmppos2);
+				bounceStage.stage_param2 -= 1;
+				this.nextTarget = CSSkillTargetProc.GetBaseTargetAndPoint(bounceStage.target_filter, bounceStage.target_filter_and, bounceStage.target_filter2, bounceStage.targeting_method, unitByID, bounceStage.stage_param3, 0, 0, 0, bounceStage.id, ref this.tmppos, ref this.tmppos2);
 				if (this.nextTarget != null)
 				{
 					CSBUCSkillInst.DelayedStage delayedStage = new CSBUCSkillInst.DelayedStage();
-					delayedStage.stage = cSCSkillStageDesc;
+					delayedStage.stage = bounceStage;
 					delayedStage.time = time;
 					delayedStage.target = this.nextTarget;
 					this.mDelayedStages.Add(delayedStage);
