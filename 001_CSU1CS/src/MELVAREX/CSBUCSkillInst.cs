@@ -617,7 +617,7 @@ namespace CSU1CS
 					stage_param3 = stage.stage_param3,
 					stage_param4 = stage.stage_param4,
 					stage_param5 = stage.stage_param5,
-					targeting_method = 33,
+					targeting_method = CSSkillTargetFuncs.TARGET_METHOD_RandomForEjectionHurt,
 					targeting_method_param1 = stage.targeting_method_param1,
 					targeting_method_param2 = stage.targeting_method_param2,
 					targeting_method_param3 = stage.targeting_method_param3,
@@ -659,7 +659,7 @@ namespace CSU1CS
 			}
 			// Method 33 is skipped here, so a bounce hit keeps the unit chosen by its delayed
 			// stage.
-			if (stage.targeting_method != 0 && stage.targeting_method != 33)
+			if (stage.targeting_method != 0 && stage.targeting_method != CSSkillTargetFuncs.TARGET_METHOD_RandomForEjectionHurt)
 			{
 				unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, cSBattleUnit, stage.targeting_method_param1, stage.targeting_method_param2, stage.targeting_method_param3, stage.targeting_method_param4, this.SkillID, ref cSPoint2D, ref dir);
 			}
@@ -667,12 +667,12 @@ namespace CSU1CS
 			{
 				unitByID = CSSkillTargetProc.GetBaseTargetAndPoint(stage.target_filter, stage.target_filter_and, stage.target_filter2, stage.targeting_method, cSBattleUnit, stage.targeting_method_param1, stage.targeting_method_param2, stage.targeting_method_param3, stage.targeting_method_param4, this.SkillID, ref cSPoint2D, ref dir);
 			}
-			if (stage.targeting_method == 10)
+			if (stage.targeting_method == CSSkillTargetFuncs.TARGET_METHOD_aimultitarget)
 			{
 				array = this.attacker.MultTargetsLogic.GetMultTargetsArray();
 				num = array.Length;
 			}
-			else if (stage.targeting_method == 16)
+			else if (stage.targeting_method == CSSkillTargetFuncs.TARGET_METHOD_selected_multi_targets)
 			{
 				if (stage.range_type == 0)
 				{
