@@ -610,7 +610,7 @@ namespace CSU1CS
                 int mappingId = this.CalcMappingSkill(this.skillsCDs[i].skillID);
 
                 CSPoint2D basePos = new CSPoint2D();
-                CSPoint2D targetPos = new CSPoint2D();
+                CSPoint2D dir = new CSPoint2D();
 
                 CSBattleUnit target = CSSkillTargetProc.GetBaseTargetAndPoint(
                     this.skillsCDs[i].skillSDesc.target_filter,
@@ -624,7 +624,7 @@ namespace CSU1CS
                     this.skillsCDs[i].skillSDesc.targeting_method_param4,
                     mappingId,
                     ref basePos,
-                    ref targetPos);
+                    ref dir);
 
                 if (target == null)
                 {
