@@ -588,7 +588,6 @@ namespace CSU1CS
             {
                 return false;
             }
-            CSBUCLuaSharedData data = this.owner.LuaData;
             for (int i = 0; i < this.skillsCDs.Count; i++)
             {
                 if (this.skillsCDs[i].cd > 0)
