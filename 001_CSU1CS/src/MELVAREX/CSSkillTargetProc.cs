@@ -542,9 +542,9 @@ namespace CSU1CS
                     {
                         TargetFilterToFilterInCellPartition(targetFilter, (int)caster.LuaData.GetUnitAttr((int)emUNIT_ATTRIBUTE.ATT_NUM_CAMP), out newTargetFilter, out newTargetFilter2);
 
-                        // Intended to produce a ring: units inside radius rangeParam1 that are not
-                        // inside rangeParam2. Both queries write into the same findRetTargets
-                        // buffer.
+                        // Produces a ring: units inside radius rangeParam1 that are not inside
+                        // rangeParam2. Both queries write into the same findRetTargets buffer, so
+                        // the first is filtered before the second query runs.
                         refManualPos = pos + dir * rangeParam3;
                         var retCount1 = mgr.cellpartition.GetUnitInCircle(refManualPos.x, refManualPos.y, rangeParam1, ref findRetTargets, newTargetFilter, newTargetFilter2, filterAnd, true);
                         int finalCount1 = 0;
