@@ -11,11 +11,11 @@ namespace CSU1CS
             //sync node id to client
             base.UpdateImpl(agent);
             mState = CSEBTStatus.BT_FAILURE;
-            foreach (var children in mChildren)
+            foreach (var child in mChildren)
             {
                 // Every child runs. The node succeeds if any child succeeds; with no children it
                 // fails.
-                CSEBTStatus r = children.UpdateImpl(agent);
+                CSEBTStatus r = child.UpdateImpl(agent);
                 if (r == CSEBTStatus.BT_SUCCESS)
                 {
                     mState = CSEBTStatus.BT_SUCCESS;
