@@ -608,11 +608,10 @@ public class BGCUBuffDisplay : BGCUCompElement
         if (buffCDesc == null)
             return;
 
-        // 2 is checked here as a raw number where OnBuffOPBase uses the enum; this undoes the body
-        // effect started on add.
-        if (buffCDesc.disp_type == 2)
+        // This undoes the body effect started on add.
+        if (buffCDesc.disp_type == (int)U1ConstDefine.BUBuffDispType.UnitEffect)
         {
-            OnBuffOPUnitEffect((int)System.Convert.ToInt32(buffCDesc.disp_param1), buffCDesc, quality, true, -1.0f);
+            OnBuffOPUnitEffect(System.Convert.ToInt32(buffCDesc.disp_param1), buffCDesc, quality, true, -1.0f);
         }
     }
 
