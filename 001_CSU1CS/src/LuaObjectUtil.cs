@@ -837,18 +837,18 @@ public static class LuaObjectUtil
         {
             BGCUDataController dataCtrl = targetCache.CDataController;
             // A target without a data controller keeps the effect settings given by the caller.
-            CSCUnitCDesc uCSCUnitCDesc = dataCtrl.unitCDesc;
+            CSCUnitCDesc unitCDesc = dataCtrl.unitCDesc;
 
             // 用于给死去的带尸体单位播放击中特效
             bool isDead = BattleLogicUtil.UnitHasSimpleState(dataCtrl.netID, 23);
 
             // Same dead-unit substitution as in GObjEfxPlay, but only the explosion effect at the
             // target is replaced; the flying effect and its path stay as given.
-            if (isDead && uCSCUnitCDesc.hit_efx != string.Empty)
+            if (isDead && unitCDesc.hit_efx != string.Empty)
             {
-                explosionEfx = uCSCUnitCDesc.hit_efx;
+                explosionEfx = unitCDesc.hit_efx;
                 int idx = 0;
-                string te_anchor = uCSCUnitCDesc.hit_efx_anchor;
+                string te_anchor = unitCDesc.hit_efx_anchor;
                 if (string.IsNullOrEmpty(te_anchor))
                     te_anchor = "root";
 
