@@ -334,7 +334,6 @@ public class BGCUAnimStateCtrl : BGCUCompElement {
             return;
         }
         mLastMoveSpd = speed;
-        CSCUnitCDesc desc = mDataCtrl.unitCDesc;
         CSCUnitAttrDesc attrDesc = CSCGameDB.GetInstance().GetUnitAttrDesc(mDataCtrl.resID);
         if (attrDesc.mspd > 0) {
             // speed / mspd is a float division. Example: 250/100 gives 2.5.

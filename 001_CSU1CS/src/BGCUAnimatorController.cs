@@ -584,21 +584,15 @@ public class BGCUAnimatorController : BGCUCompElement
         }
         lastMoveSpd = mspd;
         
-        CSCUnitCDesc cdesc = this.DataCtrl.unitCDesc;
-
         CSCUnitAttrDesc attrDesc = CSCGameDB.GetInstance().GetUnitAttrDesc(this.DataCtrl.resID);
         if (attrDesc.mspd > 0)
         {
-            float t = 0.0f;
-
             // The ratio is taken in floating point. Example: 450 / 300 gives 1.5.
-            t = (float)(mspd / attrDesc.mspd);
-
-            float inversScale = cachedScale;
+            float t = (float)(mspd / attrDesc.mspd);
 
             // Dividing by depth scale makes larger units animate slower for the same move speed.
             // Example: ratio 2 at scale 2 gives 1.
-            t /= inversScale;
+            t /= cachedScale;
 
             OnAnimatorRefreshPlaySpeed(t);
         }
