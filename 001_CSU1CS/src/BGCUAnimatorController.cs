@@ -588,13 +588,13 @@ public class BGCUAnimatorController : BGCUCompElement
         if (attrDesc.mspd > 0)
         {
             // The ratio is taken in floating point. Example: 450 / 300 gives 1.5.
-            float t = (float)(mspd / attrDesc.mspd);
+            float playSpeed = (float)(mspd / attrDesc.mspd);
 
             // Dividing by depth scale makes larger units animate slower for the same move speed.
             // Example: ratio 2 at scale 2 gives 1.
-            t /= cachedScale;
+            playSpeed /= cachedScale;
 
-            OnAnimatorRefreshPlaySpeed(t);
+            OnAnimatorRefreshPlaySpeed(playSpeed);
         }
     }
 
