@@ -336,7 +336,6 @@ namespace GSEnv
         bool UpdateShadowCameraPos(Vector3 viewBoundsCenter)
         {
             GSEnvUtil.ProfileBegin("UpdateShadowCamera");
-            var curPos = mainLight.transform.position;
             var m_ShadowMapBounds = new Bounds();
 
             // renderBoundsScale scales each axis of the view extents. For example, a scale of
