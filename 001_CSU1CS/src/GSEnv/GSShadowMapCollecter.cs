@@ -336,7 +336,7 @@ namespace GSEnv
         bool UpdateShadowCameraPos(Vector3 viewBoundsCenter)
         {
             GSEnvUtil.ProfileBegin("UpdateShadowCamera");
-            var m_ShadowMapBounds = new Bounds();
+            var mapBounds = new Bounds();
 
             // renderBoundsScale scales each axis of the view extents. For example, a scale of
             // (1,1,2) with extents of (40,30,60) gives extents of (40,30,120).
@@ -344,9 +344,9 @@ namespace GSEnv
             boundsExtent.x *= viewBounds.extents.x;
             boundsExtent.y *= viewBounds.extents.y;
             boundsExtent.z *= viewBounds.extents.z;
-            m_ShadowMapBounds.extents = boundsExtent;
-            m_ShadowMapBounds.center = viewBounds.center;
-            shadowMapBounds = m_ShadowMapBounds;
+            mapBounds.extents = boundsExtent;
+            mapBounds.center = viewBounds.center;
+            shadowMapBounds = mapBounds;
             // This moves the camera back along light-space z by the full z extent, so the whole
             // depth of the bounds lies in front of it. With an extent z of 120, the camera sits
             // at center.z minus 120.
@@ -355,8 +355,8 @@ namespace GSEnv
             float farClip = boundsExtent.z * 2f;
             // The orthographic half-size equals the extent, so the map covers the whole bounds on
             // x and y. With an extent x of 40, the map spans from -40 to 40.
-            float orthoHSize = m_ShadowMapBounds.extents.x;
-            float orthoVSize = m_ShadowMapBounds.extents.y;
+            float orthoHSize = mapBounds.extents.x;
+            float orthoVSize = mapBounds.extents.y;
             Vector3 renderCameraWorldPos = mainLight.transform.localToWorldMatrix *
                                         new Vector4(showMapCameraPos.x, showMapCameraPos.y, showMapCameraPos.z, 1);
 
