@@ -607,8 +607,7 @@ namespace GSEnv
             //设置过了，绕过shader内加载逻辑读错图片
             CopyToRTShadow(tempShadowMap, ref rtShadowMap);
 
-            Matrix4x4 matrix = worldToLightSpaceMatrix;
-            Shader.SetGlobalMatrix("_GSLightMatrix", matrix);
+            Shader.SetGlobalMatrix("_GSLightMatrix", worldToLightSpaceMatrix);
             Shader.SetGlobalTexture("_GSShadowMapTex", rtShadowMap);
             Shader.SetGlobalFloat("_GSMaxShadowIntensity", maxShadowIntensity);
 
