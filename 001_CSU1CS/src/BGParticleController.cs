@@ -122,14 +122,14 @@ public class BGParticleController : BaseEffectController {
 			Vector3 targetLossyScale = subParticles[i].anchorPointTransform.lossyScale;
 			Vector3 targetLocalScale = subParticles[i].anchorPointTransform.localScale;
 			Transform particleParent = subParticles[i].particle.transform.parent;
-			Vector3 particleLossyScale = particleParent != null ? particleParent.lossyScale : Vector3.one;
+			Vector3 parentLossyScale = particleParent != null ? particleParent.lossyScale : Vector3.one;
 			// Divides out the particle parent's world scale so its world scale ends up near the
 			// anchor's lossy scale times its local scale. Example: anchor lossy 2, local 1,
 			// parent lossy 4 gives 2 * (1 / 4) = 0.5 as the new local scale. A zero component in
 			// the parent's scale gives infinity here.
-			targetLossyScale.x *= (targetLocalScale.x / particleLossyScale.x);
-			targetLossyScale.y *= (targetLocalScale.y / particleLossyScale.y);
-			targetLossyScale.z *= (targetLocalScale.z / particleLossyScale.z);
+			targetLossyScale.x *= (targetLocalScale.x / parentLossyScale.x);
+			targetLossyScale.y *= (targetLocalScale.y / parentLossyScale.y);
+			targetLossyScale.z *= (targetLocalScale.z / parentLossyScale.z);
 			subParticles[i].particle.transform.localScale = targetLossyScale;
 		}
 	}
