@@ -65,7 +65,7 @@ namespace GSEnv
                     // moves would still draw at its enable-time pose.
                     item.objectToWorld = Matrix4x4.TRS(r.transform.position, r.transform.rotation, r.transform.lossyScale);
                     item.renderer = r;
-                    item.isSkinnedMesh = (r as SkinnedMeshRenderer != null);
+                    item.isSkinnedMesh = (smr != null);
                     renderItems.Add(item);
                 }
             }
