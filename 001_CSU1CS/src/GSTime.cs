@@ -7,7 +7,7 @@ public static class GSTime
         long curTime = DateTime.Now.Ticks;
         // One second is 10,000,000 ticks, so a 5 s timeout is 50,000,000 ticks. The value comes
         // from the local clock, so a clock change shifts it.
-        if (curTime - orgTime >= (10000000L * timeOutSec))
+        if (curTime - orgTime >= (TimeSpan.TicksPerSecond * timeOutSec))
         {
             return true;
         }
