@@ -594,8 +594,8 @@ public class BGCUBuffDisplay : BGCUCompElement
                 tempSkinId = loading.buffSkinID;
             else if (delayed != null)
                 tempSkinId = delayed.buffSkinID;
+            buffSkinCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempSkinId);
         }
-        buffSkinCDesc = CSCGameDB.GetInstance().GetBuffCDesc(tempSkinId);
         asyncLoadEfxs.RemoveAll(e => e.buffInstIdx == buffInstIdx);
         buffEfxsToBeShow.RemoveAll(e => e.buffInstIdx == buffInstIdx);
         addBuff.RemoveAll(e => e.buffInstIdx == buffInstIdx);
