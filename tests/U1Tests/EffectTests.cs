@@ -247,8 +247,9 @@ public class EffectTests : IDisposable
         Assert.InRange(GSShaderGlobalMgr.GetIndirectLightmapIntensity(), 0.49f, 0.51f);
     }
 
-    // A ghost trail for a moving object; the combined ghost mesh holds ghostCount copies of it.
-    static int GhostCopies(float interval, float maxLive)
+    // A ghost trail for an object with one skinned triangle; the combined ghost mesh (mf) holds
+    // ghostCount copies of it.
+    static GSGhostShadowRenderer GhostTrail(float interval, float maxLive, out MeshFilter mf)
     {
         GameObject unit = new GameObject("hero");
         SkinnedMeshRenderer smr = new GameObject("mesh").AddComponent<SkinnedMeshRenderer>();
@@ -259,16 +260,27 @@ public class EffectTests : IDisposable
         mesh.triangles = new[] { 0, 1, 2 };
         smr.sharedMesh = mesh;
         GameObject ghost = new GameObject("ghost");
-        MeshFilter mf = ghost.AddComponent<MeshFilter>();
+        mf = ghost.AddComponent<MeshFilter>();
         ghost.AddComponent<MeshRenderer>();
-        AnimationCurve one = new AnimationCurve(new Keyframe(0, 1));
         GSGhostShadowRenderer r = unit.AddComponent<GSGhostShadowRenderer>();
-        r.SetBaseData(true, true, 10f, smr, unit.transform, ghost.transform, interval, maxLive, 0.5f, 0.15f,
+        InitTrail(r, smr, ghost.transform, interval, maxLive);
+        return r;
+    }
+
+    static void InitTrail(GSGhostShadowRenderer r, SkinnedMeshRenderer smr, Transform ghost, float interval, float maxLive)
+    {
+        AnimationCurve one = new AnimationCurve(new Keyframe(0, 1));
+        r.SetBaseData(true, true, 10f, smr, r.transform, ghost, interval, maxLive, 0.5f, 0.15f,
             new Material(Shader.Find("U1/Ghost")), one, one, 0.1f, 5f, one, 0.1f, one, 0.1f, one, 0.1f);
         r.Init();
-        Call("Walk", unit, 0.1, 0.0, 20);
+    }
+
+    static int GhostCopies(float interval, float maxLive)
+    {
+        GSGhostShadowRenderer r = GhostTrail(interval, maxLive, out MeshFilter mf);
+        Call("Walk", r.gameObject, 0.1, 0.0, 20);
         LuaRun.Frames(20);
-        Assert.Equal(2f, unit.transform.position.x, 3);
+        Assert.Equal(2f, r.transform.position.x, 3);
         return mf.sharedMesh.vertexCount / 3;
     }
 
@@ -282,28 +294,11 @@ public class EffectTests : IDisposable
     [Fact]
     public void GhostTrailInitAgainWithFewerCopiesStartsFromTheFirst()
     {
-        GameObject unit = new GameObject("hero");
-        SkinnedMeshRenderer smr = new GameObject("mesh").AddComponent<SkinnedMeshRenderer>();
-        smr.transform.SetParent(unit.transform);
-        Mesh mesh = new Mesh();
-        mesh.vertices = new[] { Vector3.zero, Vector3.right, Vector3.up };
-        mesh.normals = new[] { Vector3.back, Vector3.back, Vector3.back };
-        mesh.triangles = new[] { 0, 1, 2 };
-        smr.sharedMesh = mesh;
-        GameObject ghost = new GameObject("ghost");
-        MeshFilter mf = ghost.AddComponent<MeshFilter>();
-        ghost.AddComponent<MeshRenderer>();
-        AnimationCurve one = new AnimationCurve(new Keyframe(0, 1));
-        GSGhostShadowRenderer r = unit.AddComponent<GSGhostShadowRenderer>();
         // 20 copies, one spawned every 0.1 s: after 50 frames the next spawn is past copy 11.
-        r.SetBaseData(true, true, 10f, smr, unit.transform, ghost.transform, 0.1f, 3f, 0.5f, 0.15f,
-            new Material(Shader.Find("U1/Ghost")), one, one, 0.1f, 5f, one, 0.1f, one, 0.1f, one, 0.1f);
-        r.Init();
+        GSGhostShadowRenderer r = GhostTrail(0.1f, 3f, out MeshFilter mf);
         LuaRun.Frames(50);
         // Again with 12 copies; the next spawn fills the first copy with the baked triangle.
-        r.SetBaseData(true, true, 10f, smr, unit.transform, ghost.transform, 0.25f, 3f, 0.5f, 0.15f,
-            new Material(Shader.Find("U1/Ghost")), one, one, 0.1f, 5f, one, 0.1f, one, 0.1f, one, 0.1f);
-        r.Init();
+        InitTrail(r, r.GetComponentInChildren<SkinnedMeshRenderer>(), mf.transform, 0.25f, 3f);
         LuaRun.Frames(10);
         Vector3[] verts = mf.sharedMesh.vertices;
         Assert.Equal(36, verts.Length);
