@@ -46,38 +46,38 @@ public class UITests : IDisposable
         Assert.Equal("ui_resupdate(Clone)", UnityEngine.Object.FindObjectsOfType<UIResUpdate>().Single().name);
     }
 
-    [Fact]
-    public void ButtonShrinksWhilePressedAndRecovers()
+    // A button at the given scale is pressed for a frame and let go; its pressed scale x, and the
+    // log of the press and the six frames after it.
+    static float PressAndRelease(float scale, out string[] log)
     {
         GameObject go = new GameObject("btn_ok");
+        go.transform.localScale = new Vector3(scale, scale, 1f);
         UIButtonAnimate btn = go.AddComponent<UIButtonAnimate>();
         LuaRun.Frames(1);
         Call("ButtonPress", btn, go);
         Send(go, ExecuteEvents.pointerEnterHandler);
         Send(go, ExecuteEvents.pointerDownHandler);
         LuaRun.Frames(1);
-        Assert.Equal(0.9f, go.transform.localScale.x, 4);
+        float pressed = go.transform.localScale.x;
         Send(go, ExecuteEvents.pointerUpHandler);
         LuaRun.Frames(6);
-        Assert.Equal(new[] { "button down", "button up", "button scale 0.900", "button scale 0.942", "button scale 0.983", "button scale 1.025", "button scale 1.000" }, Log().Skip(1));
+        log = Log().Skip(1).ToArray();
+        return pressed;
+    }
+
+    [Fact]
+    public void ButtonShrinksWhilePressedAndRecovers()
+    {
+        Assert.Equal(0.9f, PressAndRelease(1f, out string[] log), 4);
+        Assert.Equal(new[] { "button down", "button up", "button scale 0.900", "button scale 0.942", "button scale 0.983", "button scale 1.025", "button scale 1.000" }, log);
     }
 
     // A button drawn at twice its size shrinks to 0.9 of that size and grows back to it.
     [Fact]
     public void ScaledButtonShrinksFromItsOwnSizeAndRecovers()
     {
-        GameObject go = new GameObject("btn_big");
-        go.transform.localScale = new Vector3(2f, 2f, 1f);
-        UIButtonAnimate btn = go.AddComponent<UIButtonAnimate>();
-        LuaRun.Frames(1);
-        Call("ButtonPress", btn, go);
-        Send(go, ExecuteEvents.pointerEnterHandler);
-        Send(go, ExecuteEvents.pointerDownHandler);
-        LuaRun.Frames(1);
-        Assert.Equal(1.8f, go.transform.localScale.x, 4);
-        Send(go, ExecuteEvents.pointerUpHandler);
-        LuaRun.Frames(6);
-        Assert.Equal(new[] { "button down", "button up", "button scale 1.800", "button scale 1.883", "button scale 1.967", "button scale 2.050", "button scale 2.000" }, Log().Skip(1));
+        Assert.Equal(1.8f, PressAndRelease(2f, out string[] log), 4);
+        Assert.Equal(new[] { "button down", "button up", "button scale 1.800", "button scale 1.883", "button scale 1.967", "button scale 2.050", "button scale 2.000" }, log);
     }
 
     [Fact]
