@@ -197,7 +197,7 @@ namespace CSU1CS
                 double un_size = ownerAsBattleUnit.GetUnitAttr((int)csevent.csevent.att_type.un_size);
                 // Adding 0.5 rounds the block size to the nearest cell instead of truncating it.
                 blockSize = (int)(un_size * 2 / SQR2 + 0.5);
-				SetGridBlock();
+                SetGridBlock();
                 return;
             }
 
