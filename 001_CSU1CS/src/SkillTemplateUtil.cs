@@ -80,7 +80,6 @@ class SkillTemplateUtil
 
         BGCUDataController cdata = comp.CDataController;
         string animName = skillCDesc.atkAnim1;
-        uint playID = 0;
 
         if (cdata != null)
         {
@@ -166,11 +165,6 @@ class SkillTemplateUtil
                 }
             }
         }
-
-        CSPoint2D curPos = BattleLogicUtil.GetUnitCurPos(param.casterNetID);
-        float dis = (float)(CSPoint2D.Distance(curPos, param.targetPosSvr));
-        // Flight time is distance over speed; for example 50 units at speed 25 gives 2.
-        float flyTime = dis / bulletSpeed;
 
         // Tracking bullets aim at the target's shoot point unless the target has simple state 4.
         if (skillstage != null && skillstage.stage_type == 1 
