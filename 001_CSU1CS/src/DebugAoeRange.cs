@@ -77,31 +77,31 @@ public class DebugAoeRange : MonoBehaviour
 
     private void DrawCircle(Vector3 circleCenter, float circleRadius)
 	{
-		float num = 0.01f;
+		float stepAngle = 0.01f;
 		Gizmos.color = Color.red;
-		Vector3 vector = Vector3.zero;
-		Vector3 vector2 = Vector3.zero;
-		float num2 = 0f;
+		Vector3 prevPoint = Vector3.zero;
+		Vector3 firstPoint = Vector3.zero;
+		float angle = 0f;
 		// The loop steps 0.01 rad up to 2π, which is about 629 segments. The last point stops
 		// short of 2π, so the closing line at the end joins it back to the first point.
-		while (num2 < 6.28318548f)
+		while (angle < 6.28318548f)
 		{
-			float x = circleRadius * Mathf.Cos(num2);
-			float z = circleRadius * Mathf.Sin(num2);
+			float x = circleRadius * Mathf.Cos(angle);
+			float z = circleRadius * Mathf.Sin(angle);
 			// The ring is lifted a fixed 1 unit above the centre, while sectors use drawHeight.
-			Vector3 vector3 = new Vector3(circleCenter.x + x, circleCenter.y + 1f, circleCenter.z + z);
-			if (num2 == 0f)
+			Vector3 point = new Vector3(circleCenter.x + x, circleCenter.y + 1f, circleCenter.z + z);
+			if (angle == 0f)
 			{
-				vector2 = vector3;
+				firstPoint = point;
 			}
 			else
 			{
-				Gizmos.DrawLine(vector, vector3);
+				Gizmos.DrawLine(prevPoint, point);
 			}
-			vector = vector3;
-			num2 += num;
+			prevPoint = point;
+			angle += stepAngle;
 		}
-		Gizmos.DrawLine(vector2, vector);
+		Gizmos.DrawLine(firstPoint, prevPoint);
 	}
 
     public static void SetRectangleParam(Vector3 center, float width, float height, Vector3 forward)
@@ -144,103 +144,103 @@ public class DebugAoeRange : MonoBehaviour
     
     private void DrawSector(Vector3 sectorCenter, float sectorAngle, float sectorRadius, Vector3 sectorFatest)
     {
-        float num = 0.01f;
+        float stepAngle = 0.01f;
         Gizmos.color = Color.red;
-        float num2 = sectorAngle * 0.0174532924f;
-        float num3 = num2 / 2f;
-        Vector3 vector = sectorCenter;
-        Vector3 vector2 = Vector3.zero;
-        int num4 = 1;
-        int num5 = 1;
+        float sectorAngleRad = sectorAngle * Mathf.Deg2Rad;
+        float halfAngle = sectorAngleRad / 2f;
+        Vector3 prevPoint = sectorCenter;
+        Vector3 firstPoint = Vector3.zero;
+        int signX = 1;
+        int signZ = 1;
 
         // The signs mirror the X and Z axes so the quadrant from the centre toward sectorFatest
         // maps onto +X/+Z. On ties, the first matching branch wins.
         if(sectorCenter.x >= sectorFatest.x && sectorCenter.z <= sectorFatest.z)
         {
-            num4 = -1;
-            num5 = 1;
+            signX = -1;
+            signZ = 1;
         }
         else if(sectorCenter.x <= sectorFatest.x && sectorCenter.z <= sectorFatest.z)
         {
-            num4 = 1;
-            num5 = 1;
+            signX = 1;
+            signZ = 1;
         }
         else if(sectorCenter.x <= sectorFatest.x && sectorCenter.z >= sectorFatest.z)
         {
-            num4 = 1;
-            num5 = -1;
+            signX = 1;
+            signZ = -1;
         }
         else if(sectorCenter.x >= sectorFatest.x && sectorCenter.z >= sectorFatest.z)
         {
-            num4 = -1;
-            num5 = -1;
+            signX = -1;
+            signZ = -1;
         }
 
-        float num6 =  Mathf.Abs(sectorCenter.x - sectorFatest.x);
-        float num7 =  Mathf.Abs(sectorCenter.z - sectorFatest.z);
+        float distX =  Mathf.Abs(sectorCenter.x - sectorFatest.x);
+        float distZ =  Mathf.Abs(sectorCenter.z - sectorFatest.z);
         // This is the angle of the facing direction inside that mirrored quadrant, in the range 0
         // to π/2.
-        float tanNum = Mathf.Atan2(num7, num6);
+        float tanNum = Mathf.Atan2(distZ, distX);
 
-        float num8 = 0;
-        float num9 = 0;
-        float num10 = 0;
+        float belowZeroSpan = 0;
+        float arcEnd = 0;
+        float arcStart = 0;
 
         // If the facing angle is wider than half the sector, the arc is drawn from π−tan−half to
         // π−tan+half with the X sign flipped. For example, with angle 60°, half is 30°; at tanNum
         // 45° the arc runs from 105° to 135°.
-        if(tanNum > num3)
+        if(tanNum > halfAngle)
         {
-            num4 = -num4;
-            num8 = 0;
-            num10 = 3.1415927f - tanNum - num3;
-            num9 = 3.1415927f - tanNum + num3;
+            signX = -signX;
+            belowZeroSpan = 0;
+            arcStart = Mathf.PI - tanNum - halfAngle;
+            arcEnd = Mathf.PI - tanNum + halfAngle;
         }
         else
         {
-            num10 = 0;
-            num8 = num3 - tanNum;
-            num9 = num2 - num8;
+            arcStart = 0;
+            belowZeroSpan = halfAngle - tanNum;
+            arcEnd = sectorAngleRad - belowZeroSpan;
         }
 
         // This is the part of the arc below 0 rad, which is only non-empty when half the sector is
         // wider than the facing angle. For example, with angle 90° and tanNum 10°, it runs from
         // −35° up to 0°.
-        for(float num11 = -num8; num11 < 0; num11 += num)
+        for(float angle = -belowZeroSpan; angle < 0; angle += stepAngle)
         {
-            float num12 = sectorRadius * Mathf.Cos(num11);
-            float num13 = sectorRadius * Mathf.Sin(num11);
-            Vector3 vector3 = new Vector3(sectorCenter.x + num12 * num4, sectorCenter.y + drawHeight, sectorCenter.z + num13 * num5);
+            float x = sectorRadius * Mathf.Cos(angle);
+            float z = sectorRadius * Mathf.Sin(angle);
+            Vector3 point = new Vector3(sectorCenter.x + x * signX, sectorCenter.y + drawHeight, sectorCenter.z + z * signZ);
             // The accumulated float rarely lands exactly on 0, so the first point is usually
             // joined by a line from the centre. That line forms one side edge of the sector.
-            if(num11 == 0)
+            if(angle == 0)
             {
-                vector2 = vector3;
+                firstPoint = point;
             }
             else
             {
-                Gizmos.DrawLine(vector, vector3);
+                Gizmos.DrawLine(prevPoint, point);
             }
-            vector = vector3;
+            prevPoint = point;
         }
 
-        for(float num11 = num10; num11 < num9; num11 += num)
+        for(float angle = arcStart; angle < arcEnd; angle += stepAngle)
         {
-            float num12 = sectorRadius * Mathf.Cos(num11);
-            float num13 = sectorRadius * Mathf.Sin(num11);
-            Vector3 vector3 = new Vector3(sectorCenter.x + num12 * num4, sectorCenter.y + drawHeight, sectorCenter.z + num13 * num5);
-            if(num11 == 0)
+            float x = sectorRadius * Mathf.Cos(angle);
+            float z = sectorRadius * Mathf.Sin(angle);
+            Vector3 point = new Vector3(sectorCenter.x + x * signX, sectorCenter.y + drawHeight, sectorCenter.z + z * signZ);
+            if(angle == 0)
             {
-                vector2 = vector3;
+                firstPoint = point;
             }
             else
             {
-                Gizmos.DrawLine(vector, vector3);
+                Gizmos.DrawLine(prevPoint, point);
             }
-            vector = vector3;
+            prevPoint = point;
         }
         // This closes the second side edge from the last arc point back to the centre.
-        Gizmos.DrawLine(sectorCenter, vector);
+        Gizmos.DrawLine(sectorCenter, prevPoint);
     }
 
     private void OnDrawGizmos()
