@@ -147,12 +147,12 @@ namespace CSU1CS
                 // Stage ids are skillID * 100 + n, read from n = 1 until the first missing one;
                 // for skill 12 that is 1201, 1202, ... so a gap ends the list.
                 CSCSkillStageDesc orAddSkillStageDesc = attacker.mgr.GetSkillStageDescFromPlayerDBModifier(attacker.playerIdx, skillID * 100 + 1);
-                int num = 0;
+                int stageCount = 0;
                 while (orAddSkillStageDesc != null)
                 {
-                    num++;
+                    stageCount++;
                     this.mStages.Add(orAddSkillStageDesc);
-                    orAddSkillStageDesc = attacker.mgr.GetSkillStageDescFromPlayerDBModifier(attacker.playerIdx, skillID * 100 + num + 1);
+                    orAddSkillStageDesc = attacker.mgr.GetSkillStageDescFromPlayerDBModifier(attacker.playerIdx, skillID * 100 + stageCount + 1);
                 }
                 this.mCureReselectTick = 0.0;
                 this.mCureReselectTimer = 0.0;
@@ -176,16 +176,16 @@ namespace CSU1CS
                     CSSkillTargetProc.TargetFilterToFilterInCellPartition(this.mSkillSDesc.target_filter, (int)attacker.LuaData.GetUnitAttr(AttrType.ATTR_RACE_TYPE), out filter1Compile, out filter2Compile);
                     CSBattleUnit unitByID2 = attacker.mgr.GetUnitByID(targetID);
                     CSPoint2D cSPoint2D = unitByID2.GetCurPos();
-                    int[] array = CSBattleUnitArrayPool.AllocIntArrSkill();
+                    int[] unitIDsInCircle = CSBattleUnitArrayPool.AllocIntArrSkill();
                     // Units near the target get selection marks for this skill: 5 for the chosen
                     // target, 2 for others, so other casters can avoid them.
-                    int num2 = attacker.mgr.cellpartition.GetUnitInCircle(cSPoint2D.x, cSPoint2D.y, this.mSkillSDesc.target_reject_radius, ref array, filter1Compile, filter2Compile, this.mSkillSDesc.target_filter_and);
-                    for (int i = 0; i < num2; i++)
+                    int unitInCircle = attacker.mgr.cellpartition.GetUnitInCircle(cSPoint2D.x, cSPoint2D.y, this.mSkillSDesc.target_reject_radius, ref unitIDsInCircle, filter1Compile, filter2Compile, this.mSkillSDesc.target_filter_and);
+                    for (int i = 0; i < unitInCircle; i++)
                     {
-                        CSBattleUnit unitByID3 = attacker.mgr.GetUnitByID(array[i]);
+                        CSBattleUnit unitByID3 = attacker.mgr.GetUnitByID(unitIDsInCircle[i]);
                         if (unitByID3 != null && CSSkillTargetProc.TargetSelectable(unitByID3, false, false) && CSSkillTargetProc.SkillSelectable(attacker, unitByID3) && CSSkillTargetProc.TargetFilterAgainWithParamAttacker(attacker, unitByID3, this.mSkillSDesc.target_filter2))
                         {
-                            if (array[i] == targetID)
+                            if (unitIDsInCircle[i] == targetID)
                             {
                                 unitByID3.BeSelectMarkCtrl.AddBeSelectMarkCountBySkillID(skillID, 5);
                             }
@@ -253,10 +253,10 @@ namespace CSU1CS
                         // Attack speed is scaled by 0.0001, so 10000 means normal speed; stages
                         // use the scaled time while projectiles use real delta.
                         double aSPD = this.attacker.LuaData.GetUnitAttr(AttrType.ATTR_ATTACK_SPEED) * 0.0001;
-                        double num = delta * aSPD;
-                        this.mAttackTimer -= num;
+                        double scaledDelta = delta * aSPD;
+                        this.mAttackTimer -= scaledDelta;
                         this.UpdateDelayedStage(delta);
-                        this.UpdateSkillStage(num);
+                        this.UpdateSkillStage(scaledDelta);
                         // Frees the pooled int arrays taken by target searches this tick.
                         CSBattleUnitArrayPool.RecycleArrSkill();
                     }
@@ -288,20 +288,20 @@ namespace CSU1CS
                     while (cSCSkillStageDesc != null)
                     {
                         // A hit_count of zero or less still counts as one hit.
-                        int num2 = cSCSkillStageDesc.hit_count;
-                        if (num2 <= 0)
+                        int hitCount = cSCSkillStageDesc.hit_count;
+                        if (hitCount <= 0)
                         {
-                            num2 = 1;
+                            hitCount = 1;
                         }
-                        double num3 = (double)cSCSkillStageDesc.prepare_time * 0.001;
+                        double prepareTime = cSCSkillStageDesc.prepare_time * 0.001;
                         if (this.mCurStageHitCount == 0)
                         {
                             // First hit waits prepare_time (milliseconds), measured from the end
                             // of the previous stage; e.g. prepare 500 after a stage ending at 1.2
                             // s fires at 1.7 s.
-                            if (num3 + this.mLastStageTime <= this.mStageTimer)
+                            if (prepareTime + this.mLastStageTime <= this.mStageTimer)
                             {
-                                this.mLastStageTime += num3;
+                                this.mLastStageTime += prepareTime;
                                 this.mCurStageHitCount++;
                                 this.TriggerStage(cSCSkillStageDesc);
                             }
@@ -314,7 +314,7 @@ namespace CSU1CS
                         {
                             // Remaining hits are spaced hit_interval ms apart, each counted from
                             // the previous hit.
-                            for (int i = this.mCurStageHitCount; i <= num2 - 1; i++)
+                            for (int i = this.mCurStageHitCount; i <= hitCount - 1; i++)
                             {
                                 if (this.mLastStageTime + 0.001 * (double)cSCSkillStageDesc.hit_interval > this.mStageTimer)
                                 {
@@ -324,7 +324,7 @@ namespace CSU1CS
                                 this.mCurStageHitCount++;
                                 this.TriggerStage(cSCSkillStageDesc);
                             }
-                            if (this.mCurStageHitCount <= num2 - 1)
+                            if (this.mCurStageHitCount <= hitCount - 1)
                             {
                                 break;
                             }
@@ -390,9 +390,9 @@ namespace CSU1CS
                     if (stage.stage_param1 > 0)
                     {
                         CSPoint2D cSPoint2D = this.attacker.GetCurPos();
-                        double num = CSPoint2D.Distance(cSPoint2D, this.mTargetPos);
+                        double distance = CSPoint2D.Distance(cSPoint2D, this.mTargetPos);
                         // Flight time is fixed at launch from the caster's position then.
-                        time = num / (double)stage.stage_param1;
+                        time = distance / (double)stage.stage_param1;
                     }
                     DelayedStage item = new DelayedStage
                     {
@@ -410,8 +410,8 @@ namespace CSU1CS
 
         private void TriggerOneHit(CSCSkillStageDesc stage)
         {
-            CSBattleUnit[] array = new CSBattleUnit[1];
-            int num = 0;
+            CSBattleUnit[] targets = new CSBattleUnit[1];
+            int targetCount = 0;
             CSBattleUnit cSBattleUnit = (this.attacker == null) ? null : this.attacker;
             if (cSBattleUnit != null)
             {
@@ -436,58 +436,58 @@ namespace CSU1CS
                 // unit.
                 if (stage.targeting_method == 10)
                 {
-                    array = cSBattleUnit.MultTargetsLogic.GetMultTargetsArray();
-                    num = array.Length;
+                    targets = cSBattleUnit.MultTargetsLogic.GetMultTargetsArray();
+                    targetCount = targets.Length;
                 }
                 else if (stage.targeting_method == 16)
                 {
                     if (stage.range_type == 0)
                     {
-                        array = cSBattleUnit.MultTargetsLogic.GetMultTargetsArray();
-                        num = array.Length;
+                        targets = cSBattleUnit.MultTargetsLogic.GetMultTargetsArray();
+                        targetCount = targets.Length;
                     }
                     else
                     {
                         // Searches around each stored target and merges results, dropping
                         // duplicates by reference so no unit is hit twice.
-                        array = cSBattleUnit.MultTargetsLogic.GetMultTargetsArray();
+                        targets = cSBattleUnit.MultTargetsLogic.GetMultTargetsArray();
                         List<CSBattleUnit> list = new List<CSBattleUnit>();
-                        int i = 0;
-                        for (int j = 0; j < array.Length; j++)
+                        int mergedCount = 0;
+                        for (int j = 0; j < targets.Length; j++)
                         {
-                            CSPoint2D a = array[j].GetCurPos();
-                            int num2 = 0;
-                            CSBattleUnit[] array2 = CSSkillTargetProc.FindTargetBySkillWithStage(out num2, stage, this.attacker, array[j], array[j].GetCurPos(), default(CSPoint2D));
-                            for (int k = 0; k < num2; k++)
+                            CSPoint2D a = targets[j].GetCurPos();
+                            int foundCount = 0;
+                            CSBattleUnit[] foundTargets = CSSkillTargetProc.FindTargetBySkillWithStage(out foundCount, stage, this.attacker, targets[j], targets[j].GetCurPos(), default(CSPoint2D));
+                            for (int k = 0; k < foundCount; k++)
                             {
-                                bool flag = false;
-                                for (int l = 0; l < i; l++)
+                                bool alreadyMerged = false;
+                                for (int l = 0; l < mergedCount; l++)
                                 {
-                                    if (object.ReferenceEquals(list[l], array2[k]))
+                                    if (object.ReferenceEquals(list[l], foundTargets[k]))
                                     {
-                                        flag = true;
+                                        alreadyMerged = true;
                                         break;
                                     }
                                 }
-                                if (!flag)
+                                if (!alreadyMerged)
                                 {
-                                    list.Add(array2[k]);
-                                    i++;
+                                    list.Add(foundTargets[k]);
+                                    mergedCount++;
                                 }
                             }
                         }
-                        num = i;
-                        array = list.ToArray();
+                        targetCount = mergedCount;
+                        targets = list.ToArray();
                     }
                 }
                 else if (unitByID != null)
                 {
-                    array = CSSkillTargetProc.FindTargetBySkillWithStage(out num, stage, this.attacker, unitByID, cSPoint2D, cSPoint2D2);
+                    targets = CSSkillTargetProc.FindTargetBySkillWithStage(out targetCount, stage, this.attacker, unitByID, cSPoint2D, cSPoint2D2);
                 }
                 int effect_num = stage.effect_num;
-                for (int m = 0; m < num; m++)
+                for (int m = 0; m < targetCount; m++)
                 {
-                    CSBattleUnit canceller = array[m];
+                    CSBattleUnit canceller = targets[m];
                     if (canceller != null && this.mIsActive)
                     {
                         CSSkillProc.Hit(this, this.attacker, canceller, stage, cSPoint2D);
@@ -515,7 +515,7 @@ namespace CSU1CS
                     }
                 }
                 // Reported once per trigger with all targets, even when none were found.
-                this.attacker.EventQueue.LuaCSEID_ATTACK_STAGE(cSPoint2D.x, cSPoint2D.y, array, num, this.SkillInstIdx);
+                this.attacker.EventQueue.LuaCSEID_ATTACK_STAGE(cSPoint2D.x, cSPoint2D.y, targets, targetCount, this.SkillInstIdx);
             }
         }
 

@@ -172,12 +172,12 @@ namespace CSU1CS
 			// Stages are looked up by id skillID*100+n for n from 1 until the first missing one,
 			// so skill 12 has stages 1201, 1202 and so on.
 			CSCSkillStageDesc sDescFromPlayerDBModifier = attacker.mgr.GetSkillStageDescFromPlayerDBModifier(attacker.playerIdx, skillID * 100 + 1);
-			int num = 0;
+			int stageCount = 0;
 			while (sDescFromPlayerDBModifier != null)
 			{
-				num++;
+				stageCount++;
 				this.mStages.Add(sDescFromPlayerDBModifier);
-				sDescFromPlayerDBModifier = attacker.mgr.GetSkillStageDescFromPlayerDBModifier(attacker.playerIdx, skillID * 100 + num + 1);
+				sDescFromPlayerDBModifier = attacker.mgr.GetSkillStageDescFromPlayerDBModifier(attacker.playerIdx, skillID * 100 + stageCount + 1);
 			}
 			this.mCureReselectTick = 0.0;
 			this.mCureReselectTimer = 0.0;
@@ -196,19 +196,19 @@ namespace CSU1CS
 			// with 2, before the cast starts.
 			if (this.mSkillSDesc.target_reject_radius > 0.0)
 			{
-				int num2;
-				int num3;
-				CSSkillTargetProc.TargetFilterToFilterInCellPartition(this.mSkillSDesc.target_filter, (int)attacker.LuaData.GetUnitAttr(52), out num2, out num3);
+				int filter1Compile;
+				int filter2Compile;
+				CSSkillTargetProc.TargetFilterToFilterInCellPartition(this.mSkillSDesc.target_filter, (int)attacker.LuaData.GetUnitAttr(emUNIT_ATTRIBUTE.ATT_NUM_CAMP), out filter1Compile, out filter2Compile);
 				CSBattleUnit unitByID2 = attacker.mgr.GetUnitByID(targetID);
 				CSPoint2D curPos = unitByID2.GetCurPos();
-				int[] array = CSBattleUnitArrayPool.AllocIntArrSkill();
-				int unitInCircle = attacker.mgr.cellpartition.GetUnitInCircle(curPos.x, curPos.y, this.mSkillSDesc.target_reject_radius, ref array, num2, num3, this.mSkillSDesc.target_filter_and, true);
+				int[] unitIDsInCircle = CSBattleUnitArrayPool.AllocIntArrSkill();
+				int unitInCircle = attacker.mgr.cellpartition.GetUnitInCircle(curPos.x, curPos.y, this.mSkillSDesc.target_reject_radius, ref unitIDsInCircle, filter1Compile, filter2Compile, this.mSkillSDesc.target_filter_and, true);
 				for (int i = 0; i < unitInCircle; i++)
 				{
-					CSBattleUnit unitByID3 = attacker.mgr.GetUnitByID(array[i]);
+					CSBattleUnit unitByID3 = attacker.mgr.GetUnitByID(unitIDsInCircle[i]);
 					if (unitByID3 != null && CSSkillTargetProc.TargetSelectable(unitByID3, false, false) && CSSkillTargetProc.SkillSelectable(attacker, unitByID3) && CSSkillTargetProc.TargetFilterAgainWithParamAttacker(attacker, unitByID3, this.mSkillSDesc.target_filter2))
 					{
-						if (array[i] == targetID)
+						if (unitIDsInCircle[i] == targetID)
 						{
 							unitByID3.BeSelectMarkCtrl.AddBeSelectMarkCountBySkillID(skillID, 5);
 						}
@@ -274,11 +274,11 @@ namespace CSU1CS
 			// Attribute 12 is a percent rate that scales only the stage clock and attack timer;
 			// delayed stages below run on the raw delta. At 150 and delta 0.1, stages advance 0.15
 			// s.
-			double num = (double)this.attacker.LuaData.GetUnitAttr(12) * 0.01;
-			double delta2 = delta * num;
-			this.mAttackTimer -= delta2;
+			double aSPD = this.attacker.LuaData.GetUnitAttr(EUnitAttr.UNIT_ATTR_ASPD) * 0.01;
+			double scaledDelta = delta * aSPD;
+			this.mAttackTimer -= scaledDelta;
 			this.UpdateDelayedStage(delta);
-			this.UpdateSkillStage(delta2);
+			this.UpdateSkillStage(scaledDelta);
 			// A cast ends only after its attack time has run out and every delayed strike has
 			// landed.
 			if (this.mAttackTimer < 0.0 && this.mDelayedStages.Count == 0 && (double)this.mSkillSDesc.attacktime >= 0.0)
@@ -301,30 +301,30 @@ namespace CSU1CS
 			{
 				return false;
 			}
-			// num is the stage-clock value after this tick; mLastStageTime trails it and advances
+			// stageTimeNow is the stage-clock value after this tick; mLastStageTime trails it and advances
 			// one prepare or interval step per trigger, so a large delta can fire several hits and
 			// stages in one call.
-			double num = this.mStageTimer + delta;
+			double stageTimeNow = this.mStageTimer + delta;
 			this.mStageTimer += delta;
 			while (cSCSkillStageDesc != null)
 			{
-				int num2 = cSCSkillStageDesc.hit_count;
+				int hitCount = cSCSkillStageDesc.hit_count;
 				// A hit_count of zero or less still fires the stage once.
-				if (num2 <= 0)
+				if (hitCount <= 0)
 				{
-					num2 = 1;
+					hitCount = 1;
 				}
 				// Stage times are in milliseconds and the clock is in seconds: a prepare_time of
 				// 250 waits 0.25 s after the previous step.
-				double num3 = (double)cSCSkillStageDesc.prepare_time * 0.001;
+				double prepareTime = cSCSkillStageDesc.prepare_time * 0.001;
 				// The first hit of a stage waits prepare_time; each further hit waits
 				// hit_interval. With prepare 200, interval 100 and hit_count 3, hits land at 0.2,
 				// 0.3 and 0.4 s past the previous stage.
 				if (this.mCurStageHitCount == 0)
 				{
-					if (num3 + this.mLastStageTime <= num)
+					if (prepareTime + this.mLastStageTime <= stageTimeNow)
 					{
-						this.mLastStageTime += num3;
+						this.mLastStageTime += prepareTime;
 						this.mCurStageHitCount++;
 						this.TriggerStage(cSCSkillStageDesc);
 					}
@@ -333,9 +333,9 @@ namespace CSU1CS
 						break;
 					}
 				}
-				for (int i = this.mCurStageHitCount; i <= num2 - 1; i++)
+				for (int i = this.mCurStageHitCount; i <= hitCount - 1; i++)
 				{
-					if (this.mLastStageTime + (double)cSCSkillStageDesc.hit_interval * 0.001 > num)
+					if (this.mLastStageTime + (double)cSCSkillStageDesc.hit_interval * 0.001 > stageTimeNow)
 					{
 						break;
 					}
@@ -346,7 +346,7 @@ namespace CSU1CS
 				// Once every hit of the stage has fired, effect_num skips ahead that many stages,
 				// because TriggerOneHit already applies the following effect_num-1 stages by id.
 				// With effect_num 3, stages N+1 and N+2 are passed over.
-				if (this.mCurStageHitCount > num2 - 1)
+				if (this.mCurStageHitCount > hitCount - 1)
 				{
 					if (cSCSkillStageDesc.effect_num > 0)
 					{
@@ -365,7 +365,7 @@ namespace CSU1CS
 						cSCSkillStageDesc = null;
 					}
 					// The hit count is cleared for the next stage, so the loop re-enters the
-					// prepare_time check with the same num.
+					// prepare_time check with the same stageTimeNow.
 					this.mCurStageHitCount = 0;
 				}
 				else
@@ -453,16 +453,16 @@ namespace CSU1CS
 			}
 			if (stage.stage_type == 1 || stage.stage_type == 2)
 			{
-				double num = 1.0;
+				double time = 1.0;
 				if (stage.stage_param1 > 0)
 				{
 					CSPoint2D curPos = this.attacker.GetCurPos();
-					double num2 = CSPoint2D.Distance(curPos, this.mTargetPos);
-					num = num2 / (double)stage.stage_param1;
+					double distance = CSPoint2D.Distance(curPos, this.mTargetPos);
+					time = distance / (double)stage.stage_param1;
 				}
 				CSBUCSkillInst.DelayedStage delayedStage = new CSBUCSkillInst.DelayedStage();
 				delayedStage.stage = stage;
-				delayedStage.time = num;
+				delayedStage.time = time;
 				// Type 2 fixes its impact point now and files it under the current hit count, so
 				// GetDelayStageRecordPoint can find it when the strike lands.
 				if (delayedStage.stage.stage_type == 2)
@@ -485,16 +485,16 @@ namespace CSU1CS
 			// and lastPoint marks where the bounce chain starts.
 			if (stage.stage_type == 4)
 			{
-				double num3 = 0.2;
+				double time = 0.2;
 				if (stage.stage_param1 > 0)
 				{
 					CSPoint2D curPos2 = this.attacker.GetCurPos();
-					double num4 = CSPoint2D.Distance(curPos2, this.mTargetPos);
-					num3 = num4 / (double)stage.stage_param1;
+					double legDistance = CSPoint2D.Distance(curPos2, this.mTargetPos);
+					time = legDistance / (double)stage.stage_param1;
 				}
 				CSBUCSkillInst.DelayedStage delayedStage2 = new CSBUCSkillInst.DelayedStage();
 				delayedStage2.stage = stage;
-				delayedStage2.time = num3;
+				delayedStage2.time = time;
 				this.lastPoint = this.mTargetPos;
 				this.mDelayedStages.Add(delayedStage2);
 				return;
@@ -549,8 +549,8 @@ namespace CSU1CS
 				{
 					// The climb rate lets the bullet reach the flight height on arrival: with 8
 					// units at speed 4 and height 2, it rises 1 per second.
-					double num5 = p2.Distance(cSBulletInst.pos) / cSBulletInst.flySpeed;
-					cSBulletInst.flyHeightSpeed = this.lastBulletFlyHeight / num5;
+					double flyTime = p2.Distance(cSBulletInst.pos) / cSBulletInst.flySpeed;
+					cSBulletInst.flyHeightSpeed = this.lastBulletFlyHeight / flyTime;
 				}
 				else
 				{
@@ -570,8 +570,8 @@ namespace CSU1CS
 
 		private void TriggerOneHit(CSCSkillStageDesc stage)
 		{
-			CSBattleUnit[] array = new CSBattleUnit[1];
-			int num = 0;
+			CSBattleUnit[] targets = new CSBattleUnit[1];
+			int targetCount = 0;
 			CSGameObjMgr mgr = this.attacker.mgr;
 			CSBattleUnit cSBattleUnit = this.attacker;
 			if (cSBattleUnit == null)
@@ -669,57 +669,57 @@ namespace CSU1CS
 			}
 			if (stage.targeting_method == CSSkillTargetFuncs.TARGET_METHOD_aimultitarget)
 			{
-				array = this.attacker.MultTargetsLogic.GetMultTargetsArray();
-				num = array.Length;
+				targets = this.attacker.MultTargetsLogic.GetMultTargetsArray();
+				targetCount = targets.Length;
 			}
 			else if (stage.targeting_method == CSSkillTargetFuncs.TARGET_METHOD_selected_multi_targets)
 			{
 				if (stage.range_type == 0)
 				{
-					array = this.attacker.MultTargetsLogic.GetMultTargetsArray();
-					num = array.Length;
+					targets = this.attacker.MultTargetsLogic.GetMultTargetsArray();
+					targetCount = targets.Length;
 				}
 				else
 				{
-					array = this.attacker.MultTargetsLogic.GetMultTargetsArray();
+					targets = this.attacker.MultTargetsLogic.GetMultTargetsArray();
 					List<CSBattleUnit> list = new List<CSBattleUnit>();
-					int num3 = 0;
+					int mergedCount = 0;
 					// Targets found around every multi-target unit are merged, with each unit kept
 					// only once.
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < targets.Length; i++)
 					{
-						int num4 = 0;
-						CSBattleUnit[] array2 = CSSkillTargetProc.FindTargetBySkillWithStage(out num4, stage, this.attacker, array[i], array[i].GetCurPos(), default(CSPoint2D));
-						for (int j = 0; j < num4; j++)
+						int foundCount = 0;
+						CSBattleUnit[] foundTargets = CSSkillTargetProc.FindTargetBySkillWithStage(out foundCount, stage, this.attacker, targets[i], targets[i].GetCurPos(), default(CSPoint2D));
+						for (int j = 0; j < foundCount; j++)
 						{
-							bool flag = false;
-							for (int k = 0; k < num3; k++)
+							bool alreadyMerged = false;
+							for (int k = 0; k < mergedCount; k++)
 							{
-								if (list[k] == array2[j])
+								if (list[k] == foundTargets[j])
 								{
-									flag = true;
+									alreadyMerged = true;
 									break;
 								}
 							}
-							if (!flag)
+							if (!alreadyMerged)
 							{
-								list.Add(array2[j]);
-								num3++;
+								list.Add(foundTargets[j]);
+								mergedCount++;
 							}
 						}
 					}
-					num = num3;
-					array = list.ToArray();
+					targetCount = mergedCount;
+					targets = list.ToArray();
 				}
 			}
 			else if (unitByID != null)
 			{
-				array = CSSkillTargetProc.FindTargetBySkillWithStage(out num, stage, this.attacker, unitByID, cSPoint2D, dir);
+				targets = CSSkillTargetProc.FindTargetBySkillWithStage(out targetCount, stage, this.attacker, unitByID, cSPoint2D, dir);
 			}
-			int num5 = stage.effect_num;
-			for (int l = 0; l < num; l++)
+			int effect_num = stage.effect_num;
+			for (int l = 0; l < targetCount; l++)
 			{
-				CSBattleUnit cSBattleUnit2 = array[l];
+				CSBattleUnit cSBattleUnit2 = targets[l];
 				SkillInstParam skillParam = default(SkillInstParam);
 				skillParam.SkillID = this.SkillID;
 				skillParam.SkillInstIdx = this.SkillInstIdx;
@@ -740,10 +740,10 @@ namespace CSU1CS
 				// Stages id+1 through id+effect_num-1 also hit each target. A stage with a
 				// different targeting method runs its own full selection instead and is applied
 				// again for each target.
-				for (int num6 = 2; num6 <= num5; num6++)
+				for (int n = 2; n <= effect_num; n++)
 				{
-					int num7 = stage.id + num6 - 1;
-					CSCSkillStageDesc sDescFromPlayerDBModifier = this.attacker.mgr.GetSkillStageDescFromPlayerDBModifier(this.attacker.playerIdx, num7);
+					int skillStageID = stage.id + n - 1;
+					CSCSkillStageDesc sDescFromPlayerDBModifier = this.attacker.mgr.GetSkillStageDescFromPlayerDBModifier(this.attacker.playerIdx, skillStageID);
 					if (sDescFromPlayerDBModifier != null && this.mIsActive)
 					{
 						if (sDescFromPlayerDBModifier.targeting_method != 0 && sDescFromPlayerDBModifier.targeting_method != stage.targeting_method)
@@ -766,7 +766,7 @@ namespace CSU1CS
 					}
 				}
 			}
-			this.attacker.EventQueue.LuaCSEID_ATTACK_STAGE(cSPoint2D.x, cSPoint2D.y, array, num, this.SkillInstIdx);
+			this.attacker.EventQueue.LuaCSEID_ATTACK_STAGE(cSPoint2D.x, cSPoint2D.y, targets, targetCount, this.SkillInstIdx);
 		}
 
 		public int GetSkillID()
