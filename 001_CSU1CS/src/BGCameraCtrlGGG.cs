@@ -48,12 +48,12 @@ public class BGCameraCtrlGGG
     public static bool IsPositionInCamera(Vector3 pos)
     {
 
-        Vector4 vector4 = new Vector4(pos.x, pos.y, pos.z, 1);
-        vector4 = worldToClipMatrix * vector4;
+        Vector4 clipPos = new Vector4(pos.x, pos.y, pos.z, 1);
+        clipPos = worldToClipMatrix * clipPos;
         //视角体内判定
-        if (vector4.x < -vector4.w || vector4.x > vector4.w
-            || vector4.y < -vector4.w || vector4.y > vector4.w
-            || vector4.z < -vector4.w || vector4.z > vector4.w)
+        if (clipPos.x < -clipPos.w || clipPos.x > clipPos.w
+            || clipPos.y < -clipPos.w || clipPos.y > clipPos.w
+            || clipPos.z < -clipPos.w || clipPos.z > clipPos.w)
         {
             return false;
         }
