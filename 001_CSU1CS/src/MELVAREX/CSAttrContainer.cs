@@ -165,10 +165,10 @@ namespace MELVAREX
 				// A rise in the max raises the current value by the same amount, e.g. max 600 to
 				// 700 lifts current 550 to 650. A drop leaves current as it is, apart from the cap
 				// below.
-				double num = this.mLuaData.GetUnitAttr(key) - unitAttr;
-				if (num >= 0.0)
+				double offset = this.mLuaData.GetUnitAttr(key) - unitAttr;
+				if (offset >= 0.0)
 				{
-					this.mLuaData.SetUnitAttr(key2, this.mLuaData.GetUnitAttr(key2) + num);
+					this.mLuaData.SetUnitAttr(key2, this.mLuaData.GetUnitAttr(key2) + offset);
 				}
 				double unitAttr4 = this.mLuaData.GetUnitAttr(key);
 				double unitAttr5 = this.mLuaData.GetUnitAttr(key2);
@@ -207,39 +207,39 @@ namespace MELVAREX
 			if (msg == 11)
 			{
 				CSBUCMsgParamAttrAdd cSBUCMsgParamAttrAdd = param as CSBUCMsgParamAttrAdd;
-				double num = 0.0;
+				double newVal = 0.0;
 				double val = this.GetVal(cSBUCMsgParamAttrAdd.attrID);
 				if (this.IsBaseAttr(cSBUCMsgParamAttrAdd.attrID))
 				{
 					double absVal = cSBUCMsgParamAttrAdd.absVal;
-					num = Math.Max(val + absVal, 0.0);
+					newVal = Math.Max(val + absVal, 0.0);
 				}
 				else if (this.IsMulAttr(cSBUCMsgParamAttrAdd.attrID))
 				{
 					double absVal2 = cSBUCMsgParamAttrAdd.absVal;
-					num = Math.Max(val + absVal2, -10000.0);
+					newVal = Math.Max(val + absVal2, -10000.0);
 				}
 				else
 				{
 					double valMax = this.GetValMax(cSBUCMsgParamAttrAdd.attrID);
-					double num2 = cSBUCMsgParamAttrAdd.absVal;
-					num2 += valMax / 10000.0 * cSBUCMsgParamAttrAdd.percentVal;
-					num = Math.Max(val + num2, 0.0);
-					if (num > valMax)
+					double addon = cSBUCMsgParamAttrAdd.absVal;
+					addon += valMax / 10000.0 * cSBUCMsgParamAttrAdd.percentVal;
+					newVal = Math.Max(val + addon, 0.0);
+					if (newVal > valMax)
 					{
-						num = valMax;
+						newVal = valMax;
 					}
 				}
-				this.SetVal(cSBUCMsgParamAttrAdd.attrID, num);
+				this.SetVal(cSBUCMsgParamAttrAdd.attrID, newVal);
 				if (cSBUCMsgParamAttrAdd.attrID == 1)
 				{
 					// For attribute 1 the hit event carries the amount lost, so a negative value
 					// means a heal.
-					this.owner.EventQueue.LuaCSEID_ACTION_BE_HIT(val - num, this.owner.netID, this.owner.netID, 0, 0, 0, 0, 0, 0, 0);
+					this.owner.EventQueue.LuaCSEID_ACTION_BE_HIT(val - newVal, this.owner.netID, this.owner.netID, 0, 0, 0, 0, 0, 0, 0);
 				}
 				else if (cSBUCMsgParamAttrAdd.attrID == 73)
 				{
-					this.owner.EventQueue.LuaCSEID_ADD_EVIL_ENERGY(num);
+					this.owner.EventQueue.LuaCSEID_ADD_EVIL_ENERGY(newVal);
 				}
 				return;
 			}
@@ -258,9 +258,9 @@ namespace MELVAREX
 				}
 				if (!cSBUCMsgParamAttrChgTmp.isRemove)
 				{
-					double num3 = cSBUCMsgParamAttrChgTmp.absVal * cSBUCMsgParamAttrChgTmp.layer;
+					double addAttr = cSBUCMsgParamAttrChgTmp.absVal * cSBUCMsgParamAttrChgTmp.layer;
 					double val3 = this.GetVal(key2);
-					this.SetVal(key2, val3 + num3);
+					this.SetVal(key2, val3 + addAttr);
 					Dictionary<int, double> dictionary = null;
 					if (!this.mTempAddAttr.TryGetValue(key, out dictionary))
 					{
