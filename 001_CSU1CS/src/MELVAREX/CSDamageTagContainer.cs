@@ -113,31 +113,31 @@ namespace CSU1CS
 				return;
 			}
 			CSBUCMsgParamDamageTagAdd cSBUCMsgParamDamageTagAdd = param as CSBUCMsgParamDamageTagAdd;
-			double num = 0.0;
+			double newVal = 0.0;
 			double val = this.GetVal(cSBUCMsgParamDamageTagAdd.attrID);
 			if (this.IsBaseAttr(cSBUCMsgParamDamageTagAdd.attrID))
 			{
 				double absVal = cSBUCMsgParamDamageTagAdd.absVal;
-				num = Math.Max(val + absVal, 0.0);
+				newVal = Math.Max(val + absVal, 0.0);
 			}
 			else if (this.IsMulAttr(cSBUCMsgParamDamageTagAdd.attrID))
 			{
 				double absVal2 = cSBUCMsgParamDamageTagAdd.absVal;
-				num = Math.Max(val + absVal2, -10000.0);
+				newVal = Math.Max(val + absVal2, -10000.0);
 			}
 			else
 			{
 				double valMax = this.GetValMax(cSBUCMsgParamDamageTagAdd.attrID);
-				double num2 = cSBUCMsgParamDamageTagAdd.absVal;
+				double addVal = cSBUCMsgParamDamageTagAdd.absVal;
 				// valMax is always 9999999 here, so percentVal adds about 1000 per basis point.
-				num2 += valMax / 10000.0 * cSBUCMsgParamDamageTagAdd.percentVal;
-				num = Math.Max(val + num2, 0.0);
-				if (num > valMax)
+				addVal += valMax / 10000.0 * cSBUCMsgParamDamageTagAdd.percentVal;
+				newVal = Math.Max(val + addVal, 0.0);
+				if (newVal > valMax)
 				{
-					num = valMax;
+					newVal = valMax;
 				}
 			}
-			this.SetVal(cSBUCMsgParamDamageTagAdd.attrID, num);
+			this.SetVal(cSBUCMsgParamDamageTagAdd.attrID, newVal);
 		}
 	}
 }
