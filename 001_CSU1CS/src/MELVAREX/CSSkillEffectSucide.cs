@@ -8,21 +8,21 @@ namespace MELVAREX
     {
         public override void ApplyByBuff(CSBUCBuffInst buffInst, CSBattleUnit target, CSCBuffEffectDesc effectDesc)
         {
-            int num = effectDesc.param1;
-            int num2 = effectDesc.param2;
+            int explodeResID = effectDesc.param1;
+            int action_id = effectDesc.param2;
             // Attribute 60 is set before Sucide so that the player index is in place when the unit
             // dies.
             target.AttrContainer.SetVal(60, buffInst.GetPlayerIdx());
-            target.Sucide(num, num2, buffInst.GetTriggerSkillID());
+            target.Sucide(explodeResID, action_id, buffInst.GetTriggerSkillID());
         }
 
         public override void ApplyBySkill(SkillInstParam skillInst, CSBattleUnit caster, CSBattleUnit target, CSPoint2D targetPos, CSCSkillStageDesc stageDesc)
         {
-            int num = stageDesc.effect_param1;
-            int num2 = stageDesc.effect_param2;
+            int explodeResID = stageDesc.effect_param1;
+            int action_id = stageDesc.effect_param2;
             // On the skill path the index comes from the caster's attribute 0x53.
             target.AttrContainer.SetVal(60, (int) caster.AttrContainer.GetVal(0x53));
-            target.Sucide(num, num2, skillInst.SkillID);
+            target.Sucide(explodeResID, action_id, skillInst.SkillID);
         }
 
         public override void RemoveByBuff(CSBUCBuffInst buffInst, CSCBuffEffectDesc effectDesc)
