@@ -76,12 +76,12 @@ namespace MELVAREX
             CSPoint2D curPos1 = skillInst.attacker.GetCurPos();
             CSPoint2D curPos2 = targetObj.GetCurPos();
             CSAttrContainer attrContainer = targetObj.AttrContainer;
-            double num1 = CSPoint2D.DistanceSqr(curPos1, curPos2);
-            double num2 = (double)skillInst.mSkillSDesc.range * (1.0 + (double)CSCGameDB.GetInstance().GetTestConf().default_skill_tolerant) + skillInst.attacker.AttrContainer.GetVal(40) + targetObj.AttrContainer.GetVal(40);
+            double distSqr = CSPoint2D.DistanceSqr(curPos1, curPos2);
+            double range = skillInst.mSkillSDesc.range * (1.0 + CSCGameDB.GetInstance().GetTestConf().default_skill_tolerant) + skillInst.attacker.AttrContainer.GetVal(40) + targetObj.AttrContainer.GetVal(40);
             if (skillInst.attacker.skillRangeType == 2)
-                num2 += skillInst.attacker.AttrContainer.GetVal(39);
+                range += skillInst.attacker.AttrContainer.GetVal(39);
             double val = skillInst.attacker.AttrContainer.GetVal(2);
-            if (((double)skillInst.mSkillSDesc.mp_cost > 1E-05 && val < 0.1) || attrContainer.GetVal(1) >= attrContainer.GetVal(4) || num1 > num2 * num2 || !CheckFuncGuide(skillInst, targetObj))
+            if ((skillInst.mSkillSDesc.mp_cost > 1E-05 && val < 0.1) || attrContainer.GetVal(UNIT_ATTR.CURHP) >= attrContainer.GetVal(UNIT_ATTR.MAXHP) || distSqr > range * range || !CheckFuncGuide(skillInst, targetObj))
                 return false;
             if (skillInst.mCureReselectTick > 0.0 && skillInst.mCureReselectTimer > skillInst.mCureReselectTick)
             {
