@@ -106,24 +106,24 @@ namespace CSU1CS
 					}
 					else
 					{
-						int num = 0;
+						int findCount = 0;
 						if (cSBulletInst.bulletMeshType == 1)
 						{
-							num = this.owner.mgr.cellpartition.GetUnitsInRect((cSBulletInst.pos.x + cSPoint2D.x) / 2.0, (cSBulletInst.pos.y + cSPoint2D.y) / 2.0, cSBulletInst.bulletwidth, cSBulletInst.bulletlenght, cSBulletInst.flyDir.x, cSBulletInst.flyDir.y, ref this.targetsTmp, cSBulletInst.teamFilter, cSBulletInst.unitFilter, cSBulletInst.filterAnd);
+							findCount = this.owner.mgr.cellpartition.GetUnitsInRect((cSBulletInst.pos.x + cSPoint2D.x) / 2.0, (cSBulletInst.pos.y + cSPoint2D.y) / 2.0, cSBulletInst.bulletwidth, cSBulletInst.bulletlenght, cSBulletInst.flyDir.x, cSBulletInst.flyDir.y, ref this.targetsTmp, cSBulletInst.teamFilter, cSBulletInst.unitFilter, cSBulletInst.filterAnd);
 						}
 						else
 						{
 							// The default shape is a box as wide as the bullet and as long as this
 							// frame's travel plus its diameter, so fast bullets do not skip over
 							// targets.
-							num = this.owner.mgr.cellpartition.GetUnitsInRect((cSBulletInst.pos.x + cSPoint2D.x) / 2.0, (cSBulletInst.pos.y + cSPoint2D.y) / 2.0, cSBulletInst.radius * 2.0, cSBulletInst.flySpeed * delta + cSBulletInst.radius * 2.0, cSBulletInst.flyDir.x, cSBulletInst.flyDir.y, ref this.targetsTmp, cSBulletInst.teamFilter, cSBulletInst.unitFilter, cSBulletInst.filterAnd);
+							findCount = this.owner.mgr.cellpartition.GetUnitsInRect((cSBulletInst.pos.x + cSPoint2D.x) / 2.0, (cSBulletInst.pos.y + cSPoint2D.y) / 2.0, cSBulletInst.radius * 2.0, cSBulletInst.flySpeed * delta + cSBulletInst.radius * 2.0, cSBulletInst.flyDir.x, cSBulletInst.flyDir.y, ref this.targetsTmp, cSBulletInst.teamFilter, cSBulletInst.unitFilter, cSBulletInst.filterAnd);
 						}
-						if (num > 0)
+						if (findCount > 0)
 						{
-							for (int k = 0; k < num; k++)
+							for (int k = 0; k < findCount; k++)
 							{
-								int num2 = this.targetsTmp[k];
-								CSBattleUnit uNetIDOrNil = this.owner.mgr.GetUnitByID(num2);
+								int targetNetID = this.targetsTmp[k];
+								CSBattleUnit uNetIDOrNil = this.owner.mgr.GetUnitByID(targetNetID);
 								if (uNetIDOrNil != null)
 								{
 									if (uNetIDOrNil.AttrContainer.GetVal(1) > 0.0)
@@ -153,7 +153,7 @@ namespace CSU1CS
 												CSSkillProc.Hit(cSBulletInst.skillHitParam, this.owner as CSBattleUnit, uNetIDOrNil, skillStageDesc2, cSBulletInst.pos);
 											}
 										}
-										cSBulletInst.hitTargetNetID = num2;
+										cSBulletInst.hitTargetNetID = targetNetID;
 										// Single-target bullets stop at the first hit.
 										// Multi-target ones continue and may hit the same unit
 										// again on later frames.
