@@ -305,6 +305,7 @@ public class BattleTests
     public void ASkillTriggeredByItsOwnCastEventCastsOnce()
     {
         Assert.Equal(1.0, Run("return chainTrigger()")[0]);   // not again and again until the stack overflows
+        Assert.Equal(1.0, Run("return chainTrigger(true)")[0]);   // the AI request's cast, not a second one
     }
 
     [Fact]

@@ -365,10 +365,10 @@ namespace CSU1CS
                         if (CanCastThisSkill(cdData.skillSDesc, target, false))
                         {
                             this.BeginSkill(cdData.skillID, target, targetPos);
-                            this.NoticeTriggerSkill((int)ePassiveSkillTriggerEvent.PSTE_ATTACK);
                             // The cooldown is scaled by the unit's Skill_cooldown attribute as a
                             // multiplier.
                             cdData.cd = cdData.skillSDesc.cooldown * owner.LuaData.GetUnitAttr((int)eClientUnitAttrIDX.CSU_ATTR_Skill_cooldown);
+                            this.NoticeTriggerSkill((int)ePassiveSkillTriggerEvent.PSTE_ATTACK);
                             cdData.triggerCounter += 1;
                             return true;
                         }

@@ -361,8 +361,8 @@ namespace CSU1CS
 				}
 
 				this.BeginSkill(cddata.skillID, target, basePos);
-				this.NoticeTriggerSkill((int)CHECK_POINT.LOGIC_CHECK_AI_CASTSKILL);
 				cddata.cd = cddata.skillSDesc.cooldown * this.owner.LuaData.GetUnitAttr(EUnitAttr.UNIT_ATTR_COOLDOWN_RATE);
+				this.NoticeTriggerSkill((int)CHECK_POINT.LOGIC_CHECK_AI_CASTSKILL);
 				cddata.triggerCounter++;
 				return true;
 			}

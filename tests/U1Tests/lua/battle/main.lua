@@ -830,13 +830,13 @@ function checkLog(dir)
 end
 
 -- Skill 1014 fires on trigger event 4, which each cast it makes raises again: the casts of one
--- event 4 (its 5 s cooldown is set before the cast's own event).
-function chainTrigger()
+-- event 4, or of one AI request for it (its 5 s cooldown is set before the cast's own event).
+function chainTrigger(byAI)
     local mgr = newBattle(31, 1)
     local u = addUnit(mgr, 311, 1, 0, 0, 114)
     addUnit(mgr, 312, 2, 1.5, 0, 102)
     mgr:UnitReselectTarget(311)
-    u.SkillInstPool:NoticeTriggerSkill(4)
+    if byAI then u.SkillInstPool:NoticeTriggerAISkill(1014) else u.SkillInstPool:NoticeTriggerSkill(4) end
     local casts = 0
     for _, e in ipairs(popEvents(311)) do
         if e.id == EV.ATTACK and e[2] == 1014 then casts = casts + 1 end
