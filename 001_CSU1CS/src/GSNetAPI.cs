@@ -324,6 +324,13 @@ public class GSNetAPI
             {
                 receivedBuffLen += recvedBytes;
             }
+            else if (remainningBufferSize > 0)
+            {
+                // Readable with room left but no bytes: the server has closed the connection.
+                MarkSocketRecvError();
+                onRecvMsgFailed(this, 2);
+                return -1;
+            }
         }
         catch (Exception e)
         {

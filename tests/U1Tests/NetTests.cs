@@ -29,6 +29,7 @@ public class NetTests : IDisposable
         listener.Start();
         api.SetOnConnectDelegate(a => result = "ok", (a, code) => result = "failed " + code, a => result = "timeout");
         api.SetOnRecvMsgDelegate((a, msg) => received.Add(msg.buffer));
+        api.SetOnRecvMsgFailedDelegate((a, code) => result = "recv failed " + code);
     }
 
     public void Dispose()
@@ -102,6 +103,11 @@ public class NetTests : IDisposable
         peer.Send(got);
         RunUntil(() => received.Count == 1);
         Assert.Equal(Body(10), Assert.Single(received));
+        // The server closes the connection: the client sees it and stops sending.
+        peer.Shutdown(SocketShutdown.Both);
+        RunUntil(() => result != "ok");
+        Assert.Equal("recv failed 2", result);
+        Assert.Equal(-1, api.SendMsgBuff(new LuaStringBuffer(Body(10))));
     }
 
     [Theory]
