@@ -310,7 +310,9 @@ public class UIDisplayUnitHealthBarGGG : UIDisplayHealthBarBaseGGG
                 float curSDOldHeight = mSDImg.rectTransform.anchoredPosition.y;
 
                 // The first layout assumes full HP and full shield: HP takes its share of the max
-                // and shield fills the rest.
+                // and shield fills the rest. That value is recorded so HpUpdate redraws a unit that
+                // is not at full.
+                mHpSDValue = mLastHPSDMax;
                 float curHpLength = Mathf.Clamp01(mHPMax / (float)mLastHPSDMax) * mMaxBarLength;
                 mHpImg.rectTransform.sizeDelta = new Vector2(curHpLength, curHpOldHeight);
                 mSDImg.rectTransform.sizeDelta = new Vector2(mMaxBarLength - curHpLength, curHpOldHeight);

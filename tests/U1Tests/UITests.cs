@@ -251,6 +251,40 @@ public class UITests : IDisposable
         Assert.Equal(new[] { 1f, 0f }, bar.sprites.Skip(6).Select(m => m.localScale.x));
     }
 
+    // A damaged unit's bar, hidden for a wave and taken from the pool again, shows the unit's HP.
+    [Fact]
+    public void GGGBarShowsTheHpAgainWhenRetaken()
+    {
+        GameObject layer = new GameObject("ui_battle_top_layer_ggg");
+        layer.transform.SetParent(GameObject.Find("/u1_uiroot").transform);
+        RectTransform con = new GameObject("hp_bar_con").AddComponent<RectTransform>();
+        con.SetParent(layer.transform);
+        GameObject prefab = Resources.Load<GameObject>("Prefab/UIPrefab/UIBattle/OverHead_FD/ggg_health_bar/ggg_health_bar_blue_v2");
+        prefab.AddComponent<RectTransform>().sizeDelta = new Vector2(142, 10);
+        foreach (string n in new[] { "hp_while", "power_layer", "curhp", "cursd", "curmp_l", "curmp", "slip_1", "slip_2", "slip_3", "slip_4" })
+        {
+            GameObject c = new GameObject(n);
+            c.AddComponent<RectTransform>().sizeDelta = new Vector2(0, 10);
+            c.AddComponent<Image>();
+            c.transform.SetParent(prefab.transform);
+        }
+        prefab.transform.Find("hp_while").gameObject.AddComponent<BGCUDoTweenAnimation>();
+        Call("Hero", "Prefab/Unit/u101", 1000.0);
+        Call("GGGBar");
+        LuaRun.Frames(2);
+        RectTransform hp = (RectTransform)con.GetChild(1).Find("curhp");
+        Assert.Equal(134f, hp.sizeDelta.x, 3);
+        Call("GGGWave", 3, 600.0);
+        LuaRun.Frames(1);
+        Assert.Equal(80.4f, hp.sizeDelta.x, 3);
+        Call("GGGWave", 0, 600.0);
+        LuaRun.Frames(1);
+        Assert.Equal(-10000f, hp.parent.localPosition.x);
+        Call("GGGWave", 3, 600.0);
+        LuaRun.Frames(1);
+        Assert.Equal(80.4f, hp.sizeDelta.x, 3);
+    }
+
     [Fact]
     public void ArmyFlagScalesWithTheUnitsDepthAndGrowsItsLine()
     {

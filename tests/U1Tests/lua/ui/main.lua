@@ -9,6 +9,7 @@ import "LuaEventHandler"
 import "BGUUIDisplayController"
 import "CSU1CS.CSGameObjMgr"
 import "CSU1CS.CSBattleUnit"
+import "CSU1CS.CSBattleLuaData"
 import "CSU1CS.CSDataUtil"
 import "LuaObjectUtil"
 import "LuaUnitUtil"
@@ -83,7 +84,7 @@ function Hero(prefab, hpMax)
     for _, idx in ipairs({1, 2, 3, 4, 5, 6, 8, 9, 10, 11, 13, 14}) do pins[idx] = LuaSafePinTB.Pin(idx, {0}) end
     u:PinTableFromLua()
     mgr:OnBornDelayFinish(7)
-    attrs = pins[1]
+    attrs, posStates = pins[1], pins[14]
     attrs[1], attrs[4] = hpMax, hpMax
     local go, id = LuaUtil.CreateObjectNoPooled(prefab, 0)
     heroID = id
@@ -103,6 +104,22 @@ function Damage(hp)
     attrs[1] = hp
     ui:OnAttackHealthBar(hp, 0, false)
     out("hero hp " .. hp)
+end
+
+-- The hero in a GGG battle, on the blue team, with that mode's bar: shown while the unit holds
+-- position 2 in wave 3.
+function GGGBar()
+    LuaUtil.SetCurrentRaceIDAndGameType(20, 1)
+    misc = LuaSafePinTB.Pin(1, {0})
+    mgr.battleLuaData:InitPinLuaTable()
+    misc[10], posStates[1] = 3, 2
+    LuaUnitUtil.HealBarGGGPrepareInit(1, 1)
+    BGObjectInstanceIDManager.GetInstance():GetCompCacheBy(heroID).CUIDisplay:OnCreateHealthBarGGG(false, false, 7, 2, false, false)
+end
+
+-- Sets the battle's wave and the hero's HP.
+function GGGWave(wave, hp)
+    misc[10], attrs[1] = wave, hp
 end
 
 -- The army flag over the hero: its line grows to height 2 in 0.5 s, far units shrink to 0.4.
