@@ -92,14 +92,15 @@ public class TextBake : MonoBehaviour, IClippable{
 	private int maxTri = 0;
 
 	/// <summary>
-	/// A font atlas rebuild moves glyph UVs, so the mesh is rebuilt, but only for this component's
-	/// font.
+	/// A font atlas rebuild moves glyph UVs, so the glyphs are cached again and the mesh is rebuilt,
+	/// but only for this component's font.
 	/// </summary>
 	private void OnFontTextureRebuilt(Font changedFont)
 	{
 		if (changedFont != font)
 			return;
 
+		PreBakeText();
 		RebuildMesh();
 	}
 

@@ -285,6 +285,23 @@ public class UITests : IDisposable
         Assert.Equal(80.4f, hp.sizeDelta.x, 3);
     }
 
+    // Another text fills the font atlas, which is rebuilt: the baked text's mesh takes its glyphs'
+    // new places.
+    [Fact]
+    public void BakedTextFollowsItsGlyphsWhenTheFontAtlasIsRebuilt()
+    {
+        GameObject go = new GameObject("num");
+        go.AddComponent<RectTransform>();
+        go.AddComponent<MeshRenderer>();
+        go.AddComponent<MeshFilter>();
+        go.AddComponent<TextBake>();
+        LuaRun.Frames(1);
+        Font font = TextBakeMgr.GetFontFromOS("Arial");
+        font.RequestCharactersInTexture(new string(Enumerable.Range(0x4E00, 1100).Select(c => (char)c).ToArray()), TextBakeMgr.defaultSize);
+        font.GetCharacterInfo('0', out CharacterInfo info, TextBakeMgr.defaultSize, FontStyle.Normal);
+        Assert.Equal(info.uvTopLeft, go.GetComponent<MeshFilter>().sharedMesh.uv[0]);
+    }
+
     [Fact]
     public void ArmyFlagScalesWithTheUnitsDepthAndGrowsItsLine()
     {
