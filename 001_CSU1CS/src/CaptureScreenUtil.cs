@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 
 /// <summary>
-/// Debug helper: after a startup delay, renders all cameras into a new texture every interval and
-/// writes up to three of them as files on destroy.
+/// Debug helper: after a startup delay, renders all cameras into a new texture every interval until
+/// it holds maxPics of them, and writes up to three of them as files on destroy.
 /// </summary>
 public class CaptureScreenUtil : MonoBehaviour
 {
@@ -54,6 +54,10 @@ public class CaptureScreenUtil : MonoBehaviour
 
 	void CapturePic()
 	{
+		if (capPictures.Count >= maxPics)
+		{
+			return;
+		}
 		RenderTexture screenTexture = new RenderTexture(width, height, depth, targetFormat);
 		Camera[] allCameras = Camera.allCameras;
 

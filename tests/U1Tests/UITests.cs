@@ -302,6 +302,18 @@ public class UITests : IDisposable
         Assert.Equal(info.uvTopLeft, go.GetComponent<MeshFilter>().sharedMesh.uv[0]);
     }
 
+    // Captures every 0.1 s after the 10 s delay keep at most ten textures.
+    [Fact]
+    public void ScreenCapturesStayBounded()
+    {
+        CaptureScreenUtil cap = new GameObject("capture").AddComponent<CaptureScreenUtil>();
+        cap.internalTime = 0.1f;
+        LuaRun.Frames(360);
+        Assert.Equal(10, cap.capPictures.Count);
+        // Nothing is written on quit.
+        cap.capPictures.Clear();
+    }
+
     [Fact]
     public void ArmyFlagScalesWithTheUnitsDepthAndGrowsItsLine()
     {
