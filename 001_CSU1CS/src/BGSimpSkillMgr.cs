@@ -21,10 +21,10 @@ public class BGSimpSkillMgr
         s_simpSkillTypeMap[26] = 0;//ST_MELEE
         s_simpSkillTypeMap[1] = 1;//ST_SHOOT
         s_simpSkillTypeMap[2] = 2;//ST_LIGHTNING
-        // Index 4 here is CurveShoot in CreateSkillInst and index 3 is MultShoot, so skill class 6
-        // builds a curve shot and class 10 builds a multi-shot.
-        s_simpSkillTypeMap[6] = 4;//ST_MULTSHOOT
-        s_simpSkillTypeMap[10] = 3;//ST_CURVESHOOT
+        // Index 3 is MultShoot in CreateSkillInst and index 4 is CurveShoot, so skill class 6
+        // builds a multi-shot and class 10 builds a curve shot.
+        s_simpSkillTypeMap[6] = 3;//ST_MULTSHOOT
+        s_simpSkillTypeMap[10] = 4;//ST_CURVESHOOT
         s_simpSkillTypeMap[32] = 5;//ST_REALSHOOT
         s_simpSkillTypeMap[33] = 6;//ST_EJECTION
     }

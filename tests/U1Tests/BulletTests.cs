@@ -174,7 +174,7 @@ public class BulletTests
         Assert.Equal(0, broken);
     }
 
-    // Skill class 1 shoots a flying bullet, class 6 a curve one (its root stays at the start),
+    // Skill class 1 shoots a flying bullet, class 10 a curve one (its root stays at the start),
     // class 33 with an ejection stage (type 4) an ejection bullet.
     [Fact]
     public void SkillClassAndStageChooseTheBulletType()
@@ -238,7 +238,7 @@ public class BulletTests
         Assert.InRange(bullet, 23.0, 28.0);
     }
 
-    // Skill 9005 (class 10, multi-shot) fires one bullet from each of its two type-1 stages, 0.1 s
+    // Skill 9005 (class 6, multi-shot) fires one bullet from each of its two type-1 stages, 0.1 s
     // apart; each follows the target that moves away while they fly (z 20 to 26).
     [Fact]
     public void MultiShotBulletsOfTypeOneStagesFollowTheMovingTarget()

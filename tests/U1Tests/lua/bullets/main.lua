@@ -120,7 +120,7 @@ function Skill(skillID, instID)
     LuaObjectUtil.StartSimpSkill(A.id, skillID, T.id, instID, 0, 30, 20)
 end
 
--- A multi-shot skill (class 10) of A on T: each of its two stages fires a bullet; both bullet
+-- A multi-shot skill (class 6) of A on T: each of its two stages fires a bullet; both bullet
 -- effects are grabbed to watch them.
 function MultiShot(skillID, instID)
     Bullet = LuaUtil.CreateEffectByQuality(1, "FX/bullet" .. skillID, -1, 0)
