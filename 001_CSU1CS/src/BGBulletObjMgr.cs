@@ -30,14 +30,12 @@ public class BGBulletObjMgr {
     }
 
     /// <summary>
-    /// Returns the first active ejection bullet of any caster; the caster lookup does not narrow
-    /// the search.
+    /// Returns the first active ejection bullet fired by the caster's object.
     /// </summary>
     public BulletInst GetEjectionBullet(int casterNetID) {
-        BGCUCompCache cache = BGObjectInstanceIDManager.GetInstance().GetCompCacheByNetID(casterNetID);
-        int instID = cache.GetInstanceID();
+        int instID = BGObjectInstanceIDManager.GetInstance().GetInstIDByNetID(casterNetID);
         for (int i = 0; i < activeBulletArr.Count; ++i) {
-            if (activeBulletArr[i].bulletType == BULLET_TYPE.EJECTION) {
+            if (activeBulletArr[i].bulletType == BULLET_TYPE.EJECTION && activeBulletArr[i].conf.atkerInstID == instID) {
                 return activeBulletArr[i];
             }
         }

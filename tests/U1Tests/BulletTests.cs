@@ -175,7 +175,7 @@ public class BulletTests
     }
 
     // Skill class 1 shoots a flying bullet, class 10 a curve one (its root stays at the start),
-    // class 33 with an ejection stage (type 4) an ejection bullet.
+    // class 33 with an ejection stage (type 4) an ejection bullet, which is A's, not T's.
     [Fact]
     public void SkillClassAndStageChooseTheBulletType()
     {
@@ -191,12 +191,14 @@ public class BulletTests
         LuaRun.Eval("Skill(9004, 62)");
         LuaRun.Frames(6);
         bool ejection = Is("HasEjection()");
+        bool targetsEjection = Is("HasEjection(T)");
         Stop();
         Assert.True(straight > 10.0);
         Assert.False(straightIsEjection);
         Assert.Equal(10, curve, 3);
         Assert.True(noTrail);
         Assert.True(ejection);
+        Assert.False(targetsEjection);
     }
 
     // A curve skill whose stages give no bullet speed still fires its bullet (at the default speed).

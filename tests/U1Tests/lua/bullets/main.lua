@@ -139,8 +139,9 @@ function MoveTarget(x, y)
     T.bu.Movement:StopAtPosition(CSPoint2D.New(x, y))
 end
 
-function HasEjection()
-    return BGBulletObjMgr.GetInstance():GetEjectionBullet(A.netID) ~= nil
+-- True while an ejection bullet of unit u (A if none is named) flies.
+function HasEjection(u)
+    return BGBulletObjMgr.GetInstance():GetEjectionBullet((u or A).netID) ~= nil
 end
 
 -- The scenario of a run through the start: each job in turn, printing what it shows.
