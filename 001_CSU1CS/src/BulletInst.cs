@@ -271,15 +271,10 @@ public class SeverRealBullet : BulletInst
 	public override void OnCreate(BulletConf _conf)
 	{
 		base.OnCreate(_conf);
-		if (bulletObj == null)
-			return;
 		
 		BGCUCompCache su = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy(conf.atkerInstID);// 获取大脑实例
 		unitNetID = su.CDataController.netID;//servernetID
 		dirAndSpeedInited = false;// 没有新的子弹定向数据
-		// Hidden at zero scale until server direction data arrives. The scale is restored at that
-		// point.
-		bulletObj.transform.localScale = Vector3.zero;
 		var skillDesc = CSCGameDB.GetInstance().GetSkillSDesc(conf.skillID);
 		// Longest wait for server direction data before the bullet is dropped.
 		this.bulletInitMaxDelay = (float)skillDesc.attacktime;
@@ -291,6 +286,11 @@ public class SeverRealBullet : BulletInst
 	protected override void InitBullet()
 	{
 		base.InitBullet();
+		if (bulletObj == null)
+			return;
+		// Hidden at zero scale until server direction data arrives. The scale is restored at that
+		// point.
+		bulletObj.transform.localScale = Vector3.zero;
 		GameObject atker = BGObjectInstanceIDManager.GetInstance().GetObjectByInstanceID(conf.atkerInstID);
 		if (atker!=null){
 			bulletScale = atker.transform.localScale;
@@ -299,6 +299,9 @@ public class SeverRealBullet : BulletInst
 
 	public override void OnUpdate(float delta)
 	{
+		if (UpdateAsyncLoad())
+			return;
+
 		if (bulletObj == null)
 		{
 			isActive = false;

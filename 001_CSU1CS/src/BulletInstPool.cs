@@ -46,6 +46,9 @@ public class BulletInstPool {
                         ret = new TrackBulletInst(bulletIdx);
                         break;
                     }
+                case BULLET_TYPE.REAL:
+                    ret = new SeverRealBullet(bulletIdx);
+                    break;
                 case BULLET_TYPE.EJECTION:
                     ret = new EjectionBulletInst(bulletIdx);
                     break;

@@ -256,4 +256,34 @@ public class BulletTests
         Assert.InRange(first, 23.0, 28.0);
         Assert.InRange(second, 23.0, 28.0);
     }
+
+    // The view of a server bullet loads, takes its caster's scale once the server gives its
+    // direction, and follows the server's position (x from 10 at speed 10, 1/3 s: 13.3). The
+    // skill's view names the caster's anchor that it shoots from.
+    [Fact]
+    public void ServerBulletShowsAndFollowsTheServerPosition()
+    {
+        StartBattle();
+        string[] anchors = CSCGameDB.GetInstance().GetSkillCDesc(2001).strings;
+        string anchor = anchors[0];
+        double[] at;
+        Vector3 scale, casterScale;
+        try
+        {
+            anchors[0] = "weapon_01";
+            LuaRun.Eval("Real()");
+            LuaRun.Frames(10);
+            at = At("Bullet");
+            scale = ((GameObject)LuaRun.Eval("return Bullet")[0]).transform.localScale;
+            casterScale = ((GameObject)LuaRun.Eval("return A.go")[0]).transform.localScale;
+        }
+        finally
+        {
+            anchors[0] = anchor;
+        }
+        Stop();
+        Assert.InRange(at[0], 12.0, 13.4);
+        Assert.Equal(20, at[2], 3);
+        Assert.Equal(casterScale, scale);
+    }
 }

@@ -14,9 +14,14 @@ import "CSU1CS.CSDataUtil"
 import "CSU1CS.CSBattleObj"
 import "CSU1CS.CSBattleUnit"
 import "CSU1CS.CSMovement"
+import "CSU1CS.CSSkillInstPool"
+import "CSCGameDB"
+import "CSCSkillSDesc"
+import "CSCSkillCDesc"
 
 -- The game's battle-end cleanup: the battle, the objects, bullets and skills of the views go.
 function Teardown()
+    Ticking = false
     CSU1CS.CSGameObjMgr.OnGameRestart()
     BGObjectInstanceIDManager.GetInstance():OnGameRestart()
     BGBulletObjMgr.GetInstance():OnGameRestart()
@@ -144,6 +149,24 @@ function HasEjection(u)
     return BGBulletObjMgr.GetInstance():GetEjectionBullet((u or A).netID) ~= nil
 end
 
+-- A server bullet: in grid mode A casts skill 2001 (its break check off for the cast), whose stage
+-- 200101 (type 3) fires a bullet at speed 10 (cast 1234, a fresh battle's first; bullet id 201101)
+-- that the battle then moves each frame; its view bullet (type 3) is made with those ids, as the game makes it, and a
+-- speed of its own (1) that it does not fly by.
+function Real()
+    LuaUtil.SetCurrentRaceIDAndGameType(1, 1)
+    local sd = CSCGameDB.GetInstance():GetSkillSDesc(2001)
+    local kind = sd.skilltype
+    sd.skilltype = 0
+    A.bu.SkillInstPool:BeginSkillLua(2001, T.netID, 30, 20)
+    sd.skilltype = kind
+    Bullet = Grab("FX/bulletR")
+    C = Conf(30, "FX/bulletR", 1)
+    C.skillInstID, C.uniqID, C.skillID = 1234, 201101, 2001
+    BGBulletObjMgr.GetInstance():CreateBullet(3, C)
+    Ticking = true
+end
+
 -- The scenario of a run through the start: each job in turn, printing what it shows.
 local function wait(n) for i = 1, n do coroutine.yield() end end
 
@@ -193,6 +216,10 @@ local function Scenario()
     Skill(9004, 58)
     wait(4)
     print("ejection skill fires an ejection bullet", HasEjection())
+    CSCGameDB.GetInstance():GetSkillCDesc(2001).strings = { "weapon_01" } -- the anchor it shoots from
+    Real()
+    wait(10)
+    print("server bullet at", At(Bullet))
     Teardown()
     print("done")
 end
@@ -203,6 +230,7 @@ function U1Main()
 end
 
 function U1MainUpdate(dt, fps)
+    if Ticking then Mgr:UpdateUnits(dt) end -- the battle moves its bullets
     if not Test and coroutine.status(co) ~= "dead" then
         local ok, err = coroutine.resume(co)
         if not ok then print("error", err) end
