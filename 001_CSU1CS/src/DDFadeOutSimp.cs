@@ -91,25 +91,6 @@ class DDFadeOutSimp : SimpleSequenceBase
 	    float duration = desc.uefx_duration;
 		int displayPriority = config.displayPriority;
 	    
-	    // 特效2，为了最大限度节省特效，这个效果不能复用第一个
-	    if (desc.efx2 != String.Empty && quality != (int)(BGCULevel.Custom))
-	    {
-		    bool efx_follow_anchor = desc.efx2_follow_anchor == 1;
-		    string anchor = desc.efx2_anchor;
-		    if (anchor == String.Empty) anchor = "Bip01 Spine1";
-		    DeathDisplayUtil.DoPlayEfxEvent(
-			    instanceID,
-			    desc.efx2,
-			    anchor,
-			    Vector3.zero,
-			    efx_follow_anchor,
-			    true,
-			    Math.Max(desc.efx2_duration, 1),
-			    desc.efx2_inherit_rot == 1,
-			    false,
-			    quality, -1, displayPriority);
-	    }
-
 	    // fadeout
 	    if (duration <= 0f)
 	    {

@@ -327,26 +327,31 @@ public class UnitViewTests
         Assert.Equal("mat_invisible", look);
     }
 
+    // The row's second effect plays once, at death, and stays on through the dissolve.
     [Fact]
     public void DeathDisplayDissolvesTheBodyAfterItsDelay()
     {
         StartBattle();
         Renderer renderer = Go("A").GetComponent<Renderer>();
         MaterialPropertyBlock block = new MaterialPropertyBlock();
-        LuaRun.Eval("Kill(A)");
+        LuaRun.Eval("DeathEfx2('FX/death2') Kill(A)");
         LuaRun.Frames(14);
         renderer.GetPropertyBlock(block);
         float beforeDelay = block.GetFloat(ShaderConst._SliceAmount);
         LuaRun.Frames(15);
         renderer.GetPropertyBlock(block);
         float halfway = block.GetFloat(ShaderConst._SliceAmount);
+        int efx2 = 0;
+        foreach (Transform t in Go("A").transform) if (t.name.StartsWith("death2")) efx2++;
         LuaRun.Frames(40);
         renderer.GetPropertyBlock(block);
         float end = block.GetFloat(ShaderConst._SliceAmount);
+        LuaRun.Eval("DeathEfx2('')");
         Stop();
         Assert.Equal(0f, beforeDelay);
         Assert.InRange(halfway, 0.3f, 0.7f);
         Assert.Equal(1f, end);
+        Assert.Equal(1, efx2);
     }
 
     // Type 3 lerps 0 to 1 over 1 s, then back over another second.

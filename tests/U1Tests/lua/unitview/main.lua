@@ -15,6 +15,8 @@ import "CSU1CS.CSBattleUnit"
 import "CSU1CS.CSMovement"
 import "CSPoint2D"
 import "BattleLogicUtil"
+import "CSCGameDB"
+import "CSCUnitEffectCDesc"
 
 -- The game's battle-end cleanup: the battle, the objects, bullets and skills of the views go.
 function Teardown()
@@ -196,6 +198,12 @@ end
 
 function Kill(u)
     LuaObjectUtil.StartDeathDisplay(u.id, 0, 0, 1, 1, 0, 0, 0, 0)
+end
+
+-- The second effect of unit 901's death row ("" for none), on the unit's root for 2 s.
+function DeathEfx2(path)
+    local desc = CSCGameDB.GetInstance():GetUnitEffectCDesc(90100)
+    desc.efx2, desc.efx2_anchor, desc.efx2_follow_anchor, desc.efx2_duration = path, "", 1, 2
 end
 
 -- The scenario of a run through the start: each job in turn, printing what it shows.
