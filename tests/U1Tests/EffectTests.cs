@@ -247,6 +247,16 @@ public class EffectTests : IDisposable
         Assert.InRange(GSShaderGlobalMgr.GetIndirectLightmapIntensity(), 0.49f, 0.51f);
     }
 
+    // The shadow map's view box is the tight box of the view points in the light's space.
+    [Fact]
+    public void BoxAroundPointsFitsThemTightly()
+    {
+        Matrix4x4 toLight = Matrix4x4.TRS(new Vector3(-1f, 0f, 0f), Quaternion.identity, Vector3.one);
+        Bounds b = GSEnvUtil.GetBoundsContainsPoint(toLight, new[] { new Vector3(1f, 0f, 0f), new Vector3(3f, 2f, 4f), new Vector3(2f, -2f, 1f) });
+        Assert.Equal(new Vector3(1f, 0f, 2f), b.center);
+        Assert.Equal(new Vector3(2f, 4f, 4f), b.size);
+    }
+
     // A ghost trail for an object with one skinned triangle; the combined ghost mesh (mf) holds
     // ghostCount copies of it.
     static GSGhostShadowRenderer GhostTrail(float interval, float maxLive, out MeshFilter mf)

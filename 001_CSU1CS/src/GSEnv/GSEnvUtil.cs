@@ -36,8 +36,7 @@ namespace GSEnv
         }
 
         /// <summary>
-        /// Returns an object-space box around the points. The size is twice the span, so the box's
-        /// extents equal the full span and it is twice as large as a tight fit.
+        /// Returns the tight object-space box around the points.
         /// </summary>
         public static Bounds GetBoundsContainsPoint(Matrix4x4 worldToObjectMat, Vector3[] points)
         {
@@ -56,9 +55,9 @@ namespace GSEnv
                 }
             }
 
-            // Example: points spanning x from 0 to 2 give a center of 1 and a size of 4, so the
-            // box covers x from -1 to 3.
-            Bounds b = new Bounds((max + min) * 0.5f, (max - min) * 2.0f);
+            // Example: points spanning x from 0 to 2 give a center of 1 and a size of 2, so the
+            // box covers x from 0 to 2.
+            Bounds b = new Bounds((max + min) * 0.5f, max - min);
 
             return b;
         }
