@@ -1024,7 +1024,7 @@ public class BGCUDataController : BGCUCompElement
 		}
 
         // If the name or event ID is already in the stack, the entry is only re-ranked. Its
-        // material is kept, nothing is reloaded and nothing is applied to the renderer.
+        // material is kept and nothing is reloaded; the new top of the stack is applied.
         if (changeMatEffectEventID < 0)
         {
             for (int i = 0; i < bodyMaterials.Count; ++i)
@@ -1037,6 +1037,8 @@ public class BGCUDataController : BGCUCompElement
                     info.keep = false;
                     bodyMaterials.RemoveAt(i);
                     InsertMaterialToTop(info, top);
+                    BodyMaterialInfo bodyMatInfo = GetTopMaterialInfo();
+                    ApplyMaterial(bodyMatInfo.mat, bodyMatInfo.textureMask);
                     return true;
                 }
             }
@@ -1053,6 +1055,8 @@ public class BGCUDataController : BGCUCompElement
                     info.keep = false;
                     bodyMaterials.RemoveAt(i);
                     InsertMaterialToTop(info, top);
+                    BodyMaterialInfo bodyMatInfo = GetTopMaterialInfo();
+                    ApplyMaterial(bodyMatInfo.mat, bodyMatInfo.textureMask);
                     return true;
                 }
             }

@@ -323,8 +323,12 @@ public class UnitViewTests
         LuaRun.Eval("Invisibility(A, 2)");
         LuaRun.Frames(30);
         string look = renderer.sharedMaterial.name;
+        // A changed material started again comes back on top of the later one, and is shown.
+        LuaRun.Eval("BodyMaterial(A, 'Material/efx/mat_glow.mat') BodyMaterial(A, 'Material/efx/mat_red.mat') BodyMaterial(A, 'Material/efx/mat_glow.mat')");
+        string again = renderer.sharedMaterial.name;
         Stop();
         Assert.Equal("mat_invisible", look);
+        Assert.Equal("mat_glow", again);
     }
 
     // The row's second effect plays once, at death, and stays on through the dissolve.

@@ -132,6 +132,9 @@ function Invisibility(u, state)
     LuaUnitUtil.OnInvisibilityChange(u.id, state)
 end
 
+-- A changed-material body effect (type 3) on the unit, lasting until stopped.
+function BodyMaterial(u, path) LuaUnitUtil.OnBodyEffectStart(u.id, 3, 0, path, 0, false, 0, "", "", nil) end
+
 -- True while the buff's effect hangs on the unit (or one of its anchors).
 function BuffEfx(u)
     local go = BuffGo
