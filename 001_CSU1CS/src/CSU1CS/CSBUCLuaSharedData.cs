@@ -166,16 +166,20 @@ namespace CSU1CS
             mArrUnitSimpleStates.SetInt(id, val);
         }
 
-        /// <summary>
-        /// This only ever writes 1 and has no clear, so a special state stays flagged after it
-        /// expires.
-        /// </summary>
         public void SpecialStateSet(int id)
         {
             if (id < 1 || id >= 6 || mDisableWrite)
                 return;// 有0占位
 
             mArrUnitSpecialStates.SetInt(id, 1);
+        }
+
+        public void SpecialStateRemove(int id)
+        {
+            if (id < 1 || id >= 6 || mDisableWrite)
+                return;
+
+            mArrUnitSpecialStates.SetInt(id, 0);
         }
 
         public void SetMovementData(double posX, double posY, double dirX, double dirY, int movemode)

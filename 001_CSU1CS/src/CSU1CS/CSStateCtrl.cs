@@ -49,9 +49,7 @@ namespace CSU1CS
             for (int i = 0; i < _tmpRmArray.Count; i++)
             {
                 specialStateDatas.Remove(_tmpRmArray[i]);
-                // On expiry this calls SpecialStateSet, which writes 1, so the Lua flag is set
-                // again rather than cleared.
-                mLuaData.SpecialStateSet(_tmpRmArray[i]);
+                mLuaData.SpecialStateRemove(_tmpRmArray[i]);
             }
         }
 
