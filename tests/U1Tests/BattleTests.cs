@@ -317,6 +317,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void ADissipateStageRemovesSpellFieldsOnlyWhenItsFlagIsSet()
+    {
+        Assert.Equal(new object[] { true, false }, Run("return dissipate(0), dissipate(1)"));   // is the field still there
+    }
+
+    [Fact]
     public void AHealThatCostsNoManaIsNotBrokenForLackOfMana()
     {
         Assert.Equal(200.0, Run("return manaFreeHeal()")[0]);   // 100 + the stage's 100

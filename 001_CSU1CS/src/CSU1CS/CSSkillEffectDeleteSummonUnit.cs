@@ -103,9 +103,8 @@ namespace CSU1CS
                 }
             }
 
-            // Spell fields are processed only when the flag is 0, so a positive value excludes
-            // them.
-            if (includeSpellField == 0)
+            // Spell fields are processed only when the flag is positive.
+            if (includeSpellField > 0)
             {
                 List<int> spellFieldList = target.mgr.SpellFieldMgr.GetSpellFiledInCircle(origin, radius);
                 for (int i = 0; i < spellFieldList.Count; i++)

@@ -883,3 +883,39 @@ function manaFreeHeal()
     Mgr.DestroyInst(33, 0)
     return hp
 end
+
+import "CSCBuffSDesc"
+
+-- Skill 1007's stage made effect 77 (within 5 of its target, up to 5, friends too, air and ground;
+-- spell fields if the last flag is set), cast once the spell field of unit 103's skill is up, its
+-- buff 2001 marked as dissipating: whether the field is still there after.
+function dissipate(fields)
+    local db = CSCGameDB.GetInstance()
+    return withRow(db:GetBuffSDesc(2001), { is_dissipated = 1 }, function()
+        return withRow(db:GetSkillStageDesc(100701), { prepare_time = 0, effect_type = 77, effect_param1 = 5, effect_param2 = 5,
+            effect_param3 = 1, effect_param4 = 2, effect_param5 = fields }, function()
+            aiCalls, aiAnswer = {}, true
+            local mgr = newBattle(34, 1)
+            local u = addUnit(mgr, 341, 1, 0, 0, 103)
+            addUnit(mgr, 342, 2, 1.5, 0, 102)
+            units[342].attrs[A.ATK] = 0
+            local id
+            for f = 1, 30 do
+                tick(mgr, 0.1)
+                for _, e in ipairs(popEvents(341)) do
+                    if e.id == 212 and not id then
+                        id = e[4]
+                        LuaSafePinTB.Pin(1, { 0 }); LuaSafePinTB.Pin(10, { 0 }); LuaSafePinTB.Pin(6, { 0 })
+                        u.SummonCtrl:SpellFieldPinTableFromLua(id, 900)
+                    end
+                end
+                if id then break end
+            end
+            tick(mgr, 0.1) -- the field takes its buff
+            u.SkillInstPool:BeginSkillLua(1007, 342, 1.5, 0)
+            local r = mgr.SpellFieldMgr:GetSpellField(id) ~= nil
+            Mgr.DestroyInst(34, 0)
+            return r
+        end)
+    end)
+end
