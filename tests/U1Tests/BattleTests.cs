@@ -214,8 +214,11 @@ public class BattleTests
     [Fact]
     public void ACriticalHitDoublesTheDamage()
     {
-        object[] r = Run("local r = damage(0, 0, 100000) return table.concat(r.hits, ',')");
+        object[] r = Run("local r, m = damage(0, 0, 100000), armouredDamage(2000) " +
+            "return table.concat(r.hits, ','), table.concat(r.cris, ','), table.concat(m.hits, ','), table.concat(m.cris, ',')");
         Assert.Equal("100,100,300", r[0]);               // (2 * 200) - 100 on the crit
+        Assert.Equal("0,0,1", r[1]);                     // the hit event's crit flag
+        Assert.Equal(new object[] { "140,140,140", "0,0,0" }, r[2..]);   // 200 * 1.2 - 100, no crit
     }
 
     [Fact]

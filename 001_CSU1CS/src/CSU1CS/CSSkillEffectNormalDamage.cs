@@ -429,13 +429,14 @@ namespace CSU1CS
 
 			int armorType = CSCGameDB.GetInstance().GetUnitSDesc(resID).armor_type;
 			
-			int beDmgCri;
+			int armorMod;
 
 			double dmg = CalcDamage(caster, target, 
 			                        param.dmgType, param.dmgPPM, (int)param.dmgAbs, armorType, param.armorEffMods,
 				                   param.damageRangeType, (int)param.fixMul, param.isRealDmg, 
 			                        param.runeMods, param.dmgReason,
-			                        out isCri, out shieldDmg, out beDmgCri);
+			                        out isCri, out shieldDmg, out armorMod);
+			int beDmgCri = isCri ? 1 : 0;
 			
 		    double beforeHP = targetLuaData.GetUnitAttr((int)BUCAttrType.ENUM_ATTR_HP);
 

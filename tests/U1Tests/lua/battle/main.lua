@@ -119,7 +119,7 @@ function withRow(row, fields, fn)
     local keep = {}
     for k, v in pairs(fields) do keep[k] = row[k]; row[k] = v end
     local ok, r = pcall(fn)
-    for k, v in pairs(keep) do row[k] = v end
+    for k in pairs(fields) do row[k] = keep[k] end
     assert(ok, r)
     return r
 end
@@ -519,7 +519,8 @@ function commanderProc()
 end
 
 -- Rules of the damage formula: defence, shield (attr 7 on, attr 3 the amount), life steal (state 9,
--- attr 94), critical hits (attr 8: chance cri / (800 + 2.5 cri), double damage).
+-- attr 94), critical hits (attr 8: chance cri / (800 + 2.5 cri), double damage, flagged in the hit
+-- event).
 function damage(shield, absorb, cri)
     local mgr = newBattle(6, 1)
     addUnit(mgr, 61, 1, 0, 0, 101)
@@ -529,16 +530,24 @@ function damage(shield, absorb, cri)
     if shield > 0 then units[62].attrs[A.SHIELD] = 1; units[62].attrs[3] = shield end
     if absorb > 0 then mgr:GetUnitByID(61).StateCtrl:SetSimpleState(9); a[A.ABSORB] = absorb end
     if cri then units[61].attrs[A.CRI] = cri; units[62].attrs[A.CRI] = cri end
-    local r = { hits = {} }
+    local r = { hits = {}, cris = {} }
     for f = 1, 30 do
         tick(mgr, 0.1)
         for _, e in ipairs(popEvents(61)) do
             if e.id == EV.BE_HIT and r.dmg == nil then r.dmg = e[1]; r.hp = a[A.HP]; r.shieldLeft = units[62].attrs[3] end
-            if e.id == EV.BE_HIT then r.hits[#r.hits + 1] = e[1] end
+            if e.id == EV.BE_HIT then r.hits[#r.hits + 1] = e[1]; r.cris[#r.cris + 1] = e[7] end
         end
     end
     Mgr.DestroyInst(6, 0)
     return r
+end
+
+-- The same hits with the stage's armour modifier mod (scaled by 1e4) on the target's armour type 8.
+import "CSArmorEffectMod"
+function armouredDamage(mod)
+    local m = CSArmorEffectMod.New()
+    m.t, m.v = 8, mod
+    return withRow(CSCGameDB.GetInstance():GetSkillStageDesc(100101), { armor_eff_mods = { m } }, function() return damage(0, 0) end)
 end
 
 -- A hit of 100 on unit 262, which has 100 HP and reflects 50 (attr 90) while its shield flag
