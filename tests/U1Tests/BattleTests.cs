@@ -326,6 +326,25 @@ public class BattleTests
     }
 
     [Fact]
+    public void TheManualSkillIsMadeCastableOnlyByThePlayersRequest()
+    {
+        LuaRun.Start("battle");
+        try
+        {
+            LuaRun.Eval("manualSkill()");
+            CSU1CS.CSBattleUnit u = CSU1CS.CSGameObjMgr.GetInst(35).GetUnitByID(351);
+            bool before = u.GetUnitManualSkillIsReady();    // ready to trigger, but nobody asked
+            u.SendMsgToManualSkillCtrl(37, 101, 0);          // REQ_PLAYER_SKILL_POSSIBLE for resID 101
+            Assert.Equal(new[] { false, true }, new[] { before, u.GetUnitManualSkillIsReady() });
+        }
+        finally
+        {
+            CSU1CS.CSGameObjMgr.DestroyInst(35, 0);
+            LuaRun.Stop();
+        }
+    }
+
+    [Fact]
     public void AHealThatCostsNoManaIsNotBrokenForLackOfMana()
     {
         Assert.Equal(200.0, Run("return manaFreeHeal()")[0]);   // 100 + the stage's 100

@@ -108,13 +108,6 @@ namespace CSU1CS
             }
             else
             {
-                // This auto-trigger runs before readiness is refreshed below, so it uses last
-                // frame's mPlayerManualSkillReady. The trigger therefore lags one frame behind the
-                // conditions.
-                if (owner.LuaData.GetUnitAttr(UNIT_ATTR.CURHP) == owner.LuaData.GetUnitAttr(UNIT_ATTR.MAXHP) && mSkillInstPool.GetManualSkillCD() <= 0)
-                {
-                    OnPlayerCastManualSkill();
-                }
                 if (mDelayTime > 0)
                 {
                     mDelayTime -= deltaTime;

@@ -879,6 +879,16 @@ function fieldSummon()
     return r
 end
 
+import "CSCSkillSDesc"
+
+-- Unit 351 (101) at full HP, its skill 1001 made its manual skill (read as it is added), and no
+-- enemy: a second of ticks. The manager stays for the caller, who destroys it.
+function manualSkill()
+    local mgr = newBattle(35, 1)
+    withRow(CSCGameDB.GetInstance():GetSkillSDesc(1001), { is_manual_skill = 1 }, function() addUnit(mgr, 351, 1, 0, 0, 101) end)
+    for f = 1, 10 do tick(mgr, 0.1) end
+end
+
 -- Skill 1016 is a heal (skill type 2) that costs no mana, cast by a healer without mana on an ally
 -- at 100 HP: its stage heals 100 after 0.3 s unless the channel broke first. The ally's HP at 1 s.
 function manaFreeHeal()
