@@ -85,11 +85,8 @@ class DDFadeOutSimp : SimpleSequenceBase
 	    {
 		    desc = defaultUnitEffectCDesc;
 	    }
-	    int instanceID = config.u3dObj.GetInstanceID();
-	    int quality = config.unitEffectQualityLevel;
 	    float delay = desc.uefx_delay;
 	    float duration = desc.uefx_duration;
-		int displayPriority = config.displayPriority;
 	    
 	    // fadeout
 	    if (duration <= 0f)
