@@ -189,10 +189,11 @@ public class BGCUMaterialController : BGCUCompElement, IMaterialPropertyControll
         if (string.IsNullOrEmpty(name))
             return string.Empty;
 
-        // Splitting on the space drops everything after the first space, so "A B (Clone)" becomes
-        // "A". A name made only of separators leaves an empty array, and indexing it throws.
-        string[] tempSplit = name.Split(new string[] { " ", "(Instance)", "(Clone)", "(instance)", "(clone)" }, System.StringSplitOptions.RemoveEmptyEntries);
-        return tempSplit[0];
+        // Only the clone and instance suffixes and the spaces around them are dropped, so
+        // "A B (Clone)" becomes "A B". A name made only of suffixes leaves an empty array, and
+        // indexing it throws.
+        string[] tempSplit = name.Split(new string[] { "(Instance)", "(Clone)", "(instance)", "(clone)" }, System.StringSplitOptions.RemoveEmptyEntries);
+        return tempSplit[0].Trim();
     }
 
     public static string SplitMaterialName(string name, int ID)
@@ -200,8 +201,8 @@ public class BGCUMaterialController : BGCUCompElement, IMaterialPropertyControll
         if (string.IsNullOrEmpty(name))
             return string.Empty;
 
-        string[] tempSplit = name.Split(new string[] { " ", "(Instance)", "(Clone)", "(instance)", "(clone)" }, System.StringSplitOptions.RemoveEmptyEntries);
-        return ID + "_" + tempSplit[0];
+        string[] tempSplit = name.Split(new string[] { "(Instance)", "(Clone)", "(instance)", "(clone)" }, System.StringSplitOptions.RemoveEmptyEntries);
+        return ID + "_" + tempSplit[0].Trim();
     }
 
     public Texture GetMainMatTexture(int property)

@@ -373,6 +373,23 @@ public class UnitViewTests
         Assert.InRange(back, 0.4f, 0.6f);
     }
 
+    // Of two added materials whose names share their first word, removing one by name takes only it.
+    [Fact]
+    public void MaterialRemovedByNameTakesOnlyThatOne()
+    {
+        StartBattle();
+        Renderer renderer = Go("A").GetComponent<Renderer>();
+        Material body = renderer.sharedMaterial;
+        Material blue = new Material(Shader.Find("Standard")) { name = "Glow Blue" };
+        renderer.sharedMaterials = new[] { body, new Material(Shader.Find("Standard")) { name = "Glow Red" }, blue };
+        bool removed = (bool)Eval("RemoveMat(A, 'Glow Red (Instance)')")[0];
+        Material[] left = renderer.sharedMaterials;
+        Stop();
+        Assert.True(removed);
+        Assert.Equal(new[] { body, blue }, left);
+        Assert.True(blue != null);
+    }
+
     // A skill's slow-turn target on the map's x = 0 line is still aimed at.
     [Fact]
     public void SlowTurnTargetOnAnAxisIsAimedAt()

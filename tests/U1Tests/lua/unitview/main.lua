@@ -178,6 +178,9 @@ function Lerp(u, prop, from, to, time, type)
     u.cache.CMaterialCtrl:TriggerFloatPropertyLerpEvent(prop, from, to, time, type)
 end
 
+-- Takes a material off the body's renderer by name, destroying it.
+function RemoveMat(u, name) return u.cache.CMaterialCtrl:RemoveMaterial(name, true) end
+
 function Explode(u, force, x, y, z)
     LuaUnitUtil.OnExplosion(u.id, force, { x = x, y = y, z = z }, 0, 0)
 end
