@@ -523,7 +523,7 @@ public class LerpMaterialAlphaEvent : LerpMaterialPerpertyEvent
 
     override public void Finish()
     {
-        // Finishing always turns transparency off, even if the fade ended at a low alpha.
-        matCtrl.DisableTransparent();
+        // Transparency is turned off only when the fade ended fully opaque; a fade-out stays faded.
+        if (endValue >= 1) matCtrl.DisableTransparent();
     }
 }

@@ -373,6 +373,24 @@ public class UnitViewTests
         Assert.InRange(back, 0.4f, 0.6f);
     }
 
+    // A body faded out to alpha 0 stays transparent; faded back in to 1 it is opaque again.
+    [Fact]
+    public void FadedOutBodyStaysTransparent()
+    {
+        StartBattle();
+        Material mat = Go("A").GetComponent<BGCUCompCache>().CDataController.Mat;
+        mat.SetOverrideTag("RenderType", "Opaque");
+        LuaRun.Eval("FadeAlpha(A, 0, 1)");
+        LuaRun.Frames(40);
+        string faded = mat.GetTag("RenderType", false);
+        LuaRun.Eval("FadeAlpha(A, 1, 1)");
+        LuaRun.Frames(40);
+        string back = mat.GetTag("RenderType", false);
+        Stop();
+        Assert.Equal("Transparent", faded);
+        Assert.Equal("", back);
+    }
+
     // Of two added materials whose names share their first word, removing one by name takes only it.
     [Fact]
     public void MaterialRemovedByNameTakesOnlyThatOne()

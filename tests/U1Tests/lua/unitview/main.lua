@@ -178,6 +178,9 @@ function Lerp(u, prop, from, to, time, type)
     u.cache.CMaterialCtrl:TriggerFloatPropertyLerpEvent(prop, from, to, time, type)
 end
 
+-- Fades the body's alpha to a value over time seconds (played once).
+function FadeAlpha(u, to, time) u.cache.CMaterialCtrl:TriggerAlphaLerpEvent(to, time, 0) end
+
 -- Takes a material off the body's renderer by name, destroying it.
 function RemoveMat(u, name) return u.cache.CMaterialCtrl:RemoveMaterial(name, true) end
 
