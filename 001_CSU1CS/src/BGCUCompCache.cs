@@ -205,7 +205,7 @@ public class BGCUCompCache : WELLANOMonoBehaviour
 	/// <summary>
 	/// Unity components are removed at once rather than at the end of the frame.
 	/// </summary>
-	private void DeleteComp(MonoBehaviour behaviour)
+	private void DeleteComp(Component behaviour)
 	{
 		if (behaviour == null) return;
 		GameObject.DestroyImmediate(behaviour);
@@ -383,6 +383,8 @@ public class BGCUCompCache : WELLANOMonoBehaviour
 		DeleteComp(CEffectController);
 		DeleteComp(CMaterialCtrl);
 		DeleteComp(CDataController);
+		DeleteComp(GetComponent<BoxCollider>());
+		DeleteComp(FadeInCom);
 	}
 	public void Awake()
 	{

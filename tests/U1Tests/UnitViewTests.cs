@@ -87,6 +87,31 @@ public class UnitViewTests
         Assert.Equal(new Vector3(1f, 3f, 1f), box);
     }
 
+    // Rebuilt as a unit without a collider (902) it has none; rebuilt again as 901 it has one.
+    [Fact]
+    public void RebuiltUnitHasOnlyItsOwnCollider()
+    {
+        StartBattle();
+        LuaRun.Eval("Rebuild(A, 902)");
+        int asTurret = Go("A").GetComponents<BoxCollider>().Length;
+        LuaRun.Eval("Rebuild(A, 901) Rebuild(A, 901)");
+        int again = Go("A").GetComponents<BoxCollider>().Length;
+        Stop();
+        Assert.Equal(1, again);
+        Assert.Equal(0, asTurret);
+    }
+
+    // In AR mode a rebuilt unit has the one fade-in of its last build.
+    [Fact]
+    public void RebuiltUnitInARModeHasOneFadeIn()
+    {
+        StartBattle();
+        LuaRun.Eval("ARMode(true) Rebuild(A, 901) Rebuild(A, 901) ARMode(false)");
+        int fadeIns = Go("A").GetComponents<FadeInComponent>().Length;
+        Stop();
+        Assert.Equal(1, fadeIns);
+    }
+
     [Fact]
     public void TransformFollowsTheBattleUnitOnTheTerrain()
     {

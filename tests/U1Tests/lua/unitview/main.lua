@@ -5,6 +5,7 @@
 import "LuaUtil"
 import "LuaObjectUtil"
 import "LuaUnitUtil"
+import "LuaARUtil"
 import "BGObjectInstanceIDManager"
 import "BGCUCompCache"
 import "BGCUMaterialController"
@@ -177,6 +178,10 @@ end
 function Lerp(u, prop, from, to, time, type)
     u.cache.CMaterialCtrl:TriggerFloatPropertyLerpEvent(prop, from, to, time, type)
 end
+
+-- Builds the unit's view parts again on its object, as resID.
+function Rebuild(u, resID) u.cache:InitAsBattleUnitSlow(resID, 0) end
+function ARMode(on) LuaARUtil.EnableARMode(on) end
 
 -- Fades the body's alpha to a value over time seconds (played once).
 function FadeAlpha(u, to, time) u.cache.CMaterialCtrl:TriggerAlphaLerpEvent(to, time, 0) end
