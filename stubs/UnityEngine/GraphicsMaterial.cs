@@ -96,6 +96,7 @@ namespace UnityEngine
         public Color GetColor(int id) { object v; return m_Values.TryGetValue(id, out v) && v is Color ? (Color)v : default(Color); }
         public Texture GetTexture(string name) { return GetTexture(Shader.PropertyToID(name)); }
         public Texture GetTexture(int id) { object v; return m_Values.TryGetValue(id, out v) ? v as Texture : null; }
+        public float[] GetFloatArray(string name) { object v; return m_Values.TryGetValue(Shader.PropertyToID(name), out v) ? v as float[] : null; }
 
         internal void CopyFrom(MaterialPropertyBlock other)
         {

@@ -301,6 +301,33 @@ public class EffectTests : IDisposable
         Assert.Equal(20, GhostCopies(0.1f, 3f));
     }
 
+    // Set up in the Inspector (its fields, then Init) with the default alpha curve, the ghost
+    // spawned on the first frame is drawn at full alpha.
+    [Fact]
+    public void InspectorGhostWithTheDefaultCurveIsSeen()
+    {
+        SkinnedMeshRenderer smr = new GameObject("mesh").AddComponent<SkinnedMeshRenderer>();
+        Mesh mesh = new Mesh();
+        mesh.vertices = new[] { Vector3.zero, Vector3.right, Vector3.up };
+        mesh.normals = new[] { Vector3.back, Vector3.back, Vector3.back };
+        mesh.triangles = new[] { 0, 1, 2 };
+        smr.sharedMesh = mesh;
+        GameObject ghost = new GameObject("ghost");
+        ghost.AddComponent<MeshFilter>();
+        MeshRenderer mr = ghost.AddComponent<MeshRenderer>();
+        GSGhostShadowRenderer r = smr.gameObject.AddComponent<GSGhostShadowRenderer>();
+        r.skinnedMeshRenderer = smr;
+        r.rootNode = smr.transform;
+        r.ghost = ghost.transform;
+        r.sourceGhostMat = new Material(Shader.Find("U1/Ghost"));
+        r.intervalTime = 0.02f;
+        r.Init();
+        LuaRun.Frames(1);
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        mr.GetPropertyBlock(block);
+        Assert.Equal(1f, block.GetFloatArray("_alphaRealtimeArray")[0]);
+    }
+
     [Fact]
     public void GhostTrailInitAgainWithFewerCopiesStartsFromTheFirst()
     {

@@ -42,7 +42,7 @@ namespace GSGhostShadow
         public float fixedOffset = 0.15f;
 
         public AnimationCurve ghostAlphaCurve = new AnimationCurve(
-            new Keyframe(0f, 0f),
+            new Keyframe(0f, 1f),
             new Keyframe(0.75f, 0f));
 
 
