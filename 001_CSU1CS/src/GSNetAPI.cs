@@ -230,6 +230,9 @@ public class GSNetAPI
             if (bodyLen < 0 || bodyLen >= recvBuffSize - GSDEFINE.GG_NET_HEAD_SIZE)
             {
                 Debug.LogErrorFormat("Invalid Package BodyLen:{0} MaxMsgLen:{1} Info:{2}", bodyLen, GSDEFINE.GG_NET_HEAD_SIZE, ToString());
+                // Drops the start flag, so the next parse looks for the next frame after it.
+                System.Array.Copy(recvBuff, curOffset, recvBuff, 0, remainningBuffLen);
+                this.receivedBuffLen = remainningBuffLen;
                 return 4;
             }
             curOffset += sizeof(Int32);
@@ -296,7 +299,7 @@ public class GSNetAPI
 
     /// <summary>
     /// Each tick this does one Receive if data is readable, then handles whole frames until a parse
-    /// returns non-zero.
+    /// returns non-zero other than 4 (a frame of bad length, whose start flag is dropped).
     /// </summary>
     int RunForRecv()
     {
@@ -343,7 +346,7 @@ public class GSNetAPI
         do
         {
             ret = ParseAndHandleRecvBuff();
-        } while (ret == 0);
+        } while (ret == 0 || ret == 4);
         return 0;
     }
 

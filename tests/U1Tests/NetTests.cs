@@ -161,6 +161,20 @@ public class NetTests : IDisposable
     }
 
     [Fact]
+    public void AFrameWithAnOutOfRangeLengthIsDroppedAndLaterFramesArrive()
+    {
+        Connect();
+        // The head says 1500 bytes, more than the 1024-byte buffer holds; its body and a whole frame follow.
+        byte[] bad = Frame(Body(1500), false);
+        peer.Send([.. bad[..6], .. Frame(Body(10), false)]);
+        RunUntil(() => received.Count == 1);
+        Assert.Single(received);
+        peer.Send([.. bad[6..], .. Frame(Body(12), false)]);
+        RunUntil(() => received.Count == 2);
+        Assert.Equal(new[] { 10, 12 }, received.ConvertAll(m => m.Length));
+    }
+
+    [Fact]
     public void ConnectFailsOnAClosedPortAndTimesOutWhenNobodyAnswers()
     {
         IPEndPoint ep = (IPEndPoint)listener.LocalEndpoint;
