@@ -359,7 +359,10 @@ public class GSNetAPI
         }
         try
         {
+            // A non-blocking send may take only part of the frame; a blocking one sends it all.
+            socketToServer.Blocking = true;
             int sentBytes = socketToServer.Send(buff);
+            socketToServer.Blocking = false;
             if (sentBytes != buff.Length)
             {
                 Debug.LogErrorFormat("socketToServer.Send Failed, sentBytes:{0} buffLen:{1} Info:{2}", sentBytes, buff.Length, this);

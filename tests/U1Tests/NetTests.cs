@@ -129,6 +129,17 @@ public class NetTests : IDisposable
     }
 
     [Fact]
+    public void AFrameLargerThanTheSocketBuffersIsSentWhole()
+    {
+        GSConfig.sendBuffCompressType = 0;
+        Connect();
+        peer.ReceiveTimeout = 2000;
+        System.Threading.Tasks.Task<byte[]> read = System.Threading.Tasks.Task.Run(() => PeerRead(6 + 4000000));
+        Assert.Equal(0, api.SendMsgBuff(new LuaStringBuffer(Body(4000000))));
+        Assert.Equal(Frame(Body(4000000), false), read.Result);
+    }
+
+    [Fact]
     public void JoinedSplitAndCompressedFramesArriveAsWholeMessages()
     {
         Connect();
