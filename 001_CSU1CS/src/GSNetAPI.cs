@@ -114,10 +114,10 @@ public class GSNetAPI
             }
             else
             {
-                // Other socket errors mark the failure but still fall through and return 0. Only
-                // non-socket exceptions return -1.
+                // Other socket errors mark the failure and return -1, as non-socket exceptions do.
                 MarkSocketError();
                 Debug.LogException(e);
+                return -1;
             }
         }
         catch (Exception excep)
