@@ -81,6 +81,8 @@ public class GSNetAPI
         this.connectTimeOut = connectTimeOut;
         this.serverIP = serverIP;
         this.serverPort = serverPort;
+        // Bytes an earlier connection left in the buffer belong to no frame of the new one.
+        receivedBuffLen = 0;
 
         Debug.LogFormat("Start ZZZZ Server:{0}#{1} DateTime:{2} TimeOutCfg:{3}", serverIP, serverPort, DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss.ffffff"), connectTimeOut);
         socketToServer = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);

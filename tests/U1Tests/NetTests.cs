@@ -110,6 +110,22 @@ public class NetTests : IDisposable
         Assert.Equal(-1, api.SendMsgBuff(new LuaStringBuffer(Body(10))));
     }
 
+    [Fact]
+    public void AReconnectDropsThePartOfAFrameTheLostConnectionLeft()
+    {
+        Connect();
+        peer.Send(Frame(Body(10), false)[..9]);
+        peer.Shutdown(SocketShutdown.Both);
+        RunUntil(() => result != "ok");
+        Assert.Equal("recv failed 2", result);
+        peer.Close();
+        result = "";
+        Connect();
+        peer.Send(Frame(Body(12), false));
+        RunUntil(() => received.Count == 1);
+        Assert.Equal(Body(12), Assert.Single(received));
+    }
+
     [Theory]
     [InlineData(2, 300, true)]
     [InlineData(2, 199, false)]
