@@ -212,6 +212,13 @@ public class BattleTests
     }
 
     [Fact]
+    public void ReflectLeavesAnAttackerAtZeroHPAloneAndSendsTheDieMessageOnAKill()
+    {
+        object[] r = Run("local a, b = guards(nil, nil, 1, 0), guards(nil, nil, 1, 30) return a.deaths, b.deaths, b.hpAttacker, b.dieMsg");
+        Assert.Equal(new object[] { 0.0, 1.0, 0.0, true }, r);   // no death again for the dead; the 50 kills the one at 30, once
+    }
+
+    [Fact]
     public void ACriticalHitDoublesTheDamage()
     {
         object[] r = Run("local r, m = damage(0, 0, 100000), armouredDamage(2000) " +

@@ -242,6 +242,12 @@ namespace CSU1CS
 		        return;
 		    }
 
+			// A caster already dead (or at 0 HP) takes no reflect, so its death is not raised again.
+			if (caster.LuaData.HasState((int)BUCState.ENUM_STATE_DEAD) || caster.AttrContainer.GetVal(AttrType.ENUM_ATTR_HP) <= 0)
+			{
+				return;
+			}
+
 			double shieldReflex = 0;
 		    double targetReflectDefValue = caster.AttrContainer.GetVal(AttrType.ENUM_ATTR_DEF_VALUE);
 		    bool hasInvincibled = caster.StateCtrl.HasSimpleState((int)BUCState.ENUM_SS_INVINCIBLED);
@@ -287,6 +293,7 @@ namespace CSU1CS
 		        caster.SetReasonCauseDeath(dmgReason);
 			    caster.SetMurderer(target);
                 caster.EventQueue.LuaUnitDead(target.netID, skillID);
+                caster.SendMsg(CSBattleUnitMsgType.MSG_DIE, null);
 		        // The reported damage is the HP actually removed, never negative.
 		        dmg = beforeHP;
 		        if (dmg < 0)

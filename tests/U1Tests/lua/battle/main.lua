@@ -551,8 +551,11 @@ function armouredDamage(mod)
 end
 
 -- A hit of 100 on unit 262, which has 100 HP and reflects 50 (attr 90) while its shield flag
--- (attr 7) is on; the unit made invincible by message 58, or immortal (simple state 2).
-function guards(msg, state, shieldFlag)
+-- (attr 7) is on; the unit made invincible by message 58, or immortal (simple state 2). With
+-- hpAttacker, the attacker starts at that HP and 262 does not attack back (AI forbidden, simple
+-- state 16): the deaths raised for the attacker, and whether its die message came (attr 237, set
+-- to 1 here, is cleared by it).
+function guards(msg, state, shieldFlag, hpAttacker)
     local mgr = newBattle(26, 1)
     addUnit(mgr, 261, 1, 0, 0, 102)
     local b = addUnit(mgr, 262, 2, 1.5, 0, 102)
@@ -560,8 +563,15 @@ function guards(msg, state, shieldFlag)
     t[A.HP], t[A.ATK], t[90], t[A.SHIELD] = 100, 0, 50, shieldFlag or 0
     if msg then b:SendMsg(msg, nil) end
     if state then b.StateCtrl:SetSimpleState(state) end
-    for f = 1, 10 do tick(mgr, 0.1) end
-    local r = { hp = t[A.HP], hpAttacker = units[261].attrs[A.HP] }
+    if hpAttacker then units[261].attrs[A.HP], units[261].attrs[237] = hpAttacker, 1; b.StateCtrl:SetSimpleState(16) end
+    local deaths = 0
+    for f = 1, 10 do
+        tick(mgr, 0.1)
+        for _, e in ipairs(popEvents(261)) do
+            if e.id == EV.UNITDEAD then deaths = deaths + 1 end
+        end
+    end
+    local r = { hp = t[A.HP], hpAttacker = units[261].attrs[A.HP], deaths = deaths, dieMsg = units[261].attrs[237] == 0 }
     out(string.format("guards msg %s state %s shield flag %s: hp %d, attacker's hp %d", msg, state, shieldFlag, r.hp, r.hpAttacker))
     Mgr.DestroyInst(26, 0)
     return r
