@@ -319,6 +319,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void ASkillWithATriggerCountLimitStopsFiringAtIt()
+    {
+        Assert.Equal(new object[] { 2.0, 2.0 }, Run("return triggerLimit(), triggerLimit(true)"));   // limit 2 of 4 events, of 4 AI requests
+    }
+
+    [Fact]
     public void ASummonBuffOnASpellFieldSummonsNothing()
     {
         object[] r = Run("local r = fieldSummon() return r.field, r.active[10], r.count");

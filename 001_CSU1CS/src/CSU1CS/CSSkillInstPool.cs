@@ -344,8 +344,9 @@ namespace CSU1CS
                 CSPoint2D targetPos = new CSPoint2D();
                 CSPoint2D targetDir = new CSPoint2D();
                 // An AI request for a skill id fires only when both the cooldown and the
-                // enter-battle delay have run out.
-                if (cdData.cd <= 0 && cdData.skillID == skillID && cdData.battleCD <= 0)
+                // enter-battle delay have run out, and not past its trigger count limit.
+                if (cdData.cd <= 0 && cdData.skillID == skillID && cdData.battleCD <= 0
+                    && (cdData.triggerCountLimit <= 0 || cdData.triggerCounter < cdData.triggerCountLimit))
                 {
                     CSBattleUnit target = CSSkillTargetProc.GetBaseTargetAndPoint(
                                 cdData.skillSDesc.target_filter,
@@ -570,7 +571,8 @@ namespace CSU1CS
             // chain once its own cooldown stops it from firing again.
             for (int i = 0; i < this.skillsCDs.Count; ++i)
             {
-                if (this.skillsCDs[i].cd <= 0 && this.skillsCDs[i].skillSDesc.trigger_event == triggerEvent && this.skillsCDs[i].battleCD <= 0)
+                if (this.skillsCDs[i].cd <= 0 && this.skillsCDs[i].skillSDesc.trigger_event == triggerEvent && this.skillsCDs[i].battleCD <= 0
+                    && (this.skillsCDs[i].triggerCountLimit <= 0 || this.skillsCDs[i].triggerCounter < this.skillsCDs[i].triggerCountLimit))
                 {
                     // The mapped id is used only for targeting. BeginSkill maps the original id
                     // itself.

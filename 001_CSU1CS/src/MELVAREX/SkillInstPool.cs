@@ -333,6 +333,11 @@ namespace CSU1CS
 					continue;
 				}
 
+				if (cddata.triggerCountLimit > 0 && cddata.triggerCounter >= cddata.triggerCountLimit)
+				{
+					continue;
+				}
+
 				CSBattleUnit target = CSSkillTargetProc.GetBaseTargetAndPoint(
 					cddata.skillSDesc.target_filter, cddata.skillSDesc.target_filter_and, cddata.skillSDesc.target_filter2,
 					cddata.skillSDesc.targeting_method,
@@ -600,6 +605,10 @@ namespace CSU1CS
                     continue;
                 }
                 if (this.skillsCDs[i].battleCD > 0)
+                {
+                    continue;
+                }
+                if (this.skillsCDs[i].triggerCountLimit > 0 && this.skillsCDs[i].triggerCounter >= this.skillsCDs[i].triggerCountLimit)
                 {
                     continue;
                 }

@@ -864,6 +864,25 @@ function chainTrigger(byAI)
     return casts
 end
 
+-- Skill 1014 limited to 2 triggers (trigger_count_limit, read as the unit is added): the casts of
+-- four events 4, or of four AI requests for it, each once its 5 s cooldown has run out.
+function triggerLimit(byAI)
+    local mgr = newBattle(36, 1)
+    local u = withRow(CSCGameDB.GetInstance():GetSkillSDesc(1014), { trigger_count_limit = 2 }, function() return addUnit(mgr, 361, 1, 0, 0, 114) end)
+    addUnit(mgr, 362, 2, 1.5, 0, 102)
+    mgr:UnitReselectTarget(361)
+    local casts = 0
+    for i = 1, 4 do
+        if byAI then u.SkillInstPool:NoticeTriggerAISkill(1014) else u.SkillInstPool:NoticeTriggerSkill(4) end
+        for _, e in ipairs(popEvents(361)) do
+            if e.id == EV.ATTACK and e[2] == 1014 then casts = casts + 1 end
+        end
+        for f = 1, 12 do mgr:UpdateUnitsSkill(0.5) end
+    end
+    Mgr.DestroyInst(36, 0)
+    return casts
+end
+
 -- Skill 1015 casts a 1 s spell field whose buff 2004 summons (effect 11, with HP) for its owner,
 -- here the field, not a battle unit: the field lives its second and the unit count stays.
 function fieldSummon()
