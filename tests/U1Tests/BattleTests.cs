@@ -132,6 +132,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void AnAntiInvisibilityAimPassesOverACurrentTargetThatFailsItsChecks()
+    {
+        Assert.Equal(new object[] { 373.0, null }, Run("return antiVisible(true), antiVisible(false)"));   // the other enemy, else no cast
+    }
+
+    [Fact]
     public void AutoOffsetAimsAheadOfTheTargetAlongItsFacing()
     {
         Assert.Equal(new object[] { 1.0, -1.0 }, Run("return autoOffset()"));  // it faces (0, -1)

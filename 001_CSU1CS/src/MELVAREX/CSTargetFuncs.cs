@@ -1242,6 +1242,8 @@ namespace CSU1CS
                     return target;
                 }
             }
+            else
+                target = null;
             int filter; int filterIndex;
             CSSkillTargetProc.TargetFilterToFilterInCellPartition(targetFilter, (int)attacker.LuaData.GetUnitAttr(UnitAttr.UNIT_ATTR_BATTLE_SIDE_TYPE), out filter, out filterIndex);
             CSPoint2D attackPos = attacker.GetCurPos();
@@ -1270,8 +1272,9 @@ namespace CSU1CS
                     outPos = tempTarget.GetCurPos();
                     return tempTarget;
                 }
-                // When there is no current target, the first passing unit is remembered as a
-                // fallback while scanning continues for an anti-invisibility unit.
+                // When there is no current target, or it failed the checks above, the first
+                // passing unit is remembered as a fallback while scanning continues for an
+                // anti-invisibility unit.
                 if (target == null)
                     target = tempTarget;
             }

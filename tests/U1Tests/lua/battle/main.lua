@@ -883,6 +883,27 @@ function triggerLimit(byAI)
     return casts
 end
 
+-- Skill 1001 made to aim by anti-invisibility (targeting method 23, within 5): its caster's current
+-- target, the nearer enemy 372, is made unselectable (simple state 21); no unit has
+-- anti-invisibility. The target of one AI request for it, with or without a second enemy 373.
+function antiVisible(other)
+    local mgr = newBattle(37, 1)
+    return withRow(CSCGameDB.GetInstance():GetSkillSDesc(1001), { targeting_method = 23, targeting_method_param1 = 5 }, function()
+        local u = addUnit(mgr, 371, 1, 0, 0, 101)
+        local g = addUnit(mgr, 372, 2, 1.2, 0, 102)
+        if other then addUnit(mgr, 373, 2, 0, 1.5, 102) end
+        mgr:UnitReselectTarget(371)
+        g.StateCtrl:SetSimpleState(21)
+        u.SkillInstPool:NoticeTriggerAISkill(1001)
+        local target
+        for _, e in ipairs(popEvents(371)) do
+            if e.id == EV.ATTACK then target = e[1] end
+        end
+        Mgr.DestroyInst(37, 0)
+        return target
+    end)
+end
+
 -- Skill 1015 casts a 1 s spell field whose buff 2004 summons (effect 11, with HP) for its owner,
 -- here the field, not a battle unit: the field lives its second and the unit count stays.
 function fieldSummon()
