@@ -242,6 +242,12 @@ public class BattleTests
     }
 
     [Fact]
+    public void ABuffsDamageHitIsReportedAsABuffHit()
+    {
+        Assert.Equal(1.0, Run("return buffs().hitIsBuff")[0]);   // the hit event's isBuff
+    }
+
+    [Fact]
     public void DerivedAttributesAndSimpleStateCounters()
     {
         object[] r = Run("local r = attrs() return r.maxhp, r.still, r.gone, r.special, r.specialAfter");

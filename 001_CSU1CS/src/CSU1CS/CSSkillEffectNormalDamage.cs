@@ -483,7 +483,7 @@ namespace CSU1CS
 			CalcNeutralUnitDrop(target, beforeHP, dmg, out dropMine, out dropGold);
 
 			caster.EventQueue.LuaOnNeutralUnitDamage(target.GetNetID(), beforeHP, dmg);
-			caster.EventQueue.LuaCSEID_ACTION_BE_HIT(dmg, caster.netID, target.netID, 0,
+			caster.EventQueue.LuaCSEID_ACTION_BE_HIT(dmg, caster.netID, target.netID, isBuff,
 			                                      instIdx, 0, beDmgCri, dropMine, dropGold);
 
 			CalcLastAttacker(target, caster);

@@ -591,11 +591,16 @@ function buffs()
     for i = 1, 3 do mgr:UpdateUnitsBuff(0.1) end
     r.after = u.BuffCtrl:HasBuff(2002)
     r.hpAfter = units[71].attrs[A.HP]
-    -- buff 2003 hits (100) once the caster has mana (attr 70), and only once
+    -- buff 2003 hits (100) once the caster has mana (attr 70), and only once; its hit event's
+    -- buff flag
     units[71].attrs[70] = 1
+    popEvents(71)
     u.BuffCtrl:AddBuffLua(2003, 1, 1, 0, 0, 0, 0, 0)
     for i = 1, 5 do mgr:UpdateUnitsBuff(0.1) end
     r.hpMana = units[71].attrs[A.HP]
+    for _, e in ipairs(popEvents(71)) do
+        if e.id == EV.BE_HIT then r.hitIsBuff = e[4] end
+    end
     Mgr.DestroyInst(7, 0)
     return r
 end
