@@ -370,6 +370,26 @@ public class BattleTests
     }
 
     [Fact]
+    public void ABuffsDefaultCasterIsTheUnitThatCastIt()
+    {
+        LuaRun.Start("battle");
+        try
+        {
+            LuaRun.Eval("local mgr = newBattle(38, 1) addUnit(mgr, 381, 1, 0, 0, 101) addUnit(mgr, 382, 2, 1.5, 0, 102)");
+            CSU1CS.CSBattleUnit caster = CSU1CS.CSGameObjMgr.GetInst(38).GetUnitByID(381);
+            CSU1CS.CSBattleUnit target = CSU1CS.CSGameObjMgr.GetInst(38).GetUnitByID(382);
+            CSU1CS.CSBUCBuffInst buff = new CSU1CS.CSBUCBuffInst(target.BuffCtrl);   // as the buff control begins one
+            buff.Begin(2001, caster, target, 0, caster, 0, 1, 0);
+            Assert.Same(caster, buff.GetDefaultCaster());
+        }
+        finally
+        {
+            CSU1CS.CSGameObjMgr.DestroyInst(38, 0);
+            LuaRun.Stop();
+        }
+    }
+
+    [Fact]
     public void AHealThatCostsNoManaIsNotBrokenForLackOfMana()
     {
         Assert.Equal(200.0, Run("return manaFreeHeal()")[0]);   // 100 + the stage's 100

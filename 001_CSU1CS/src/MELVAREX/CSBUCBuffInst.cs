@@ -90,6 +90,7 @@ namespace CSU1CS {
 			RootCaster = rootCaster;
  			Owner = target;
  			Caster = caster;
+			mDefaultBuffCasterID = caster.netID;
 
 			RootCaster = rootCaster;
 
