@@ -93,11 +93,12 @@ public class TextBake : MonoBehaviour, IClippable{
 
 	/// <summary>
 	/// A font atlas rebuild moves glyph UVs, so the glyphs are cached again and the mesh is rebuilt,
-	/// but only for this component's font.
+	/// but only for this component's font and once Start has made the mesh (Start's own pre-bake
+	/// and rebuild follow a rebuild it causes).
 	/// </summary>
 	private void OnFontTextureRebuilt(Font changedFont)
 	{
-		if (changedFont != font)
+		if (changedFont != font || mesh == null)
 			return;
 
 		PreBakeText();

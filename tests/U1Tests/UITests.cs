@@ -285,21 +285,40 @@ public class UITests : IDisposable
         Assert.Equal(80.4f, hp.sizeDelta.x, 3);
     }
 
-    // Another text fills the font atlas, which is rebuilt: the baked text's mesh takes its glyphs'
-    // new places.
-    [Fact]
-    public void BakedTextFollowsItsGlyphsWhenTheFontAtlasIsRebuilt()
+    // A baked number "000", as its prefab would hold it (size 16, glyphs baked at 32: a glyph is
+    // 8 wide).
+    static TextBake BakedText()
     {
         GameObject go = new GameObject("num");
         go.AddComponent<RectTransform>();
         go.AddComponent<MeshRenderer>();
         go.AddComponent<MeshFilter>();
-        go.AddComponent<TextBake>();
+        return go.AddComponent<TextBake>();
+    }
+
+    // Another text fills the font atlas, which is rebuilt: the baked text's mesh takes its glyphs'
+    // new places.
+    [Fact]
+    public void BakedTextFollowsItsGlyphsWhenTheFontAtlasIsRebuilt()
+    {
+        GameObject go = BakedText().gameObject;
         LuaRun.Frames(1);
         Font font = TextBakeMgr.GetFontFromOS("Arial");
         font.RequestCharactersInTexture(new string(Enumerable.Range(0x4E00, 1100).Select(c => (char)c).ToArray()), TextBakeMgr.defaultSize);
         font.GetCharacterInfo('0', out CharacterInfo info, TextBakeMgr.defaultSize, FontStyle.Normal);
         Assert.Equal(info.uvTopLeft, go.GetComponent<MeshFilter>().sharedMesh.uv[0]);
+    }
+
+    // The atlas of a font no other test uses is filled; the text's own glyphs rebuild it as it starts,
+    // before its mesh exists: it still starts and shows its three glyphs.
+    [Fact]
+    public void BakedTextStartsWhenItsOwnGlyphsRebuildTheFontAtlas()
+    {
+        TextBakeMgr.GetFontFromOS("Verdana").RequestCharactersInTexture(new string(Enumerable.Range(0x4E00, 1024).Select(c => (char)c).ToArray()), TextBakeMgr.defaultSize);
+        TextBake text = BakedText();
+        text.sysFont = "Verdana";
+        LuaRun.Frames(1);
+        Assert.Equal(12, text.GetComponent<MeshFilter>().sharedMesh?.vertexCount);
     }
 
     // Captures every 0.1 s after the 10 s delay keep at most ten textures.
