@@ -140,12 +140,13 @@ public class TextBake : MonoBehaviour, IClippable{
 			if (colors.Length < _text.Length * 4) {
 				colors = new Color[_text.Length * 4];}
 			// Turning the shadow off reallocates at the unshadowed size so the old shadow half is
-			// not kept around.
+			// not kept around. The mesh is cleared too, as its triangles still index that half.
 			if (_lastShadow != _shadow) {
 				vertices = new Vector3[_text.Length * 4];
 				uv = new Vector2[_text.Length * 4];
 				colors = new Color[_text.Length * 4];
-				triangles = new int[_text.Length * 6];}}
+				triangles = new int[_text.Length * 6];
+				mesh.Clear();}}
 		_lastShadow = _shadow;
 
 		if (_shadow) {
