@@ -112,6 +112,8 @@ public class TextBake : MonoBehaviour, IClippable{
 
 	private void OnDisable() {
 		drawable = false;
+		if (m_ParentMask != null) {
+			m_ParentMask.RemoveClippable(this);}
 	}
 
 	/// <summary>
