@@ -18,8 +18,8 @@ public class TextBake : MonoBehaviour, IClippable{
 	/// </summary>
 	public bool isDirty = false;
 	/// <summary>
-	/// Set by size, style or glyph-set changes; Update re-caches glyphs before any pending mesh
-	/// rebuild.
+	/// Set by size, style or glyph-set changes; Update re-caches glyphs and then rebuilds the mesh
+	/// from them.
 	/// </summary>
 	public bool isBakeDirty = false;
 
@@ -300,7 +300,8 @@ public class TextBake : MonoBehaviour, IClippable{
 			return;}
 		if (isBakeDirty) {
 			PreBakeText();
-			isBakeDirty = false;}
+			isBakeDirty = false;
+			isDirty = true;}
 
 		if (isDirty) {
 			RebuildMesh();

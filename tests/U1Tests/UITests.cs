@@ -321,6 +321,23 @@ public class UITests : IDisposable
         Assert.Equal(12, text.GetComponent<MeshFilter>().sharedMesh?.vertexCount);
     }
 
+    // A character the text was not baked with, then a bold style, show from the next frame's bake.
+    [Fact]
+    public void BakedTextShowsANewCharacterAndANewStyle()
+    {
+        TextBake text = BakedText();
+        LuaRun.Frames(1);
+        Mesh mesh = text.GetComponent<MeshFilter>().sharedMesh;
+        text.text = "0A";
+        LuaRun.Frames(2);
+        // The "A" quad's top right corner: after the 8 wide "0", 8 more.
+        Assert.Equal(16f, mesh.vertices[5].x);
+        text.fontStyle = FontStyle.Bold;
+        LuaRun.Frames(1);
+        // A bold glyph is 9 wide.
+        Assert.Equal(9f, mesh.vertices[1].x);
+    }
+
     // Captures every 0.1 s after the 10 s delay keep at most ten textures.
     [Fact]
     public void ScreenCapturesStayBounded()
