@@ -49,7 +49,7 @@ public class TextBake : MonoBehaviour, IClippable{
 	public int _size = 16;
 	public int size {
 		get { return _size; }
-		set {_size = value; isBakeDirty = true;}}
+		set {_size = value; _sizeScale = _size * 1.0f / TextBakeMgr.defaultSize; isBakeDirty = true;}}
 
 
 	public bool _shadow = false;

@@ -338,6 +338,17 @@ public class UITests : IDisposable
         Assert.Equal(9f, mesh.vertices[1].x);
     }
 
+    // Size 32, the size glyphs are baked at, draws them at their own width.
+    [Fact]
+    public void BakedTextTakesANewSize()
+    {
+        TextBake text = BakedText();
+        LuaRun.Frames(1);
+        text.size = 32;
+        LuaRun.Frames(1);
+        Assert.Equal(16f, text.GetComponent<MeshFilter>().sharedMesh.vertices[1].x);
+    }
+
     // Captures every 0.1 s after the 10 s delay keep at most ten textures.
     [Fact]
     public void ScreenCapturesStayBounded()
