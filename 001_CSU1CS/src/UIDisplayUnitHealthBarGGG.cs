@@ -187,6 +187,7 @@ public class UIDisplayUnitHealthBarGGG : UIDisplayHealthBarBaseGGG
                 }
 
                 layerTrans.gameObject.SetActive(show);
+                mneedshow = show;
             }
         }
     }

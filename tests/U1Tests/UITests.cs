@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -251,9 +252,8 @@ public class UITests : IDisposable
         Assert.Equal(new[] { 1f, 0f }, bar.sprites.Skip(6).Select(m => m.localScale.x));
     }
 
-    // A damaged unit's bar, hidden for a wave and taken from the pool again, shows the unit's HP.
-    [Fact]
-    public void GGGBarShowsTheHpAgainWhenRetaken()
+    // The GGG battle's bar container and blue bar, as the UI prefabs would hold them.
+    static RectTransform GGGBarPrefab()
     {
         GameObject layer = new GameObject("ui_battle_top_layer_ggg");
         layer.transform.SetParent(GameObject.Find("/u1_uiroot").transform);
@@ -269,6 +269,14 @@ public class UITests : IDisposable
             c.transform.SetParent(prefab.transform);
         }
         prefab.transform.Find("hp_while").gameObject.AddComponent<BGCUDoTweenAnimation>();
+        return con;
+    }
+
+    // A damaged unit's bar, hidden for a wave and taken from the pool again, shows the unit's HP.
+    [Fact]
+    public void GGGBarShowsTheHpAgainWhenRetaken()
+    {
+        RectTransform con = GGGBarPrefab();
         Call("Hero", "Prefab/Unit/u101", 1000.0);
         Call("GGGBar");
         LuaRun.Frames(2);
@@ -283,6 +291,28 @@ public class UITests : IDisposable
         Call("GGGWave", 3, 600.0);
         LuaRun.Frames(1);
         Assert.Equal(80.4f, hp.sizeDelta.x, 3);
+    }
+
+    // A bar whose power layer was shown, hidden for a wave and taken again (which hides the layer),
+    // shows the layer again when asked.
+    [Fact]
+    public void GGGBarShowsItsPowerLayerAgainWhenRetaken()
+    {
+        RectTransform con = GGGBarPrefab();
+        Call("Hero", "Prefab/Unit/u101", 1000.0);
+        Call("GGGBar");
+        LuaRun.Frames(2);
+        BGUUIDisplayController ui = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy((int)LuaRun.Number("heroID")).CUIDisplay;
+        UIDisplayUnitHealthBarGGG bar = (UIDisplayUnitHealthBarGGG)typeof(BGUUIDisplayController).GetField("mObjHealthBarggg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ui);
+        GameObject layer = con.GetChild(1).Find("power_layer").gameObject;
+        bar.ShowPowerLayer(true);
+        Call("GGGWave", 0, 1000.0);
+        LuaRun.Frames(1);
+        Call("GGGWave", 3, 1000.0);
+        LuaRun.Frames(1);
+        Assert.False(layer.activeSelf);
+        bar.ShowPowerLayer(true);
+        Assert.True(layer.activeSelf);
     }
 
     // A baked number "000", as its prefab would hold it (size 16, glyphs baked at 32: a glyph is
