@@ -14,7 +14,7 @@ using UnityEngine.Rendering;
 [RequireComponent(typeof(RectTransform))]
 public class TextBake : MonoBehaviour, IClippable{
 	/// <summary>
-	/// Set by text changes; Update rebuilds the mesh once and clears it.
+	/// Set by text or shadow changes and by re-bakes; Update rebuilds the mesh once and clears it.
 	/// </summary>
 	public bool isDirty = false;
 	/// <summary>
@@ -56,7 +56,7 @@ public class TextBake : MonoBehaviour, IClippable{
 
 	public bool shadow{
 		get { return _shadow; }
-		set {_shadow = value; }}
+		set {_shadow = value; isDirty = true;}}
 	[Toggle("_shadow", true)]
 	public Vector2 shadowOffset = new Vector2(1,-1);
 	[Toggle("_shadow", true)]

@@ -368,6 +368,21 @@ public class UITests : IDisposable
         Assert.Equal(9f, mesh.vertices[1].x);
     }
 
+    // The shadow, turned on and off, adds and drops its quad under each glyph with the same text.
+    [Fact]
+    public void BakedTextTakesItsShadowOnAndOff()
+    {
+        TextBake text = BakedText();
+        LuaRun.Frames(1);
+        Mesh mesh = text.GetComponent<MeshFilter>().sharedMesh;
+        text.shadow = true;
+        LuaRun.Frames(1);
+        Assert.Equal(24, mesh.vertexCount);
+        text.shadow = false;
+        LuaRun.Frames(1);
+        Assert.Equal(12, mesh.vertexCount);
+    }
+
     // Size 32, the size glyphs are baked at, draws them at their own width.
     [Fact]
     public void BakedTextTakesANewSize()
