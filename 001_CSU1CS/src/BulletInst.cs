@@ -273,7 +273,7 @@ public class SeverRealBullet : BulletInst
 		base.OnCreate(_conf);
 		
 		BGCUCompCache su = BGObjectInstanceIDManager.GetInstance().GetCompCacheBy(conf.atkerInstID);// 获取大脑实例
-		unitNetID = su.CDataController.netID;//servernetID
+		unitNetID = (su != null && su.CDataController != null) ? su.CDataController.netID : 0;//servernetID
 		dirAndSpeedInited = false;// 没有新的子弹定向数据
 		var skillDesc = CSCGameDB.GetInstance().GetSkillSDesc(conf.skillID);
 		// Longest wait for server direction data before the bullet is dropped.

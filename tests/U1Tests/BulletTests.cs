@@ -286,4 +286,17 @@ public class BulletTests
         Assert.Equal(20, at[2], 3);
         Assert.Equal(casterScale, scale);
     }
+
+    // The caster's view is gone when its server bullet is made: the bullet gets no server data for
+    // it, so it waits the skill's attack time (1 s) and is dropped.
+    [Fact]
+    public void ServerBulletOfACasterWhoseViewIsGoneIsDroppedAfterItsWait()
+    {
+        StartBattle();
+        LuaRun.Eval("LuaUtil.RecycleRes(A.go) LuaUtil.ReleaseUnusedSpecifyTypeObjects(1, true) Real()");
+        LuaRun.Frames(35);
+        bool recycled = Is("Recycled(Bullet, 'FX/bulletR')");
+        Stop();
+        Assert.True(recycled);
+    }
 }
