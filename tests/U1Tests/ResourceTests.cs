@@ -66,6 +66,12 @@ public class ResourceTests
     }
 
     [Fact]
+    public void AsyncCreateAtQualityFourHandsOutTheEmptyPlaceholder()
+    {
+        Assert.Equal("true,false", Run(3, "tostring(emptyGiven)..','..tostring(emptyLeftOut)"));
+    }
+
+    [Fact]
     public void SimulatedDelayHoldsTheLoadForItsTime()
     {
         // Held 0.25 s at 1/30 s frames: done on the pool's 8th update (frame 9), seen by Lua on frame 10.

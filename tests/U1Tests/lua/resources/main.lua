@@ -81,6 +81,13 @@ function U1Main()
     keptEnd, keptNone = pool:IsPooledObject("keep_end"), pool:IsPooledObject("keep_none")
     print("after release, kept KT_ToEnd: " .. tostring(keptEnd) .. ", KT_None: " .. tostring(keptNone))
 
+    -- quality 4 gives the empty placeholder through an async request; recycled, none stays out
+    local emptyReq = LuaUtil.AsyncCreateEffectByQuality(4, "Prefab/FX/async_a", -1)
+    emptyGiven = emptyReq ~= nil and emptyReq:IsDone()
+    if emptyReq then LuaUtil.RecycleRes(emptyReq:GetObject()) end
+    emptyLeftOut = pool:IsPooledInstReachLimit("empty", 1)
+    print("quality 4 request gives the placeholder: " .. tostring(emptyGiven) .. ", one left out: " .. tostring(emptyLeftOut))
+
     -- simulated async loads held back 0.25 s: a request and an effect through a loader object
     abm:EnableAsyncLoadTest(0.25)
     req = LuaUtil.AsyncCreateEffectByQuality(1, "Prefab/FX/async_a", -1)
