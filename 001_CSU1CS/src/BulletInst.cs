@@ -698,6 +698,9 @@ public class TrackBulletInst : BulletInst
 
 		//根据目标ID查找代理
 		
+		// Cleared so a pooled instance does not home on the previous shot's target.
+		targetTrans = null;
+		offset = Vector3.zero;
 		GameObject unitProxy = BGObjectInstanceIDManager.GetInstance().GetObjectByInstanceID(conf.targetInstID);
 		if (unitProxy)
 		{

@@ -115,6 +115,25 @@ public class BulletTests
         Assert.Equal(new double[] { 30, 6.2, 20 }, hit, (a, b) => Math.Abs(a - b) < 1e-3);
     }
 
+    // A tracking bullet at T, then one whose target view is not found, made from the same pooled
+    // bullet: while T moves away (z 20 to 26) the second keeps to its own point and hits there.
+    [Fact]
+    public void PooledTrackingBulletWithoutATargetKeepsToItsPoint()
+    {
+        StartBattle();
+        LuaRun.Eval("Track()");
+        LuaRun.Frames(20);
+        LuaRun.Eval("Track(0)");
+        LuaRun.Frames(5);
+        LuaRun.Eval("MoveTarget(30, 26)");
+        LuaRun.Frames(12);
+        double[] at = At("Bullet");
+        double[] hit = At("Hit");
+        Stop();
+        Assert.Equal(new double[] { 15, 6.2, 20 }, at, (a, b) => Math.Abs(a - b) < 1e-3);
+        Assert.Equal(at, hit, (a, b) => Math.Abs(a - b) < 1e-3);
+    }
+
     [Fact]
     public void DelayedBulletAppearsAfterItsDelay()
     {

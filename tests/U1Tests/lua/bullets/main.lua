@@ -101,9 +101,12 @@ function TrailAt()
     if trail then return LuaUtil.GObjGetPosition(trail).z end
 end
 
-function Track()
+-- A tracking bullet at T, or at the view of id target when one is given (0: none is found).
+function Track(target)
     Bullet = Grab("FX/bulletE")
+    Hit = Grab("FX/hitA")
     C = Conf(15, "FX/bulletE", 10)
+    C.targetInstID = target or T.id
     LuaUtil.CreateTrackBullet(C)
 end
 
