@@ -506,6 +506,9 @@ public class CurveBullet : BulletInst
 			return;
 		//根据目标ID查找代理
 
+		// Cleared so a pooled instance does not track the previous shot's target.
+		targetTrans = null;
+		offset = Vector3.zero;
 		GameObject unitProxy = BGObjectInstanceIDManager.GetInstance().GetObjectByInstanceID(conf.targetInstID);
 		if (unitProxy)
 		{

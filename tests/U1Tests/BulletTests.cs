@@ -91,6 +91,31 @@ public class BulletTests
         Assert.True(recycled);
     }
 
+    // Three curve bullets from one pooled bullet: at T, then at the fixed point (method 36), then at
+    // a target whose view is not found while T moves away (z 20 to 26). The last two hit their own
+    // point (15, 20), not one shifted by the first shot's anchor offset or moved with T.
+    [Fact]
+    public void PooledCurveBulletAtAFixedPointOrWithoutATargetHitsItsOwnPoint()
+    {
+        StartBattle();
+        GameObject trailObj = new GameObject("trail");
+        trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+        trailObj.transform.SetParent(UnitViewTests.Prefab("FX/bulletTrail", BGPoolEntry.ResType.RT_Effect).transform);
+        LuaRun.Eval("Curve('FX/bulletTrail')");
+        LuaRun.Frames(22);
+        LuaRun.Eval("Curve('FX/bulletTrail', T.id, 36)");
+        LuaRun.Frames(22);
+        double[] fixedHit = At("Hit");
+        LuaRun.Eval("Curve('FX/bulletTrail', 0)");
+        LuaRun.Frames(5);
+        LuaRun.Eval("MoveTarget(30, 26)");
+        LuaRun.Frames(17);
+        double[] noTargetHit = At("Hit");
+        Stop();
+        Assert.Equal(new double[] { 15, 6.2, 20 }, fixedHit, (a, b) => Math.Abs(a - b) < 1e-3);
+        Assert.Equal(new double[] { 15, 6.2, 20 }, noTargetHit, (a, b) => Math.Abs(a - b) < 1e-3);
+    }
+
     [Fact]
     public void EjectionBulletTracksItsTargetUnit()
     {

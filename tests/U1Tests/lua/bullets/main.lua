@@ -82,9 +82,14 @@ function Straight(x, speed)
     LuaUtil.CreateBullet(C)
 end
 
-function Curve(path)
+-- A curve bullet at T, or at the view of id target when one is given (0: none is found), by the
+-- stage method given (36: the fixed point, whatever the target).
+function Curve(path, target, method)
     Bullet = Grab(path)
+    Hit = Grab("FX/hitA")
     C = Conf(15, path, 10)
+    C.targetInstID = target or T.id
+    C.mSkillStageMethod = method or 0
     LuaUtil.CreateCurveBullet(C)
 end
 
