@@ -497,6 +497,8 @@ public class CurveBullet : BulletInst
 	public override void OnCreate(BulletConf conf)
 	{
 		base.OnCreate(conf);
+		// Cleared so a pooled instance dropped in flight does not keep its strand timers.
+		leftTimes.Clear();
 	}
 
 	protected override void InitBullet()

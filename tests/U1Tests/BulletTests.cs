@@ -116,6 +116,26 @@ public class BulletTests
         Assert.Equal(new double[] { 15, 6.2, 20 }, noTargetHit, (a, b) => Math.Abs(a - b) < 1e-3);
     }
 
+    // A curve bullet whose target dies in flight is dropped; the pooled bullet's next shot, a short
+    // one (1 at speed 10: 0.1 s), hits as its own flight ends, not once the first's time is out.
+    [Fact]
+    public void PooledCurveBulletWhoseTargetDiedHitsOnTimeWithItsNextShot()
+    {
+        StartBattle();
+        GameObject trailObj = new GameObject("trail");
+        trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+        trailObj.transform.SetParent(UnitViewTests.Prefab("FX/bulletTrail", BGPoolEntry.ResType.RT_Effect).transform);
+        LuaRun.Eval("Curve('FX/bulletTrail')");
+        LuaRun.Frames(3);
+        LuaRun.Eval("T.attrs[1] = 0");
+        LuaRun.Frames(2);
+        LuaRun.Eval("T.attrs[1] = 1000 Hit = Grab('FX/hitA') LuaUtil.CreateCurveBullet(Conf(11, 'FX/bulletTrail', 10))");
+        LuaRun.Frames(6);
+        double[] hit = At("Hit");
+        Stop();
+        Assert.Equal(new double[] { 11, 6.2, 20 }, hit, (a, b) => Math.Abs(a - b) < 1e-3);
+    }
+
     [Fact]
     public void EjectionBulletTracksItsTargetUnit()
     {
