@@ -673,15 +673,14 @@ public class BGResCacheManager
 
             req = BGObjectPoolManager.Instance.AsyncCreateObject(resPath, 
                 BGPoolEntry.KeepType.KT_None, BGPoolEntry.ResType.RT_Effect);
-
-            req.DelayDestroy(lifetime);
         }
         else
         {
             // The empty placeholder is handed out through a request that is done at once.
             req = new AsyncPoolCreateObjectRequest(obj, emptyPrefab, BGPoolEntry.KeepType.KT_None, BGPoolEntry.ResType.RT_Unknown, BGObjectPoolManager.Instance);
-            req.DelayDestroy(lifetime);
         }
+
+        req.DelayDestroy(lifetime);
 
         return req;
     }
