@@ -71,14 +71,20 @@ public class BulletTests
         Assert.Equal(12.5, atEnd, 3);
     }
 
+    // The curve bullet prefab with its trail (its own content), as the engine loads it.
+    static void CurveTrailPrefab()
+    {
+        GameObject trailObj = new GameObject("trail");
+        trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+        trailObj.transform.SetParent(UnitViewTests.Prefab("FX/bulletTrail", BGPoolEntry.ResType.RT_Effect).transform);
+    }
+
     // The curve bullet prefab's trail (its own content) follows the Bezier path.
     [Fact]
     public void CurveBulletTrailFollowsItsPathThenIsRecycled()
     {
         StartBattle();
-        GameObject trailObj = new GameObject("trail");
-        trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
-        trailObj.transform.SetParent(UnitViewTests.Prefab("FX/bulletTrail", BGPoolEntry.ResType.RT_Effect).transform);
+        CurveTrailPrefab();
         LuaRun.Eval("Curve('FX/bulletTrail')");
         LuaRun.Frames(8);
         double root = At("Bullet")[0];
@@ -98,9 +104,7 @@ public class BulletTests
     public void PooledCurveBulletAtAFixedPointOrWithoutATargetHitsItsOwnPoint()
     {
         StartBattle();
-        GameObject trailObj = new GameObject("trail");
-        trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
-        trailObj.transform.SetParent(UnitViewTests.Prefab("FX/bulletTrail", BGPoolEntry.ResType.RT_Effect).transform);
+        CurveTrailPrefab();
         LuaRun.Eval("Curve('FX/bulletTrail')");
         LuaRun.Frames(22);
         LuaRun.Eval("Curve('FX/bulletTrail', T.id, 36)");
@@ -122,9 +126,7 @@ public class BulletTests
     public void PooledCurveBulletWhoseTargetDiedHitsOnTimeWithItsNextShot()
     {
         StartBattle();
-        GameObject trailObj = new GameObject("trail");
-        trailObj.AddComponent<BezierController>().speedCurve = AnimationCurve.Linear(0f, 1f, 1f, 1f);
-        trailObj.transform.SetParent(UnitViewTests.Prefab("FX/bulletTrail", BGPoolEntry.ResType.RT_Effect).transform);
+        CurveTrailPrefab();
         LuaRun.Eval("Curve('FX/bulletTrail')");
         LuaRun.Frames(3);
         LuaRun.Eval("T.attrs[1] = 0");

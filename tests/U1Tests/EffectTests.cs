@@ -257,18 +257,25 @@ public class EffectTests : IDisposable
         Assert.Equal(new Vector3(2f, 4f, 4f), b.size);
     }
 
-    // A ghost trail for an object with one skinned triangle; the combined ghost mesh (mf) holds
-    // ghostCount copies of it.
-    static GSGhostShadowRenderer GhostTrail(float interval, float maxLive, out MeshFilter mf)
+    // A skinned renderer of one triangle.
+    static SkinnedMeshRenderer SkinnedTriangle()
     {
-        GameObject unit = new GameObject("hero");
         SkinnedMeshRenderer smr = new GameObject("mesh").AddComponent<SkinnedMeshRenderer>();
-        smr.transform.SetParent(unit.transform);
         Mesh mesh = new Mesh();
         mesh.vertices = new[] { Vector3.zero, Vector3.right, Vector3.up };
         mesh.normals = new[] { Vector3.back, Vector3.back, Vector3.back };
         mesh.triangles = new[] { 0, 1, 2 };
         smr.sharedMesh = mesh;
+        return smr;
+    }
+
+    // A ghost trail for an object with one skinned triangle; the combined ghost mesh (mf) holds
+    // ghostCount copies of it.
+    static GSGhostShadowRenderer GhostTrail(float interval, float maxLive, out MeshFilter mf)
+    {
+        GameObject unit = new GameObject("hero");
+        SkinnedMeshRenderer smr = SkinnedTriangle();
+        smr.transform.SetParent(unit.transform);
         GameObject ghost = new GameObject("ghost");
         mf = ghost.AddComponent<MeshFilter>();
         ghost.AddComponent<MeshRenderer>();
@@ -306,12 +313,7 @@ public class EffectTests : IDisposable
     [Fact]
     public void InspectorGhostWithTheDefaultCurveIsSeen()
     {
-        SkinnedMeshRenderer smr = new GameObject("mesh").AddComponent<SkinnedMeshRenderer>();
-        Mesh mesh = new Mesh();
-        mesh.vertices = new[] { Vector3.zero, Vector3.right, Vector3.up };
-        mesh.normals = new[] { Vector3.back, Vector3.back, Vector3.back };
-        mesh.triangles = new[] { 0, 1, 2 };
-        smr.sharedMesh = mesh;
+        SkinnedMeshRenderer smr = SkinnedTriangle();
         GameObject ghost = new GameObject("ghost");
         ghost.AddComponent<MeshFilter>();
         MeshRenderer mr = ghost.AddComponent<MeshRenderer>();
