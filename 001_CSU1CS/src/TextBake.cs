@@ -94,12 +94,16 @@ public class TextBake : MonoBehaviour, IClippable{
 	/// <summary>
 	/// A font atlas rebuild moves glyph UVs, so the glyphs are cached again and the mesh is rebuilt,
 	/// but only for this component's font and once Start has made the mesh (Start's own pre-bake
-	/// and rebuild follow a rebuild it causes).
+	/// and rebuild follow a rebuild it causes). A text that is not drawable keeps its mesh as it
+	/// is and is re-baked by Update once it is drawn again.
 	/// </summary>
 	private void OnFontTextureRebuilt(Font changedFont)
 	{
 		if (changedFont != font || mesh == null)
 			return;
+		if (!drawable) {
+			isBakeDirty = true;
+			return;}
 
 		PreBakeText();
 		RebuildMesh();

@@ -339,6 +339,28 @@ public class UITests : IDisposable
         Assert.Equal(info.uvTopLeft, go.GetComponent<MeshFilter>().sharedMesh.uv[0]);
     }
 
+    // A text moved out of its mask is hidden; a font atlas rebuild then leaves it hidden.
+    [Fact]
+    public void BakedTextOutsideItsMaskStaysHiddenWhenTheFontAtlasIsRebuilt()
+    {
+        GameObject canvas = new GameObject("canvas");
+        canvas.AddComponent<RectTransform>();
+        canvas.AddComponent<Canvas>();
+        GameObject mask = new GameObject("mask");
+        mask.AddComponent<RectTransform>().sizeDelta = new Vector2(100, 100);
+        mask.transform.SetParent(canvas.transform, false);
+        TextBake text = BakedText();
+        text.transform.SetParent(mask.transform, false);
+        mask.AddComponent<RectMask2D>();
+        LuaRun.Frames(2);
+        ((RectTransform)text.transform).anchoredPosition = new Vector2(500, 0);
+        LuaRun.Frames(2);
+        Mesh mesh = text.GetComponent<MeshFilter>().sharedMesh;
+        Assert.Equal(0, mesh.vertexCount);
+        TextBakeMgr.GetFontFromOS("Arial").RequestCharactersInTexture(new string(Enumerable.Range(0x5000, 1100).Select(c => (char)c).ToArray()), TextBakeMgr.defaultSize);
+        Assert.Equal(0, mesh.vertexCount);
+    }
+
     // The atlas of a font no other test uses is filled; the text's own glyphs rebuild it as it starts,
     // before its mesh exists: it still starts and shows its three glyphs.
     [Fact]
